@@ -1,0 +1,26 @@
+using DarkTonic.CoreGameKit;
+using MustHave;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using DG.Tweening;
+using UniLinq;
+using TMPro;
+using Sirenix.OdinInspector;
+
+/// <summary>
+/// Stage manager view with no behaviour of its own; Bind only defers to the base.
+/// </summary>
+public class CongStageManagerView : CongStageManagerViewViewBase
+{
+    public CongStageManagerView()
+    {
+         
+    }
+    
+    public override void Bind()
+    {
+        base.Bind();
+    }
+}

@@ -1,0 +1,15 @@
+using GameLight.UniMVC;
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing beyond its base class.
+/// </summary>
+public class ConqAIStateMachine : ConqAIStateMachineBase {
+
+    public ConqAIStateMachine(ViewModel vm, string propertyName) : base(vm, propertyName)
+    {
+
+    }
+
+
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// No setup is done here.
+/// </summary>
+public class ConqGameInfoController : ConqGameInfoControllerBase {
+	
+	public override void InitializeConqGameInfo(ConqGameInfoViewModel conqGameInfo){
+		
+	}
+}

@@ -1,0 +1,14 @@
+public class ConqStartUIRootController : ConqStartUIRootControllerBase {
+	
+	public override void InitializeConqStartUIRoot(ConqStartUIRootViewModel conqStartUIRoot){
+		
+	}
+
+    /// <summary>
+    /// Passes the string argument straight on to the core controller's LoadSavedData command.
+    /// </summary>
+    public override void LoadSavedData(ConqStartUIRootViewModel conqStartUIRoot ,string arg)
+    {
+        ConqGameCore.Controller.ExecuteCommand(ConqGameCore.LoadSavedData, arg);
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.Events;
+using System;
+using System.Linq;
+using DarkTonic.CoreGameKit;
+using GameProtocol;
+
+public class ConqWeakestFirstTargetting : ConqTargetting 
+{
+	public override ConqCharacterViewModel FindTarget(Vector3 pos)
+	{
+        if (ConqCharacter.Tag.Equals("Enemy"))
+        {
+			// Unlike the ally search, this sorts by MaxHP, not current HP, and only counts friends
+			// inside SpotRange.
+			return levelRootView.ConqGameCore.Friends.Where(friend => friend.IsOnScreen 
+				&& !friend.IsDead && Vector3.Distance(pos, friend.AvatarPosition) < ConqCharacter.SpotRange).OrderBy(friend => friend.MaxHP).FirstOrDefault();
+        }
+		if (ConqCharacter.Tag.Equals("Player"))
+		{
+			// This branch does not check IsDead or IsOnScreen, so a dead enemy with the lowest HP
+			// can still be picked.
+			return levelRootView.ConqGameCore.Enemys.OrderBy(enemy => enemy.HP).FirstOrDefault();
+		}
+		
+		return null;
+	}
+
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// No setup is done here.
+/// </summary>
+public class ConqWeaponController : ConqWeaponControllerBase {
+	
+	public override void InitializeConqWeapon(ConqWeaponViewModel conqWeapon){
+		
+	}
+}

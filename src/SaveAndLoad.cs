@@ -1,0 +1,11 @@
+using UnityEngine;
+public class SaveAndLoad : MonoBehaviour
+{
+    public void Save()
+    {
+    }
+
+    public void Load()
+    {
+    }
+}

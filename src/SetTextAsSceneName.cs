@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SetTextAsSceneName : MonoBehaviour {
+	
+    public SetTextAsSceneName() {
+    }
+    private void Awake() {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TestComponent : MonoBehaviour {
+    private void Awake()
+    {
+        gameObject.SetActive(false);
+    }
+}
