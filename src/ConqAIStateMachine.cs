@@ -1,4 +1,3 @@
-using GameLight.UniMVC;
 using UnityEngine;
 
 /// <summary>

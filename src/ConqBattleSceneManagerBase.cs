@@ -4,11 +4,6 @@ using UnityEngine;
 using System.Linq;
 using System;
 using UniRx;
-using Logos.Internal;
-using Logos.Utility;
-using Logos.Touch;
-using Logos.Themes;
-using Logos.ThemeStyles;
 
 /// <summary>
 /// Builds and wires the battle scene's view models and controllers, and switches back to the main

@@ -1,13 +1,10 @@
 using DarkTonic.CoreGameKit;
-using MustHave;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using DG.Tweening;
 using UniLinq;
-using TMPro;
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Abstract, so a concrete subclass must supply any remaining members.

@@ -1,8 +1,4 @@
 using System;
-using Invert.Common;
-using Invert.Data;
-using Invert.IOC;
-using Invert.MVVM;
 using Invert.StateMachine;
 using UniRx;
 using UnityEngine;

@@ -5,7 +5,6 @@ using DG.DOTweenPro;
 using System;
 
 using UniRx;
-using GameLight.UniMVC;
 using UniLinq;
 using System.Collections.Generic;
 

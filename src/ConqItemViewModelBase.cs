@@ -1,6 +1,4 @@
 using System;
-using RMVVM;
-using strange.extensions.implicitBind;
 using UnityEngine;
 
 /// <summary>

@@ -66,7 +66,7 @@ public class ConqLevelRootViewViewBase : ConqGameCoreViewBase
 	/// Override and replace with your own GetIsAnyEnemyOnScreenObservable if you don't
 	/// want to use Update or if want your own Reactive Property.
 	/// </summary>
-	protected virtual UniRx.IObservable<bool> GetIsAnyEnemyOnScreenObservable ()
+	protected virtual System.IObservable<bool> GetIsAnyEnemyOnScreenObservable ()
 	{
 		// The calculation runs once per Update, so overrides should stay cheap.
 		return UpdateAsObservable().Select(p => CalculateIsAnyEnemyOnScreen());
@@ -104,7 +104,7 @@ public class ConqLevelRootViewViewBase : ConqGameCoreViewBase
 	/// Override and replace with your own GetIsAnyEnemyNearScreenObservable if you don't
 	/// want to use Update or if want your own Reactive Property.
 	/// </summary>
-	protected virtual UniRx.IObservable<bool> GetIsAnyEnemyNearScreenObservable ()
+	protected virtual System.IObservable<bool> GetIsAnyEnemyNearScreenObservable ()
 	{
 		return UpdateAsObservable().Select(p => CalculateIsAnyEnemyNearScreen());
 	}

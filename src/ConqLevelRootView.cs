@@ -5,7 +5,6 @@ using DarkTonic.CoreGameKit;
 using GoogleFu;
 using UniRx;
 using UnityEngine;
-using Vexe.Runtime.Types;
 
 public class ConqLevelRootView : ConqLevelRootViewViewBase
 {

@@ -1,5 +1,4 @@
 using System;
-using UnityUtils;
 using GoogleFu;
 using UnityEngine;
 

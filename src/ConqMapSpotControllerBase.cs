@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using UniRx;
-using Logos.Internal;
 using DG.Tweening;
 
 

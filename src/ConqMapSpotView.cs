@@ -74,7 +74,7 @@ public class ConqMapSpotView : ConqMapSpotViewViewBase
 		newMark.SetActive (true);
 	}
 	
-	protected override UniRx.IObservable<Vector3> GetAvatarPositionObservable ()
+	protected override System.IObservable<Vector3> GetAvatarPositionObservable ()
 	{
 		return PositionAsObservable;
 	}

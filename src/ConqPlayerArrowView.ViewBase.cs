@@ -63,7 +63,7 @@ public class PlayerArrowViewViewBase : ConqPlayerArrowViewBase
 	/// Override and replace with your own GetAvatarPositionObservable if you don't
 	/// want to use Update or if want your own Reactive Property.
 	/// </summary>
-	protected virtual UniRx.IObservable<UnityEngine.Vector3> GetAvatarPositionObservable ()
+	protected virtual System.IObservable<UnityEngine.Vector3> GetAvatarPositionObservable ()
 	{
 		return UpdateAsObservable().Select(p => CalculateAvatarPosition());
 	}

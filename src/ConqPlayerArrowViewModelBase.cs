@@ -1,5 +1,3 @@
-using RMVVM;
-using strange.extensions.implicitBind;
 using UnityEngine;
 
 /// <summary>

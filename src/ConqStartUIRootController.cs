@@ -5,10 +5,10 @@ public class ConqStartUIRootController : ConqStartUIRootControllerBase {
 	}
 
     /// <summary>
-    /// Passes the string argument straight on to the core controller's LoadSavedData command.
+    /// Passes the slot number in the string argument on to the core controller's LoadSavedData command.
     /// </summary>
     public override void LoadSavedData(ConqStartUIRootViewModel conqStartUIRoot ,string arg)
     {
-        ConqGameCore.Controller.ExecuteCommand(ConqGameCore.LoadSavedData, arg);
+        ConqGameCore.Controller.ExecuteCommand(ConqGameCore.LoadSavedData, int.Parse(arg));
     }
 }

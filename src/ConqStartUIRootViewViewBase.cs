@@ -1,7 +1,3 @@
-using Invert.Common;
-using Invert.Data;
-using Invert.IOC;
-using Invert.MVVM;
 using UnityEngine;
 
 public class ConqStartUIRootViewViewBase : ConqStartUIRootViewBase

@@ -3,7 +3,6 @@ using UnityEngine.Events;
 using System;
 using System.Linq;
 using DarkTonic.CoreGameKit;
-using GameProtocol;
 
 public class ConqWeakestAllyTargetting : ConqTargetting
 {

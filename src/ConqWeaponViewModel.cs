@@ -1,5 +1,4 @@
 using DarkTonic.CoreGameKit;
-using Sirenix.OdinInspector;
 using System;
 using System.Collections.Generic;
 using UniLinq;

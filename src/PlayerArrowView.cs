@@ -22,7 +22,7 @@ public class PlayerArrowView : PlayerArrowViewViewBase
         navMeshAgent.SetDestination(ConqPlayerArrow.TargetPosition);
     }
 
-    protected override UniRx.IObservable<Vector3> GetAvatarPositionObservable()
+    protected override System.IObservable<Vector3> GetAvatarPositionObservable()
     {
         return PositionAsObservable; 
     }

@@ -1,0 +1,15 @@
+// Stand-in for UniRx's Unit: the value-less item that "something happened" streams carry.
+using System;
+
+namespace UniRx
+{
+    public struct Unit : IEquatable<Unit>
+    {
+        public static readonly Unit Default = new Unit();
+
+        public bool Equals(Unit other) { return true; }
+        public override bool Equals(object obj) { return obj is Unit; }
+        public override int GetHashCode() { return 0; }
+        public override string ToString() { return "()"; }
+    }
+}

@@ -1,0 +1,82 @@
+// Stand-in for the engine's UnityEngine.Animator (no animation runs): it only remembers what it was told.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    /// <summary>The state a layer was last told to play.</summary>
+    public struct AnimatorStateInfo
+    {
+        private readonly string stateName;
+
+        internal AnimatorStateInfo(string stateName)
+        {
+            this.stateName = stateName;
+        }
+
+        /// <summary>True when the layer's current state has this name.</summary>
+        public bool IsName(string name)
+        {
+            return stateName != null && stateName == name;
+        }
+    }
+
+    public class Animator : Behaviour
+    {
+        private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+        private readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        private readonly Dictionary<string, bool> triggers = new Dictionary<string, bool>();
+        private readonly Dictionary<int, string> states = new Dictionary<int, string>();
+        private readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
+
+        /// <summary>Playback speed, 1 by default.</summary>
+        public float speed { get; set; } = 1f;
+
+        /// <summary>Remembers <paramref name="stateName"/> as the layer's current state.</summary>
+        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
+        {
+            states[layer < 0 ? 0 : layer] = stateName;
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            string name;
+            states.TryGetValue(layerIndex, out name);
+            return new AnimatorStateInfo(name);
+        }
+
+        public void SetFloat(string name, float value) { floats[name] = value; }
+
+        /// <summary>0 for a parameter never set.</summary>
+        public float GetFloat(string name)
+        {
+            float v;
+            return floats.TryGetValue(name, out v) ? v : 0f;
+        }
+
+        public void SetInteger(string name, int value) { ints[name] = value; }
+
+        /// <summary>0 for a parameter never set.</summary>
+        public int GetInteger(string name)
+        {
+            int v;
+            return ints.TryGetValue(name, out v) ? v : 0;
+        }
+
+        /// <summary>The trigger stays set, since no state machine runs to consume it.</summary>
+        public void SetTrigger(string name) { triggers[name] = true; }
+
+        /// <summary>Stand-in-specific: whether SetTrigger was called with this name.</summary>
+        public bool IsTriggerSet(string name) { return triggers.ContainsKey(name); }
+
+        public void SetLayerWeight(int layerIndex, float weight) { layerWeights[layerIndex] = weight; }
+
+        /// <summary>Layer 0 weighs 1 and the others 0 until set.</summary>
+        public float GetLayerWeight(int layerIndex)
+        {
+            float w;
+            if (layerWeights.TryGetValue(layerIndex, out w))
+                return w;
+            return layerIndex == 0 ? 1f : 0f;
+        }
+    }
+}

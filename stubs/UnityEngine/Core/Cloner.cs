@@ -1,0 +1,218 @@
+// Stand-in for the engine's Instantiate: clones a GameObject hierarchy with its components. Fields are copied the way
+// the engine serializes them (public or [SerializeField] fields of the game's classes; every field of the engine's own
+// classes), with references that point inside the source hierarchy remapped to the clone's objects.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+    internal static class Cloner
+    {
+        const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        const int MaxDepth = 10;
+
+        sealed class RefComparer : IEqualityComparer<object>
+        {
+            public new bool Equals(object a, object b) { return ReferenceEquals(a, b); }
+            public int GetHashCode(object o) { return RuntimeHelpers.GetHashCode(o); }
+        }
+
+        internal static Object Clone(Object original, Transform parent, bool worldStays, bool setPose, Vector3 pos, Quaternion rot)
+        {
+            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject srcGo = original as GameObject;
+            Component srcComp = original as Component;
+            if ((object)srcGo == null && (object)srcComp != null) srcGo = srcComp.gameObject;
+
+            Dictionary<object, object> map = new Dictionary<object, object>(new RefComparer());
+            if ((object)srcGo == null)
+            {
+                Object copy = (Object)CreateInstance(original.GetType());
+                map[original] = copy;
+                CopyFields(original, copy, original.GetType(), map, 0);
+                copy.name = original.name + "(Clone)";
+                return copy;
+            }
+
+            List<GameObject> all = new List<GameObject>();
+            List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
+            GameObject root = CloneTree(srcGo, map, all, pairs);
+            root.name = srcGo.name + "(Clone)";
+            foreach (KeyValuePair<Component, Component> p in pairs)
+            {
+                Behaviour sb = p.Key as Behaviour;
+                if ((object)sb != null) ((Behaviour)p.Value).m_Enabled = sb.m_Enabled;
+                CopyFields(p.Key, p.Value, p.Key.GetType(), map, 0);
+            }
+
+            Transform rt = root.transform;
+            Transform st = srcGo.transform;
+            if ((object)parent != null && parent != null)
+            {
+                rt.m_Parent = parent;
+                parent.m_Children.Add(rt);
+                root.m_IsAsset = parent.gameObject.m_IsAsset;
+                foreach (GameObject go in all) go.m_IsAsset = root.m_IsAsset;
+                if (setPose) { rt.position = pos; rt.rotation = rot; }
+                else if (worldStays) { rt.position = st.position; rt.rotation = st.rotation; }
+            }
+            else if (setPose) { rt.localPosition = pos; rt.localRotation = rot; }
+            else { rt.localPosition = st.position; rt.localRotation = st.rotation; }
+
+            EngineLoop.TreeAdded(root, all);
+            if ((object)srcComp != null) return (Object)map[srcComp];
+            return root;
+        }
+
+        static GameObject CloneTree(GameObject src, Dictionary<object, object> map, List<GameObject> all, List<KeyValuePair<Component, Component>> pairs)
+        {
+            GameObject go = new GameObject(src.name, true);
+            go.m_ActiveSelf = src.m_ActiveSelf;
+            go.tag = src.tag;
+            go.layer = src.layer;
+            map[src] = go;
+            all.Add(go);
+            foreach (Component c in src.m_Components)
+            {
+                if (c.m_Destroyed) continue;
+                Component n = (Component)CreateInstance(c.GetType());
+                n.m_GameObject = go;
+                go.m_Components.Add(n);
+                map[c] = n;
+                Transform t = c as Transform;
+                if ((object)t != null)
+                {
+                    go.m_Transform = (Transform)n;
+                    go.m_Transform.CopyLocalFrom(t);
+                }
+                pairs.Add(new KeyValuePair<Component, Component>(c, n));
+            }
+            foreach (Transform child in src.transform.m_Children)
+            {
+                if (child.m_Destroyed || child.gameObject.m_Destroyed) continue;
+                GameObject cc = CloneTree(child.gameObject, map, all, pairs);
+                cc.transform.m_Parent = go.transform;
+                go.transform.m_Children.Add(cc.transform);
+            }
+            return go;
+        }
+
+        static object CreateInstance(Type t)
+        {
+            try { return Activator.CreateInstance(t, true); }
+            catch (MissingMethodException) { return RuntimeHelpers.GetUninitializedObject(t); }
+        }
+
+        static bool IsEngineType(Type t)
+        {
+            string ns = t.Namespace;
+            return ns != null && (ns == "UnityEngine" || ns.StartsWith("UnityEngine.", StringComparison.Ordinal));
+        }
+
+        static bool IsMarkedSerializable(Type t) { return t.IsDefined(typeof(SerializableAttribute), false); }
+
+        static bool IsSystemType(Type t)
+        {
+            string ns = t.Namespace;
+            return ns != null && (ns == "System" || ns.StartsWith("System.", StringComparison.Ordinal));
+        }
+
+        static bool IsStop(Type t)
+        {
+            return t == null || t == typeof(object) || t == typeof(Object) || t == typeof(Component) || t == typeof(Behaviour)
+                || t == typeof(MonoBehaviour) || t == typeof(Transform);
+        }
+
+        // Fields the engine would serialize on a game class.
+        static bool IsSerializedField(FieldInfo f)
+        {
+            if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || f.IsLiteral) return false;
+            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
+            return IsSerializableType(f.FieldType, 0);
+        }
+
+        static bool IsSerializableType(Type ft, int depth)
+        {
+            if (depth > 3) return false;
+            if (ft.IsPrimitive || ft.IsEnum || ft == typeof(string)) return true;
+            if (typeof(Object).IsAssignableFrom(ft)) return true;
+            if (typeof(Delegate).IsAssignableFrom(ft)) return false;
+            if (ft.IsValueType) return true;
+            if (ft.IsArray) return ft.GetArrayRank() == 1 && IsSerializableType(ft.GetElementType(), depth + 1);
+            if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializableType(ft.GetGenericArguments()[0], depth + 1);
+            if (ft.IsAbstract || ft.IsInterface || ft == typeof(object) || IsSystemType(ft)) return false;
+            return IsMarkedSerializable(ft) || IsEngineType(ft);
+        }
+
+        static void CopyFields(object src, object dst, Type type, Dictionary<object, object> map, int depth)
+        {
+            for (Type t = type; !IsStop(t); t = t.BaseType)
+            {
+                bool engine = IsEngineType(t);
+                foreach (FieldInfo f in t.GetFields(Flags))
+                {
+                    if (f.IsLiteral) continue;
+                    if (!engine && !IsSerializedField(f)) continue;
+                    object v = f.GetValue(src);
+                    f.SetValue(dst, CopyValue(v, engine, map, depth));
+                }
+            }
+        }
+
+        static object CopyValue(object v, bool engine, Dictionary<object, object> map, int depth)
+        {
+            if (v == null) return null;
+            Object uo = v as Object;
+            if ((object)uo != null)
+            {
+                object mapped;
+                return map.TryGetValue(uo, out mapped) ? mapped : uo;
+            }
+            Type vt = v.GetType();
+            if (vt.IsValueType || v is string || v is Delegate || v is Type || v is MemberInfo) return v;
+            object done;
+            if (map.TryGetValue(v, out done)) return done;
+            if (depth >= MaxDepth) return engine ? v : null;
+
+            Array arr = v as Array;
+            if (arr != null)
+            {
+                if (arr.Rank != 1) return engine ? v : null;
+                Array copy = Array.CreateInstance(vt.GetElementType(), arr.Length);
+                map[v] = copy;
+                for (int i = 0; i < arr.Length; i++) copy.SetValue(CopyValue(arr.GetValue(i), engine, map, depth + 1), i);
+                return copy;
+            }
+            if (vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                IList list = (IList)Activator.CreateInstance(vt);
+                map[v] = list;
+                foreach (object item in (IList)v) list.Add(CopyValue(item, engine, map, depth + 1));
+                return list;
+            }
+            if (engine)
+            {
+                IDictionary dict = v as IDictionary;
+                if (dict != null && vt.GetConstructor(Type.EmptyTypes) != null)
+                {
+                    IDictionary copy = (IDictionary)Activator.CreateInstance(vt);
+                    map[v] = copy;
+                    foreach (DictionaryEntry e in dict) copy[CopyValue(e.Key, true, map, depth + 1)] = CopyValue(e.Value, true, map, depth + 1);
+                    return copy;
+                }
+                if (!IsEngineType(vt) && (!IsMarkedSerializable(vt) || IsSystemType(vt))) return v;
+            }
+            else if (!IsMarkedSerializable(vt) || IsSystemType(vt) || vt.IsAbstract)
+            {
+                return null;
+            }
+            object inst = CreateInstance(vt);
+            map[v] = inst;
+            CopyFields(v, inst, vt, map, depth + 1);
+            return inst;
+        }
+    }
+}

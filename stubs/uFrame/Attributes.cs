@@ -1,0 +1,63 @@
+// Stand-in for uFrame's attributes: [Inject] (read by GameContainer.Inject) and the editor-only markers
+// DiagramInfo, UFGroup, UFToggleGroup and UFRequireInstanceMethod (kept as plain metadata).
+using System;
+
+/// <summary>Marks a property or field the container fills: by type, or by registration name when one is given.</summary>
+[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
+public class InjectAttribute : Attribute
+{
+    public InjectAttribute()
+    {
+    }
+
+    public InjectAttribute(string name)
+    {
+        Name = name;
+    }
+
+    public string Name { get; private set; }
+}
+
+[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
+public class DiagramInfoAttribute : Attribute
+{
+    public DiagramInfoAttribute(string diagramName)
+    {
+        DiagramName = diagramName;
+    }
+
+    public string DiagramName { get; private set; }
+}
+
+[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
+public class UFGroup : Attribute
+{
+    public UFGroup(string name)
+    {
+        Name = name;
+    }
+
+    public string Name { get; private set; }
+}
+
+[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
+public class UFToggleGroup : Attribute
+{
+    public UFToggleGroup(string name)
+    {
+        Name = name;
+    }
+
+    public string Name { get; private set; }
+}
+
+[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
+public class UFRequireInstanceMethod : Attribute
+{
+    public UFRequireInstanceMethod(string methodName)
+    {
+        MethodName = methodName;
+    }
+
+    public string MethodName { get; private set; }
+}
