@@ -230,6 +230,14 @@ public class ConqCharacterViewModel : ConqCharacterViewModelBase
 
         return AvatarPosition + BodyCenterLocalPos;
     }
+
+    /// <summary>
+    /// The body centre in world space, worked out now rather than read from AvatarBodyPosition.
+    /// </summary>
+    public Vector3 BodyCenterPos
+    {
+        get { return AvatarPosition + BodyCenterLocalPos; }
+    }
     /// <summary>
     /// The comparison is strict, so a victim at exactly AttackRange counts as out of range.
     /// </summary>

@@ -325,4 +325,14 @@ public class ShotScript : MonoBehaviour
 
         StartCoroutine(FollowShotToGroundNonStop(shotObject, targetChar, duration, delay));
     }
+
+    /// <summary>
+    /// Falls onto toPosition along fallVector: the shot starts at toPosition - fallVector, e.g. a
+    /// fall of (0, -390, 0) starts 390 units above. The callback runs before the shot returns to
+    /// the pool.
+    /// </summary>
+    public void ShotPosFromSky(Transform shotObj, Vector3 toPosition, Vector3 fallVector, float duration, float delay = 0, Action callBack = null)
+    {
+        ShotFromSky(shotObj, toPosition - fallVector, toPosition, duration, delay, callBack);
+    }
 }

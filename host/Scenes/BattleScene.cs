@@ -1,8 +1,239 @@
-// What a battle scene (one per stage, named after it) holds.
+// What a battle scene (one per stage, named after it) holds: the level's root views, the camera, the ground, the
+// touch markers, the skill panel, the dialogue, the scene queue that plays the stage, the stage's spawner, and the
+// prefabs the level loads by path (the heroes) or holds (the enemies of its waves).
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using EngineScenes = UnityEngine.SceneManagement.SceneManager;
+
 public static class BattleScene
 {
+  // Each hero (its prefab under prefabs/Characters/) with its behaviour and whether it shoots.
+  static readonly object[,] Heroes =
+  {
+    { "Player_KnightHero", typeof(ConqKnightHeroBehavior), false }, { "Player_Paladin", typeof(ConqPaladinBehavior), false },
+    { "Player_CursedKnight", typeof(ConqCursedKnightBehavior), false }, { "Player_Spartan", typeof(ConqSpartanBehavior), false },
+    { "Player_Ranger", typeof(ConqRangeArcherBehavior), true }, { "Player_IceWizard", typeof(ConqIceWizardBehavior), true },
+    { "Player_FireMage", typeof(ConqFireMageBehavior), true }, { "Player_MysteriousMage", typeof(ConqMysteriousMageBehavior), true },
+    { "Player_DarkMage", typeof(ConqDarkMageBehavior), true }, { "Player_Cleric", typeof(ConqClericBehavior), true },
+    { "Player_BotanicalWitch", typeof(ConqBotanicalWitchBehavior), true }, { "Player_EasternMaster", typeof(ConqEasternMasterBehavior), false },
+  };
+
+  static Transform effect, goblin, archer;
+
   public static void Build()
   {
+    string stage = EngineScenes.GetActiveScene().name;
+    RegisterPrefabs();
     GameHost.Hold<ConqBattleSceneManager>()._ToMainTransition._Scenes = new[] { "MainScene" };
+
+    GameObject camera = new GameObject("Main Camera");
+    camera.tag = "MainCamera";
+    camera.AddComponent<Camera>();
+    camera.transform.position = new Vector3(0f, 100f, -500f);
+
+    Tagged("CirclePoint").AddComponent<SpriteRenderer>();
+    GameObject circleMe = Tagged("CirclePointMe");
+    circleMe.AddComponent<SpriteRenderer>();
+    GameObject line = Child(circleMe, "Line");
+    line.AddComponent<LineRenderer>();
+    line.AddComponent<LineRendererDottedLine>();
+
+    GameObject ground = new GameObject("GroundRect");
+    ground.AddComponent<MeshRenderer>().bounds = new Bounds(Vector3.zero, new Vector3(4000f, 0f, 200f));
+    ground.AddComponent<GroundScript>();
+    new GameObject("BattleStation");
+    new GameObject("WaveText").AddComponent<Text>();
+
+    GameObject uiObject = new GameObject("LevelUIRoot");
+    uiObject.AddComponent<AudioSource>();
+    ConqLevelUIRootView ui = uiObject.AddComponent<ConqLevelUIRootView>();
+    GameObject levelObject = new GameObject("LevelRoot");
+    ConqLevelRootView level = levelObject.AddComponent<ConqLevelRootView>();
+    level.StageName = stage;
+    level.fadeHalf = Child(levelObject, "FadeHalf", false);
+
+    ui.winWindow = Child(uiObject, "WinWindow").AddComponent<RectTransform>().gameObject.AddComponent<PopUpTween>();
+    ui.LoseWindow = Child(uiObject, "LoseWindow").AddComponent<RectTransform>().gameObject.AddComponent<PopUpTween>();
+    ui.stageTitle = Child(uiObject, "StageTitle").AddComponent<Text>();
+    ui.goldText = Child(uiObject, "GoldText").AddComponent<Text>();
+    ui.lootItemText = Child(uiObject, "LootItemText").AddComponent<Text>();
+    ui.winPopupText = Child(uiObject, "WinPopupText").AddComponent<Text>();
+    ui.lootItemImage = Child(uiObject, "LootItemImage").AddComponent<Image>();
+    ui.FadeOut = Child(uiObject, "FadeOut", false);
+    // The opening fade: once the screen has cleared, the stage starts.
+    ui.FadeIn = Child(uiObject, "FadeIn", false);
+    ui.FadeIn.AddComponent<SpriteRenderer>();
+    FadeInOutByDotTween fadeIn = ui.FadeIn.AddComponent<FadeInOutByDotTween>();
+    fadeIn.tweenType = FadeInOutByDotTween.TweenType.FadeOut;
+    fadeIn.from = 1f;
+    fadeIn.dutation = 0.5f;
+    fadeIn.onComplete.AddListener(ui.StageStart);
+    ConqGameCoreEnemyObserver observer = Child(uiObject, "UIOverayCanvas").AddComponent<ConqGameCoreEnemyObserver>();
+    observer.isLateInit = true;
+
+    // One skill button a hero: face, health bar, marks, cool-down cover and the fire button it uncovers.
+    GameObject panel = Tagged("SkillButtonParent");
+    SkillPanelScript skills = panel.AddComponent<SkillPanelScript>();
+    ui.skillButtons = new GameObject[4];
+    skills.coolDownCovers = new Image[4];
+    skills.fireButtons = new GameObject[4];
+    for (int i = 0; i < 4; i++)
+    {
+      int index = i;
+      GameObject button = Child(panel, "SkillButton" + i, false);
+      button.AddComponent<Image>();
+      GameObject slider = Child(button, "HPSlider");
+      slider.AddComponent<Slider>();
+      Child(Child(slider, "Fill Area"), "Fill").AddComponent<Image>();
+      Child(button, "SelectedMark", false);
+      Child(button, "TargetedMark", false);
+      GameObject cover = Child(button, "CoolDownCover");
+      skills.coolDownCovers[i] = cover.AddComponent<Image>();
+      CoolTimeWidgetScript coolTime = cover.AddComponent<CoolTimeWidgetScript>();
+      GameObject fire = Child(button, "SkillFireButton", false);
+      skills.fireButtons[i] = fire;
+      coolTime.whenDone.AddListener(() => fire.SetActive(true));
+      fire.AddComponent<Button>().onClick.AddListener(() =>
+      {
+        ui.ExecuteFireAllySkill(index);
+        fire.SetActive(false);
+        cover.SetActive(true);
+      });
+      ui.skillButtons[i] = button;
+    }
+
+    GameObject dialogRoot = new GameObject("DialogRoot");
+    foreach (string side in new[] { "Panel_Dialog_Left", "Panel_Dialog_Right" })
+    {
+      GameObject dialogPanel = Child(dialogRoot, side);
+      Child(dialogPanel, "DialogImage").AddComponent<Image>();
+      Child(Child(dialogPanel, "BG"), "DialogText").AddComponent<Text>();
+    }
+    Child(dialogRoot, "Panel_TouchInput").AddComponent<DialogPlayNextOnClick>();
+    DialogQueue dialog = new GameObject("Dialog").AddComponent<DialogQueue>();
+
+    // The stage: the opening talk, then the fight; the wave cleared (or, in the arena, the next wave).
+    MySpawner spawner = new GameObject("Spawner").AddComponent<MySpawner>();
+    ui.mySpawner = spawner;
+    LevelSceneQManager queue = new GameObject("SceneQueue").AddComponent<LevelSceneQManager>();
+    dialog.whenEnd.AddListener(queue.PlayNextSceneQ);
+    queue.sceneQ = new[] { Scene(1f, dialog.BeginTalk), Scene(0f, level.SetAllActiveAI, spawner.BeginSpawn), Scene(1f, ui.ExecuteWinGame) };
+    if (stage == "Arena")
+    {
+      spawner.isInfinitMode = true;
+      spawner.enemyPrefabForInfinitModeTier1 = spawner.enemyPrefabForInfinitModeTier2 = spawner.enemyPrefabForInfinitModeTier3 =
+        spawner.enemyPrefabForInfinitModeTier4 = spawner.enemyPrefabForInfinitModeTier5 = spawner.enemyPrefabForInfinitModeTier6 = new[] { goblin, archer };
+      spawner.enemyPrefabForInfinitModeTierBoss = new[] { goblin, goblin, goblin };
+      spawner.customPos1 = spawner.customPos2 = spawner.customPos3 = Child(levelObject, "RightSide").transform;
+      spawner.customPos4 = spawner.customPos5 = spawner.customPos6 = Child(levelObject, "RightSideBack").transform;
+      spawner.customPos1.position = new Vector3(200f, 0f, -30f);
+      spawner.customPos4.position = new Vector3(240f, 0f, 30f);
+      spawner.whenAllEnemyOnScreenEliminated.AddListener(spawner.BeginSpawn);
+    }
+    else
+    {
+      spawner.isLastWave = true;
+      spawner.conqSpawn = new[] { new ConqSpawn { enemyPrefab = new[] { goblin, archer }, spawnPoint = new[] { ConqSpawn.SpawnPoint.Front, ConqSpawn.SpawnPoint.RightLow }, spawnNumber = new[] { 2f, 1f } } };
+      spawner.whenAllEnemyOnScreenEliminated.AddListener(queue.PlayNextSceneQ);
+    }
+  }
+
+  /// <summary>A character prefab in its plainest form: the view, behaviour and targetting on a walking agent, its
+  /// art (animator, body, head, weapon, and a shooter for those who shoot), its health bar and its text HUD.</summary>
+  public static Transform Character(string id, Type view, Type behaviour, bool shoots)
+  {
+    GameObject go = EngineLoop.NewPrefab(id);
+    bool enemy = view == typeof(ConqEnemyView);
+    if (enemy) go.tag = "Enemy";
+    go.AddComponent<NavMeshAgent>().stoppingDistance = 5f;
+    go.AddComponent<NavMeshObstacle>().enabled = false;
+    go.AddComponent<AudioSource>();
+    GameObject art = Child(go, "Art");
+    art.AddComponent<Animator>();
+    GameObject body = Child(art, "Body");
+    body.AddComponent<SpriteRenderer>();
+    body.transform.localPosition = new Vector3(0f, 15f, 0f);
+    Child(body, "Helm").AddComponent<SpriteRenderer>();
+    GameObject sword = Child(body, "Sword");
+    sword.AddComponent<SpriteRenderer>();
+    foreach (string point in new[] { "FireSkullPoint", "FirePoisonBallPoint" }) Child(art, point);
+    if (shoots)
+    {
+      ShotScript shot = art.AddComponent<ShotScript>();
+      shot.arrowPrefab = effect;
+      Child(art, "FirePoint");
+    }
+    GameObject health = Child(go, "HealthDisplay");
+    health.AddComponent<HealthDisplayScript>();
+    Child(health, "HealthBar").AddComponent<SpriteRenderer>();
+    Child(health, "HealthBarRed").AddComponent<SpriteRenderer>();
+    GameObject hud = Child(go, "HUD");
+    Child(hud, "Canvas");
+    hud.AddComponent<HUDScript>();
+
+    ConqCharacterView characterView = (ConqCharacterView)go.AddComponent(view);
+    characterView._ID = id;
+    characterView._AttackRange = shoots ? 180f : 40f;
+    characterView._SpotRange = 2000f;
+    characterView.MySword = sword.transform;
+    Fill(go.AddComponent(behaviour));
+    go.AddComponent(id == "Player_Cleric" ? typeof(ConqWeakestAllyTargetting) : typeof(ConqCloestFirstTargetting));
+    ConqSkillActionStrategy strategy = go.AddComponent<ConqSkillActionStrategy>();
+    if (enemy) ((ConqEnemyView)characterView).whenFirstContact.AddListener(strategy.StartAutoSkill);
+    return go.transform;
+  }
+
+  static void RegisterPrefabs()
+  {
+    if (effect != null) return;
+    effect = EngineLoop.NewPrefab("Effect").transform;
+    effect.gameObject.AddComponent<AutoDespawnInTime>().duration = 1f;
+    Resources.Register("Prefabs/ETC/Status/Poisoned", effect);
+    GameObject text = EngineLoop.NewPrefab("Text");
+    text.AddComponent<Text>();
+    text.AddComponent<DG.Tweening.DOTweenAnimation>();
+    text.AddComponent<AutoDespawnInTime>().duration = 1f;
+    Resources.Register("Prefabs/UIPrefab/Text", text);
+    for (int i = 0; i < Heroes.GetLength(0); i++)
+      Resources.Register("prefabs/Characters/" + Heroes[i, 0], Character((string)Heroes[i, 0], typeof(ConqFriendView), (Type)Heroes[i, 1], (bool)Heroes[i, 2]));
+    goblin = Character("Enemy_GoblinMelee", typeof(ConqEnemyView), typeof(ConqMeleeBehavior), false);
+    archer = Character("Enemy_Archer1", typeof(ConqEnemyView), typeof(ConqRangeArcherBehavior), true);
+  }
+
+  /// <summary>The effects and sounds a behaviour's prefab carries: every effect slot gets the plain effect, every
+  /// sound slot a (silent) clip.</summary>
+  static void Fill(Component behaviour)
+  {
+    foreach (FieldInfo field in behaviour.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+    {
+      if (field.FieldType == typeof(Transform) && field.GetValue(behaviour) == null) field.SetValue(behaviour, effect);
+      else if (field.FieldType == typeof(AudioClip)) field.SetValue(behaviour, Resources.Load<AudioClip>("Sound/" + field.Name));
+      else if (field.FieldType == typeof(AudioClip[])) field.SetValue(behaviour, new[] { Resources.Load<AudioClip>("Sound/" + field.Name) });
+    }
+  }
+
+  static SceneQ Scene(float delay, params UnityAction[] calls)
+  {
+    SceneQ entry = new SceneQ { seceneEvent = new UnityEvent(), delay = delay };
+    foreach (UnityAction call in calls) entry.seceneEvent.AddListener(call);
+    return entry;
+  }
+
+  static GameObject Tagged(string tag)
+  {
+    GameObject go = new GameObject(tag);
+    go.tag = tag;
+    return go;
+  }
+
+  static GameObject Child(GameObject parent, string name, bool active = true)
+  {
+    GameObject go = new GameObject(name);
+    go.transform.SetParent(parent.transform, false);
+    go.SetActive(active);
+    return go;
   }
 }

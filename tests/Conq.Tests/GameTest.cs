@@ -19,6 +19,18 @@ public abstract class GameTest : IDisposable
     PlayerPrefs.Folder = Path.Combine(Path.GetTempPath(), "conq-tests-" + Guid.NewGuid().ToString("N"));
     EngineLoop.Reset();
     ForgetSaveData();
+    ForgetDataDB();
+    GameHost.Start();
+  }
+
+  /// <summary>Quits as the engine does, then starts again on the prefs file, as a new process would.</summary>
+  protected void NewRun()
+  {
+    Type("quit");
+    EngineLoop.Reset();
+    PlayerPrefs.Reload();
+    ForgetSaveData();
+    ForgetDataDB();
     GameHost.Start();
   }
 
@@ -26,6 +38,12 @@ public abstract class GameTest : IDisposable
   protected static void ForgetSaveData()
   {
     typeof(GameSaveData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+  }
+
+  /// <summary>The game's data singleton as a new process builds it (language, music mute, play speed).</summary>
+  protected static void ForgetDataDB()
+  {
+    typeof(ConqDataDB).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
   }
 
   protected static ConqGameCoreViewModel Core

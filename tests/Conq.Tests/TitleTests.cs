@@ -35,11 +35,7 @@ public class TitleTests : GameTest
     GameSaveData.Instance.MainStageCleared = 4;
     GameSaveData.Instance.Save();
 
-    // A new run: the prefs come from their file, the save data is built anew.
-    EngineLoop.Reset();
-    PlayerPrefs.Reload();
-    ForgetSaveData();
-    GameHost.Start();
+    NewRun();
     Type("ConqGameCore.LoadSavedData 2");
 
     Assert.Equal(777, Core.Gold);

@@ -9,6 +9,9 @@ namespace UnityEngine
 
     public class AudioListener : Behaviour
     {
+        // A new run of the engine starts with the listener's defaults.
+        static AudioListener() { EngineLoop.OnReset += () => { volume = 1f; pause = false; }; }
+
         /// <summary>Master volume, 1 by default.</summary>
         public static float volume { get; set; } = 1f;
 

@@ -172,6 +172,11 @@ namespace UnityEngine
                 return map.TryGetValue(uo, out mapped) ? mapped : uo;
             }
             Type vt = v.GetType();
+            Delegate call = v as Delegate;
+            object copyTarget;
+            // An event's listener on an object of the cloned hierarchy calls its copy, as the engine's persistent calls do.
+            if (call != null && call.Target is Object && map.TryGetValue(call.Target, out copyTarget))
+                return Delegate.CreateDelegate(call.GetType(), copyTarget, call.Method);
             if (vt.IsValueType || v is string || v is Delegate || v is Type || v is MemberInfo) return v;
             object done;
             if (map.TryGetValue(v, out done)) return done;

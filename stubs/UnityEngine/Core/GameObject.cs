@@ -147,6 +147,7 @@ namespace UnityEngine
             }
 
             Component c = (Component)Activator.CreateInstance(componentType, true);
+            SerializedDefaults.Fill(c, 0);
             AttachComponent(c);
             EngineLoop.ComponentAdded(c);
             return c;

@@ -1,0 +1,71 @@
+// Stand-in for the engine's serializer on a scene object: a component added to an object gets, before Awake, what the
+// engine's data would give the fields it serializes and the script left null (an empty array or list, a new instance
+// of a [Serializable] class such as UnityEvent, filled the same way).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+    internal static class SerializedDefaults
+    {
+        const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        const int MaxDepth = 7;   // the engine's serialization depth limit
+
+        internal static void Fill(object target, int depth)
+        {
+            for (Type t = target.GetType(); t != null && t != typeof(object) && !IsEngineType(t); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(Flags))
+                {
+                    if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+                    if (f.GetValue(target) != null) continue;
+                    object value = Default(f.FieldType, depth);
+                    if (value != null) f.SetValue(target, value);
+                }
+            }
+        }
+
+        // What the engine gives a null field of this type; null for a type it does not serialize.
+        static object Default(Type ft, int depth)
+        {
+            if (depth >= MaxDepth) return null;
+            if (ft.IsArray)
+                return ft.GetArrayRank() == 1 && IsElement(ft.GetElementType()) ? Array.CreateInstance(ft.GetElementType(), 0) : null;
+            if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                return IsElement(ft.GetGenericArguments()[0]) ? (IList)Activator.CreateInstance(ft) : null;
+            if (!IsSerializableClass(ft)) return null;
+            object instance = ft.GetConstructor(Flags & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(ft, true) : RuntimeHelpers.GetUninitializedObject(ft);
+            Fill(instance, depth + 1);
+            return instance;
+        }
+
+        // An array or list item the engine serializes (no nested arrays or lists).
+        static bool IsElement(Type t)
+        {
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+                || (t.IsValueType && !t.IsGenericType) || IsSerializableClass(t);
+        }
+
+        // A plain [Serializable] class: not generic (the engine serializes no generic type but List<T>), not abstract,
+        // not an engine object, not one of the runtime's own.
+        static bool IsSerializableClass(Type t)
+        {
+            if (!t.IsClass || t.IsAbstract || t.IsGenericType || t.IsArray || typeof(Object).IsAssignableFrom(t)
+                || typeof(Delegate).IsAssignableFrom(t)) return false;
+            string ns = t.Namespace;
+            if (ns != null && (ns == "System" || ns.StartsWith("System.", StringComparison.Ordinal))) return false;
+            return t.IsDefined(typeof(SerializableAttribute), false);
+        }
+
+        static bool IsEngineType(Type t)
+        {
+            string ns = t.Namespace;
+            return ns != null && (ns == "UnityEngine" || ns.StartsWith("UnityEngine.", StringComparison.Ordinal));
+        }
+    }
+}

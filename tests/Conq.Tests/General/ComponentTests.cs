@@ -1,0 +1,139 @@
+using DarkTonic.CoreGameKit;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+// J32: the small engine components do what their names say when the engine calls them.
+public class ComponentTests : GeneralTest
+{
+  [Fact]
+  public void TweensChangeTheirValuesOverTimeAndTellWhenDone()
+  {
+    int done = 0;
+    FadeInOutByDotTween fade = Hold<FadeInOutByDotTween>("Fade", f =>
+    {
+      f.tweenType = FadeInOutByDotTween.TweenType.FadeOut;
+      f.from = 1; f.delay = 1; f.dutation = 1;
+      f.onComplete.AddListener(() => done++);
+    }, typeof(SpriteRenderer));
+    Transform target = new GameObject("Target").transform;
+    Hold<MoveTween>("Move", m => { m.targetTransform = target; m.destination = new Vector3(10, 5, 0); m.duration = 1; m.delay = 1; });
+    ScaleTweenByDotTween scale = Hold<ScaleTweenByDotTween>("Scale", s => { s.sourceScale = Vector3.zero; s.destScale = Vector3.one; s.duration = 2; });
+    RectTransform ui = new GameObject("Panel", typeof(RectTransform)).GetComponent<RectTransform>();
+    Hold<MoveTweenUI>("MoveUI", m => { m.targetUITransform = ui; m.startPosition = new Vector3(0, -100, 0); m.duration = 1; m.delay = 1; });
+    Material material = fade.GetComponent<Renderer>().material;
+
+    Seconds(1.5f);   // halfway, on the default ease (OutQuad: 3/4 of the way)
+    Assert.Equal(0.25f, material.color.a, 2);
+    Assert.InRange(target.position.x, 7.2f, 7.5f);   // its delay counts from Start, a frame later
+    Assert.Equal(0.9375f, scale.transform.localScale.x, 2);
+    Assert.Equal(-25f, ui.anchoredPosition.y, 1);
+    Assert.Equal(0, done);
+
+    Seconds(1);
+    Assert.Equal(0f, material.color.a);
+    Assert.Equal(new Vector3(10, 5, 0), target.position);
+    Assert.Equal(Vector3.one, scale.transform.localScale);
+    Assert.Equal(Vector2.zero, ui.anchoredPosition);
+    Assert.Equal(1, done);
+  }
+
+  static Camera MainCamera()
+  {
+    GameObject go = new GameObject("Main Camera", typeof(Camera));
+    go.tag = "MainCamera";
+    return go.GetComponent<Camera>();
+  }
+
+  [Fact]
+  public void CamerasFollowWithinTheirBoundsAndTheBackgroundFollowsTheCamera()
+  {
+    Camera camera = MainCamera();
+    Transform player = new GameObject("Hero").transform;
+    player.position = new Vector3(50, 0, 30);
+    CameraFollowGameMain follow = Hold<CameraFollowGameMain>("Follow", c => { c.player = player; c.maxXAndY = new Vector2(40, 300); });
+    ParallaxByScale sky = Hold<ParallaxByScale>("Sky", p => { p.parallaxScale = 0.5f; p.smoothing = 60; });
+    Transform feet = Hold<SyncTransformX>("Shadow", s => s.syncTarget = player).transform;
+    camera.transform.parent = follow.transform;
+
+    Seconds(2);
+    Assert.Equal(40f, follow.transform.position.x, 2);
+    Assert.InRange(follow.transform.position.y, 289f, 290f);   // player z / 3 + 280, within the margin
+    Assert.InRange(sky.transform.position.x, -20.5f, -19.5f);
+    Assert.Equal(50f, feet.position.x);
+
+    BoxCollider map = new GameObject("Map", typeof(BoxCollider)).GetComponent<BoxCollider>();
+    map.size = new Vector3(100, 1, 60);
+    camera.orthographicSize = 10; camera.aspect = 2;
+    CameraFollowXZ xz = Hold<CameraFollowXZ>("FollowXZ", c => { c.map = map; c.player = player; });
+    player.position = new Vector3(500, 0, -500);
+    Seconds(2);
+    Assert.Equal(new Vector3(80, 0, -50), xz.transform.position);
+  }
+
+  [Fact]
+  public void EventForwardersPassOnWhatTheEngineCalls()
+  {
+    string log = "";
+    CallOneFunctionScript call = Hold<CallOneFunctionScript>("Call", c =>
+    {
+      c.callAt = CallOneFunctionScript.CallAt.Start; c.delay = 1; c.callee.AddListener(() => log += "call ");
+    });
+    ToggledClick click = Hold<ToggledClick>("Click", t =>
+    {
+      t.toggledClick.AddListener(() => log += "toggled ");
+      t.oneClick.AddListener(() => log += "click ");
+    });
+    UnityEventTriggerUtil trigger = Hold<UnityEventTriggerUtil>("Trigger", t =>
+    {
+      t.type = UnityEventTriggerUtil.EventType.OnTriggerEnter2D; t.unityEvent.AddListener(() => log += "enter ");
+    });
+    EventDelegate_OnBecameVisible seen = Hold<EventDelegate_OnBecameVisible>("Seen", e =>
+    {
+      e.calleeForVisible.AddListener(() => log += "visible ");
+      e.calleeForInVisible.AddListener(() => log += "invisible ");
+    });
+    Hold<ApplicationBackHWButton>("Back", b => b.whenBackKeyFired.AddListener(() => log += "back "));
+
+    Seconds(0.5f);
+    EventSystem.Click(click.gameObject);
+    click.SetToggled(true);
+    EventSystem.Click(click.gameObject);
+    trigger.SendMessage("OnTriggerExit2D", new Collider2D());
+    trigger.SendMessage("OnTriggerEnter2D", new Collider2D());
+    seen.SendMessage("OnBecameVisible");
+    seen.SendMessage("OnBecameVisible");
+    seen.SendMessage("OnBecameInvisible");
+    Input.PressKey(KeyCode.Escape);
+    Seconds(1);
+    Assert.Equal("click toggled click enter visible invisible back call ", log);
+  }
+
+  [Fact]
+  public void BlinkDespawnAndTheSceneHelpersDoWhatTheirNamesSay()
+  {
+    Renderer blink = Hold<BlinkScript>("Blink", b => { b.blinkStayInSec = 2; b.blinkGapInsec = 1; }, typeof(SpriteRenderer))
+      .GetComponent<Renderer>();
+    Transform prefab = EngineLoop.NewPrefab("Effect").transform;
+    prefab.gameObject.AddComponent<AutoDespawnInTime>().duration = 1;
+    Transform effect = PoolBoss.SpawnInPool(prefab, Vector3.zero, Quaternion.identity);
+    Hold<DontDestroy>("Keep");
+    Hold<SetRendererSortingLayer>("Layer", s => s.sortingLayerName = "UI", typeof(SpriteRenderer));
+    new GameObject("Rubbish");
+    Hold<DestroyObjectByName>("Destroyer").DestoryObject("Rubbish");
+
+    Seconds(1.5f);
+    Assert.False(effect.gameObject.activeSelf);
+    Assert.Null(GameObject.Find("Rubbish"));
+    Assert.True(blink.enabled);
+    Assert.Equal("UI", GameObject.Find("Layer").GetComponent<Renderer>().sortingLayerName);
+    Seconds(1);
+    Assert.False(blink.enabled);
+    Seconds(1);
+    Assert.True(blink.enabled);
+
+    Type("ConqGameCore.LoadSavedData 1", "ConqStartUIRoot.ToMain", "frames 2");
+    Assert.NotNull(GameObject.Find("Keep"));
+    Assert.Null(GameObject.Find("Blink"));
+  }
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+/// <summary>Scene objects for the general jobs, and a new run of the game on the same prefs.</summary>
+public abstract class GeneralTest : GameTest
+{
+  /// <summary>An object holding T, set up (its references, as the scene gives them) before it wakes.</summary>
+  protected static T Hold<T>(string name, Action<T> setup = null, params Type[] others) where T : Component
+  {
+    GameObject go = new GameObject(name);
+    go.SetActive(false);
+    foreach (Type type in others) go.AddComponent(type);
+    T component = go.AddComponent<T>();
+    if (setup != null) setup(component);
+    go.SetActive(true);
+    return component;
+  }
+
+  protected static void Frames(int n)
+  {
+    for (int i = 0; i < n; i++) EngineLoop.Step(GameHost.FrameTime);
+  }
+
+  protected static void Seconds(float s) { Frames((int)Math.Ceiling(s / GameHost.FrameTime)); }
+}
