@@ -1,5 +1,5 @@
 // Stand-in for uFrame's ViewBase: the MonoBehaviour that shows a view model. It finds or creates its view model,
-// binds in Awake (Bind, then its ViewComponents, then AfterBind) and rebinds when given another view model.
+// binds in Start (Bind, then its ViewComponents, then AfterBind) and rebinds when given another view model.
 using System;
 using System.Collections.Generic;
 using UniRx;
@@ -130,9 +130,11 @@ public class ViewBase : MonoBehaviour, IBindable
     {
     }
 
+    /// <summary>Finds or creates the view model; the view binds in Start, so what the code gives a view between
+    /// (a spawned slot handed its item, for one) is what it binds to.</summary>
     public virtual void Awake()
     {
-        if (!m_Bound) BindView();
+        if (m_ViewModel == null) _ = ViewModelObject;
     }
 
     public virtual void Start()
