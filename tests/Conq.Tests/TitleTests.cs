@@ -53,6 +53,8 @@ public class TitleTests : GameTest
     Assert.Contains("scene: Stage1 (ConqBattleSceneManager", printed);
     Assert.IsType<ConqMainSceneManager>(GameManager.ActiveSceneManager);
     Assert.Equal("MainScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+
+    Assert.Contains("scene: StartScene (ConqStartSceneManager", Type("ConqMainUIRoot.ToStart", "frames 3"));
   }
 
   [Fact]
