@@ -10,18 +10,18 @@ using EngineScenes = UnityEngine.SceneManagement.SceneManager;
 
 public static class BattleScene
 {
-  // Each hero (its prefab under prefabs/Characters/) with its behaviour and whether it shoots.
-  static readonly object[,] Heroes =
+  /// <summary>Each hero (its prefab under prefabs/Characters/) with its behaviour and whether it shoots.</summary>
+  static readonly (string Id, Type Behaviour, bool Shoots)[] Heroes =
   {
-    { "Player_KnightHero", typeof(ConqKnightHeroBehavior), false }, { "Player_Paladin", typeof(ConqPaladinBehavior), false },
-    { "Player_CursedKnight", typeof(ConqCursedKnightBehavior), false }, { "Player_Spartan", typeof(ConqSpartanBehavior), false },
-    { "Player_Ranger", typeof(ConqRangeArcherBehavior), true }, { "Player_IceWizard", typeof(ConqIceWizardBehavior), true },
-    { "Player_FireMage", typeof(ConqFireMageBehavior), true }, { "Player_MysteriousMage", typeof(ConqMysteriousMageBehavior), true },
-    { "Player_DarkMage", typeof(ConqDarkMageBehavior), true }, { "Player_Cleric", typeof(ConqClericBehavior), true },
-    { "Player_BotanicalWitch", typeof(ConqBotanicalWitchBehavior), true }, { "Player_EasternMaster", typeof(ConqEasternMasterBehavior), false },
+    ("Player_KnightHero", typeof(ConqKnightHeroBehavior), false), ("Player_Paladin", typeof(ConqPaladinBehavior), false),
+    ("Player_CursedKnight", typeof(ConqCursedKnightBehavior), false), ("Player_Spartan", typeof(ConqSpartanBehavior), false),
+    ("Player_Ranger", typeof(ConqRangeArcherBehavior), true), ("Player_IceWizard", typeof(ConqIceWizardBehavior), true),
+    ("Player_FireMage", typeof(ConqFireMageBehavior), true), ("Player_MysteriousMage", typeof(ConqMysteriousMageBehavior), true),
+    ("Player_DarkMage", typeof(ConqDarkMageBehavior), true), ("Player_Cleric", typeof(ConqClericBehavior), true),
+    ("Player_BotanicalWitch", typeof(ConqBotanicalWitchBehavior), true), ("Player_EasternMaster", typeof(ConqEasternMasterBehavior), false),
   };
 
-  static Transform effect, goblin, archer;
+  static Transform effect, weakGoblin, goblin, archer;
 
   public static void Build()
   {
@@ -44,7 +44,7 @@ public static class BattleScene
     GameObject ground = new GameObject("GroundRect");
     ground.AddComponent<MeshRenderer>().bounds = new Bounds(Vector3.zero, new Vector3(4000f, 0f, 200f));
     ground.AddComponent<GroundScript>();
-    new GameObject("BattleStation");
+    Transform station = new GameObject("BattleStation").transform;
     new GameObject("WaveText").AddComponent<Text>();
 
     GameObject uiObject = new GameObject("LevelUIRoot");
@@ -136,9 +136,14 @@ public static class BattleScene
     else
     {
       spawner.isLastWave = true;
-      spawner.conqSpawn = new[] { new ConqSpawn { enemyPrefab = new[] { goblin, archer }, spawnPoint = new[] { ConqSpawn.SpawnPoint.Front, ConqSpawn.SpawnPoint.RightLow }, spawnNumber = new[] { 2f, 1f } } };
+      spawner.conqSpawn = new[] { new ConqSpawn { enemyPrefab = new[] { weakGoblin, goblin }, spawnPoint = new[] { ConqSpawn.SpawnPoint.Front, ConqSpawn.SpawnPoint.RightLow }, spawnNumber = new[] { 2f, 1f } } };
       spawner.whenAllEnemyOnScreenEliminated.AddListener(queue.PlayNextSceneQ);
     }
+
+    // The tutorial's field holds the three heroes open from the start, whoever the party is.
+    if (stage == "Tutorial")
+      foreach (string hero in new[] { "Player_KnightHero", "Player_Ranger", "Player_Cleric" })
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/Characters/" + hero), new Vector3(-40f * station.childCount, 0f, station.childCount % 2 != 0 ? 30f : -30f), Quaternion.identity, station);
   }
 
   /// <summary>A character prefab in its plainest form: the view, behaviour and targetting on a walking agent, its
@@ -159,12 +164,10 @@ public static class BattleScene
     Child(body, "Helm").AddComponent<SpriteRenderer>();
     GameObject sword = Child(body, "Sword");
     sword.AddComponent<SpriteRenderer>();
-    foreach (string point in new[] { "FireSkullPoint", "FirePoisonBallPoint" }) Child(art, point);
     if (shoots)
     {
-      ShotScript shot = art.AddComponent<ShotScript>();
-      shot.arrowPrefab = effect;
-      Child(art, "FirePoint");
+      art.AddComponent<ShotScript>().arrowPrefab = effect;
+      foreach (string point in new[] { "FirePoint", "FireSkullPoint", "FirePoisonBallPoint" }) Child(art, point);
     }
     GameObject health = Child(go, "HealthDisplay");
     health.AddComponent<HealthDisplayScript>();
@@ -179,6 +182,7 @@ public static class BattleScene
     characterView._AttackRange = shoots ? 180f : 40f;
     characterView._SpotRange = 2000f;
     characterView.MySword = sword.transform;
+    if (!enemy) ((ConqFriendView)characterView)._FriendIndex = ConqDataDB.Instance.GetCharSheetRowData(id)._index;
     Fill(go.AddComponent(behaviour));
     go.AddComponent(id == "Player_Cleric" ? typeof(ConqWeakestAllyTargetting) : typeof(ConqCloestFirstTargetting));
     ConqSkillActionStrategy strategy = go.AddComponent<ConqSkillActionStrategy>();
@@ -195,10 +199,11 @@ public static class BattleScene
     GameObject text = EngineLoop.NewPrefab("Text");
     text.AddComponent<Text>();
     text.AddComponent<DG.Tweening.DOTweenAnimation>();
-    text.AddComponent<AutoDespawnInTime>().duration = 1f;
+    text.AddComponent<AutoDespawnInTime>().duration = 1.5f;
     Resources.Register("Prefabs/UIPrefab/Text", text);
-    for (int i = 0; i < Heroes.GetLength(0); i++)
-      Resources.Register("prefabs/Characters/" + Heroes[i, 0], Character((string)Heroes[i, 0], typeof(ConqFriendView), (Type)Heroes[i, 1], (bool)Heroes[i, 2]));
+    foreach (var hero in Heroes)
+      Resources.Register("prefabs/Characters/" + hero.Id, Character(hero.Id, typeof(ConqFriendView), hero.Behaviour, hero.Shoots).gameObject);
+    weakGoblin = Character("Enemy_TutorialGoblin", typeof(ConqEnemyView), typeof(ConqMeleeBehavior), false);
     goblin = Character("Enemy_GoblinMelee", typeof(ConqEnemyView), typeof(ConqMeleeBehavior), false);
     archer = Character("Enemy_Archer1", typeof(ConqEnemyView), typeof(ConqRangeArcherBehavior), true);
   }

@@ -1,0 +1,115 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>J19 stage set-up, J20 waves, J25 win, J26 lose, J27 dialogue.</summary>
+public class StageTests : BattleTest
+{
+  [Fact]
+  public void TheStageSpawnsThePartyThenTalksThenSendsItsWave()
+  {
+    LoadParty(0, 4, 9);
+    Enter("Stage1");
+
+    Assert.Equal(new[] { "Player_KnightHero", "Player_Ranger", "Player_Cleric" }, Core.Friends.Select(f => f.ID));
+    Assert.Equal(new[] { 0f, -40f, -80f }, Core.Friends.Select(f => ViewOf(f).transform.position.x));
+    Assert.All(Core.Friends, f => Assert.Equal(f.MaxHP, f.HP));
+    Assert.Equal(new[] { true, true, true, false }, Find<ConqLevelUIRootView>("LevelUIRoot").skillButtons.Select(b => b.activeSelf));
+
+    Wait(1.6f);
+    Assert.Equal("Enemies ahead. Stay together.", Find<Text>("DialogRoot/Panel_Dialog_Left/BG/DialogText").text);
+    Assert.Empty(Core.Enemys);
+    TalkThrough();
+    Wait(1.5f);
+    Assert.Equal(new[] { "Enemy_TutorialGoblin", "Enemy_TutorialGoblin", "Enemy_GoblinMelee" }, Core.Enemys.Select(e => e.ID));
+    Assert.All(Core.Enemys, e => Assert.False(((ConqEnemyView)ViewOf(e)).isDummy));
+  }
+
+  [Fact]
+  public void AChallengeSkipsTheTalkAndBuffsTheEnemies()
+  {
+    LoadParty(0);
+    Enter("Stage2", true);
+
+    // Stage2 is challenge type 2: enemies have 30% more defence.
+    Assert.True(WaitFor(() => Core.Enemys.Count == 3, 5f));
+    Assert.All(Core.Enemys, e => Assert.Equal(0.3f, e.BuffDef, 3));
+    Assert.Null(GameObject.Find("DialogRoot"));
+  }
+
+  [Fact]
+  public void ClearingTheWaveWinsGoldExpLootAndTheStageThenGoesBackToTheMap()
+  {
+    Fight("Stage5", 0, 4, 9);
+    int gold = Core.Gold;
+    int[] exp = Core.AllFriendInfos.Select(f => f.EXP).ToArray();
+
+    Assert.True(WaitFor(() => Core.Enemys.Count == 0, 60f));
+    Assert.True(WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainScene", 15f));
+
+    // Stage5: 1000 EXP, 90% for three survivors, split three ways; 130 gold times 0.5 to 1; loot always.
+    Assert.InRange(Core.Gold - gold, 65, 130);
+    Assert.All(new[] { 0, 4, 9 }, i => Assert.Equal(exp[i] + 300, Core.AllFriendInfos[i].EXP));
+    Assert.Single(Core.CharInventory.AllItems);
+    Assert.Equal(5, Core.GameInfo.MainStageCleared);
+    Assert.Equal(5, GameSaveData.Instance.MainStageCleared);
+    Assert.Equal(Core.Gold, GameSaveData.Instance.Gold);
+  }
+
+  [Fact]
+  public void LosingThePartyGoesBackToTheMapWithNothingWon()
+  {
+    Fight("Stage1", 0);
+    Hit(Hero("Player_KnightHero"), 100000);
+
+    // The fallen hero's skill button greys out once his body is gone.
+    Image button = Find<ConqLevelUIRootView>("LevelUIRoot").skillButtons[0].GetComponent<Image>();
+    Assert.True(WaitFor(() => button.color == Color.gray, 2f));
+    Assert.True(WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainScene", 10f));
+    Assert.Equal(0, Core.Gold);
+    Assert.Equal(0, Core.GameInfo.MainStageCleared);
+  }
+
+  [Fact]
+  public void TheArenaSendsWaveAfterWaveAndPaysByTheWavesClearedWhenThePartyFalls()
+  {
+    Fight("Arena", 0, 4, 9);
+    int[] exp = Core.AllFriendInfos.Select(f => f.EXP).ToArray();
+    Assert.Equal("Wave 1", Find<Text>("WaveText").text);
+    Assert.Equal(6, Core.Enemys.Count);
+
+    foreach (ConqEnemyViewModel enemy in Core.Enemys.ToList()) Hit(enemy, 100000);
+    Assert.True(WaitFor(() => Find<Text>("WaveText").text == "Wave 2", 5f));
+    Assert.True(WaitFor(() => Core.Enemys.Count == 6, 3f));
+
+    foreach (ConqFriendViewModel hero in Core.Friends.ToList()) Hit(hero, 100000);
+    Assert.True(WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainScene", 20f));
+    // One wave cleared: 10 gold and 500 EXP split over the three.
+    Assert.Equal(10, Core.Gold);
+    Assert.All(new[] { 0, 4, 9 }, i => Assert.Equal(exp[i] + 166, Core.AllFriendInfos[i].EXP));
+  }
+
+  [Fact]
+  public void TheTalkShowsItsLinesInTurnThenLetsTheStageGoOn()
+  {
+    LoadParty(0);
+    Enter("Stage1");
+    Wait(1.6f);
+    GameObject left = GameObject.Find("DialogRoot/Panel_Dialog_Left");
+    Assert.True(left.activeSelf);
+
+    UnityEngine.EventSystems.EventSystem.Click(GameObject.Find("DialogRoot/Panel_TouchInput"));
+    Assert.False(left.activeSelf);
+    Assert.Equal("We are ready.", Find<Text>("DialogRoot/Panel_Dialog_Right/BG/DialogText").text);
+    Assert.Equal(1, Find<LevelSceneQManager>("SceneQueue").curSceneQIndex);
+
+    UnityEngine.EventSystems.EventSystem.Click(GameObject.Find("DialogRoot/Panel_TouchInput"));
+    Assert.Null(GameObject.Find("DialogRoot"));
+    Wait(0.1f);
+    Assert.Equal(2, Find<LevelSceneQManager>("SceneQueue").curSceneQIndex);
+
+    Find<DialogQueue>("Dialog").ResumeTalk();
+    Assert.Equal("Keep going.", Find<Text>("DialogRoot/Panel_Dialog_Left/BG/DialogText").text);
+  }
+}
