@@ -9,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using GoogleFu;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using EngineScenes = UnityEngine.SceneManagement.SceneManager;
 
 public static class GameHost
@@ -74,6 +75,9 @@ public static class GameHost
         case "wait":
           Step((int)Math.Ceiling(float.Parse(argument, CultureInfo.InvariantCulture) / FrameTime), output);
           break;
+        case "click":
+          Click(argument, output);
+          break;
         case "show":
           Show(argument, Resolve(argument), output);
           break;
@@ -96,6 +100,15 @@ public static class GameHost
   {
     for (int i = 0; i < frames; i++) EngineLoop.Step(FrameTime);
     output.WriteLine("stepped " + frames + " frames, time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
+  }
+
+  /// <summary>`click <object>`: a tap on a scene object (by name or path), as the player's finger gives it.</summary>
+  static void Click(string path, TextWriter output)
+  {
+    GameObject target = string.IsNullOrEmpty(path) ? null : GameObject.Find(path);
+    if (target == null) throw new ArgumentException("no active object '" + path + "' in the scene");
+    EventSystem.Click(target);
+    output.WriteLine("clicked " + path);
   }
 
   /// <summary>`Name.Command [argument]`: the command of the view model at that path, as the scene's buttons run it.</summary>

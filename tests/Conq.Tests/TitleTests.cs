@@ -60,9 +60,9 @@ public class TitleTests : GameTest
   [Fact]
   public void ABadLineIsReportedAndTheGameGoesOn()
   {
-    string printed = Type("nonsense", "ConqGameCore.LoadSavedData x", "show Nobody", "ConqGameCore.LoadSavedData 1");
+    string printed = Type("nonsense", "ConqGameCore.LoadSavedData x", "show Nobody", "click Nothing", "ConqGameCore.LoadSavedData 1");
 
-    Assert.Equal(3, printed.Split('\n').Count(l => l.StartsWith("error: ")));
+    Assert.Equal(4, printed.Split('\n').Count(l => l.StartsWith("error: ")));
     Assert.Equal(12, Core.AllFriendInfos.Count);
   }
 }
