@@ -19,9 +19,10 @@ public class AutoDespawnInTime : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// This name does not match Unity's OnDisable, so it is never called by the engine.
+	/// Cancels the pending despawn, so a pooled object despawned early and spawned again within
+	/// duration is not despawned by the old timer.
 	/// </summary>
-	void OnDiable()
+	void OnDisable()
 	{
 		CancelInvoke();
 	}

@@ -722,6 +722,7 @@ public class ConqDataDB {
         item.Name = Instance.GetItemSheetRowData(itemID)._nameenglish;
         item.Price = Instance.GetItemSheetRowData(itemID)._cost;
         item.TypeTag = Instance.GetItemSheetRowData(itemID)._type;
+        item.Tier = Instance.GetItemSheetRowData(itemID)._tier;
 
         return item;
     }
@@ -737,6 +738,7 @@ public class ConqDataDB {
         item.Name = Instance.GetItemSheetRowData(itemID)._nameenglish;
         item.Price = Instance.GetItemSheetRowData(itemID)._cost;
         item.TypeTag = Instance.GetItemSheetRowData(itemID)._type;
+        item.Tier = Instance.GetItemSheetRowData(itemID)._tier;
 
         return item;
     }
@@ -752,6 +754,7 @@ public class ConqDataDB {
         item.Name = Instance.GetItemSheetRowData(itemID)._nameenglish;
         item.Price = Instance.GetItemSheetRowData(itemID)._cost;
         item.TypeTag = Instance.GetItemSheetRowData(itemID)._type;
+        item.Tier = Instance.GetItemSheetRowData(itemID)._tier;
 
         return item;
     }

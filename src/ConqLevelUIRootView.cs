@@ -396,9 +396,9 @@ public class ConqLevelUIRootView : ConqLevelUIRootViewViewBase
 			lootItemImage.color = new Color(0,0,0,0);
 		} else {
 			if (item == null) {
-				// Without a special item, the loot is drawn from the row's base tier, not the
-				// adjusted resultItemTier.
-				item = ConqDataDB.Instance.GetItemByTier (ConqDataDB.Instance.GetStageSheetRow (levelRootView.StageName)._rewarditemtier);
+				// Without a special item, the loot is drawn from resultItemTier (challenge type 5:
+				// one tier up, capped at 9).
+				item = ConqDataDB.Instance.GetItemByTier (resultItemTier);
 			}
 			this.ExecuteCommand<ConqItemViewModel>(levelRootView.ConqGameCore.CharInventory.AddItem, item);
 			lootItemText.text = ConqDataDB.Instance.GetItemNameLocal (ConqDataDB.Instance.GetItemSheetRowData (item.ID));

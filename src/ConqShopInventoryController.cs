@@ -51,7 +51,7 @@ public class ConqShopInventoryController : ConqShopInventoryControllerBase {
     }
 
     /// <summary>
-    /// Tier is not copied, so shop items keep the default Tier.
+    /// Tier is copied too: a bought item later put back in the inventory is listed by it.
     /// </summary>
     private T CreateItem<T>(ItemSheetRow itemSheet) where T : ConqItemViewModel
     {
@@ -61,6 +61,7 @@ public class ConqShopInventoryController : ConqShopInventoryControllerBase {
         item.Name = itemSheet._nameenglish;
         item.Price = itemSheet._cost;
         item.TypeTag = itemSheet._type;
+        item.Tier = itemSheet._tier;
 
         return item;
     }

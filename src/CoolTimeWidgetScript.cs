@@ -43,6 +43,8 @@ public class CoolTimeWidgetScript : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
+        // Invokes go on while the object is inactive; stop the countdown until OnEnable restarts it.
+        CancelInvoke();
         if (selfImage.fillAmount > 0)
             keepPreviousFillAmount = selfImage.fillAmount;
     }

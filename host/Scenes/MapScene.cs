@@ -12,7 +12,7 @@ public static class MapScene
   {
     ("Town", new Vector3(34, 0, -10), new[] { ("Shop1", 0, 0) }),
     ("Forest", new Vector3(20, 0, -10), new[] { ("Stage1", 1, 0), ("Stage2", 2, 0) }),
-    ("Castle", new Vector3(10, 0, 0), new[] { ("Stage3", 3, 0), ("Extra1", 3, 0) }),
+    ("Castle", new Vector3(10, 0, 0), new[] { ("Stage3", 3, 0), ("Extra1", 3, 1) }),
   };
 
   /// <summary>Hero join events: index, main stages cleared, extra stage cleared (-1: none), after ten minutes of
@@ -21,7 +21,7 @@ public static class MapScene
   {
     (0, -1, -1, true, new[] { "Player_Spartan" }),
     (1, 2, -1, false, new[] { "Player_FireMage" }),
-    (2, -1, 0, false, new[] { "Player_Paladin" }),
+    (2, -1, 1, false, new[] { "Player_Paladin" }),
   };
 
   public static void Build()

@@ -58,6 +58,23 @@ public class StageTests : BattleTest
   }
 
   [Fact]
+  public void AChallengeOfTypeFiveWinsLootOneTierAboveTheStages()
+  {
+    // Stage5 is challenge type 5; its own loot is tier 2, so the challenge's is tier 3.
+    LoadParty(0, 4, 9);
+    Enter("Stage5", true);
+    Assert.True(WaitFor(() =>
+    {
+      foreach (ConqEnemyViewModel enemy in Core.Enemys.ToList()) Hit(enemy, 100000);
+      return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainScene";
+    }, 60f));
+
+    ConqItemViewModel loot = Core.CharInventory.AllItems.Single();
+    Assert.Equal(3, ConqDataDB.Instance.GetItemSheetRowData(loot.ID)._tier);
+    Assert.Equal(3, loot.Tier);   // the tier the inventory sorts by
+  }
+
+  [Fact]
   public void LosingThePartyGoesBackToTheMapWithNothingWon()
   {
     Fight("Stage1", 0);

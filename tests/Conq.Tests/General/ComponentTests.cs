@@ -136,4 +136,43 @@ public class ComponentTests : GeneralTest
     Assert.NotNull(GameObject.Find("Keep"));
     Assert.Null(GameObject.Find("Blink"));
   }
+
+  [Fact]
+  public void AnEffectDespawnedEarlyAndSpawnedAgainStaysItsFullTime()
+  {
+    Transform prefab = EngineLoop.NewPrefab("Spark").transform;
+    prefab.gameObject.AddComponent<AutoDespawnInTime>().duration = 2;
+    Transform spark = PoolBoss.SpawnInPool(prefab, Vector3.zero, Quaternion.identity);
+    Seconds(1);
+    PoolBoss.Despawn(spark);
+    Assert.Same(spark, PoolBoss.SpawnInPool(prefab, Vector3.zero, Quaternion.identity));
+
+    // The first spawn's despawn was cancelled when the pool disabled it: the second lasts its own 2 s.
+    Seconds(1.5f);
+    Assert.True(spark.gameObject.activeSelf);
+    Seconds(1);
+    Assert.False(spark.gameObject.activeSelf);
+  }
+
+  [Fact]
+  public void ACoolDownCoverHiddenMidwayResumesWhereItWas()
+  {
+    // Two skill covers start together; the second is hidden for a second in the middle, as the skill panel is
+    // while the party walks on.
+    UnityEngine.UI.Image steady = Hold<CoolTimeWidgetScript>("Steady", c => c.coolDownTime = 10, typeof(UnityEngine.UI.Image))
+      .GetComponent<UnityEngine.UI.Image>();
+    UnityEngine.UI.Image hidden = Hold<CoolTimeWidgetScript>("Hidden", c => c.coolDownTime = 10, typeof(UnityEngine.UI.Image))
+      .GetComponent<UnityEngine.UI.Image>();
+
+    Seconds(1);
+    hidden.gameObject.SetActive(false);
+    Seconds(1);
+    float steadyAfterTwo = steady.fillAmount;
+    hidden.gameObject.SetActive(true);
+    Seconds(1);
+
+    // Hidden, it stood still; shown again, it counts at its own pace: two seconds run, as the other after two.
+    Assert.True(steady.fillAmount < steadyAfterTwo);
+    Assert.Equal(steadyAfterTwo, hidden.fillAmount, 2);
+  }
 }

@@ -85,7 +85,7 @@ public class MapTests : ScreenTest
   [InlineData(60, 0, true, "Player_Paladin")]
   public void HeroesJoinOnceTheirEventsGoalIsMet(int playTime, int stagesCleared, bool extra1Cleared, string joined)
   {
-    SavedGame(0, playTime, stagesCleared, save => save.ExtraStageCleared[0] = extra1Cleared);
+    SavedGame(0, playTime, stagesCleared, save => save.ExtraStageCleared[1] = extra1Cleared);
     EnterMap();
     Frames(90);
     string[] opened = Core.AllFriendInfos.Where(f => f.IsOpened).Select(f => f.ID).ToArray();

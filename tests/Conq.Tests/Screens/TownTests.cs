@@ -65,6 +65,25 @@ public class TownTests : ScreenTest
     NoErrors();
   }
 
+  [Fact]
+  public void TheInventoryListsBoughtGearByTier()
+  {
+    SavedGame(1000);
+    EnterMap();
+    Click("Menu_Spots/Menu_Town/Btn_Shop", "ShopPage/Tab_Weapon");
+    foreach (string id in new[] { "WP_Sword_3", "WP_Sword_2" })
+    {
+      string slot = Slot("ShopPage/BuyItems", id);
+      Click(slot, slot);
+    }
+    // The starter (tier 1) and the first buy (tier 3) went to the inventory, which lists by tier.
+    Click("Menu_Spots/Menu_Town/Btn_Inventory");
+    Assert.Equal(new[] { "WP_Sword_1", "WP_Sword_3" }, At("InventoryPage/InvenItems").transform.Cast<Transform>()
+      .Where(t => t.gameObject.activeSelf).OrderByDescending(t => ((RectTransform)t).anchoredPosition.y)
+      .Select(t => t.GetComponent<ConqItemView>().ConqItem.ID));
+    NoErrors();
+  }
+
   static GoogleFu.ItemSheetRow ItemSheet(string id)
   {
     return ConqDataDB.Instance.GetItemSheetRowData(id);
