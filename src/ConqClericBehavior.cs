@@ -84,7 +84,7 @@ public class ConqClericBehavior : ConqHealerBehavior
         ConqCharacterViewModel weakestFriend = levelRootView.ConqGameCore.Players.Where(player => !player.IsDead).OrderBy (player => (float)player.HP / (float)player.MaxHP).FirstOrDefault ();
 
         GoogleFu.ActiveSkillSheetRow activeSkillData = ConqDataDB.Instance.GetActiveSkillSheetRowData(ConqCharacter.ActiveSkills[1].ID);
-        // The buff is truncated to a whole number when applied, e.g. 12.7 becomes 12.
+        // The buff is a fraction of defence, e.g. 0.3 gives 30% more.
         float defBuffX = (activeSkillData._defx + GetLvAdv(1)) * GetSkillEffectX();
         
         if (weakestFriend != null) {
@@ -102,7 +102,7 @@ public class ConqClericBehavior : ConqHealerBehavior
             yield return new WaitForSeconds (0.5f);
 
 			// 给予buff
-			weakestFriend.Controller.ExecuteCommand(weakestFriend.TakeDefUp, (float)(int)defBuffX);
+			weakestFriend.Controller.ExecuteCommand(weakestFriend.TakeDefUp, defBuffX);
         }
 
         // Runs whether or not a target was found, so the skill always ends through

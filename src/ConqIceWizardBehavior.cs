@@ -64,9 +64,8 @@ public partial class ConqIceWizardBehavior : ConqRangerBehavior {
 				hitTransform.position = weakestFriend.AvatarPosition;
 			});
 			yield return new WaitForSeconds(0.5f);
-			// The shield lands half a second after the effect spawns; the amount is cast to int,
-			// so fractional buff values are dropped.
-			weakestFriend.Controller.ExecuteCommand(weakestFriend.TakeIceShield,(int)iceDefBuffX); 
+			// The shield (a fraction of defence) lands half a second after the effect spawns.
+			weakestFriend.Controller.ExecuteCommand(weakestFriend.TakeIceShield,iceDefBuffX); 
 		}
 
 		yield return new WaitForSeconds(0.5f);

@@ -302,9 +302,9 @@ public class ConqKnightHeroBehavior : ConqMeleeBehavior
         ActiveSkillSheetRow activeSkillData =
             ConqDataDB.Instance.GetActiveSkillSheetRowData(ConqCharacter.ActiveSkills[1].ID);
 
-        // Defence boost is scaled by SkillEffectX and truncated, so a product under 1 grants 0.
+        // Defence boost is scaled by SkillEffectX, a fraction of defence as the float command takes it.
         var defBuff = (activeSkillData._defx + GetLvAdv(1))*ConqCharacter.SkillEffectX;
-        ExecuteTakeDefUp((int)defBuff);
+        ExecuteTakeDefUp(defBuff);
 
         AfterSkillAction();
     }

@@ -116,8 +116,7 @@ public class ConqMonarchBossBehavior : ConqMeleeBehavior
             bodySpriteRenderer.DOBlendableColor(Color.red,1);
         }
         
-        // _atkx is truncated to int, so fractional sheet values are lost.
-        ExecuteTakeAtkUp((int)activeSkillData._atkx);
+        ExecuteTakeAtkUp(activeSkillData._atkx);
         // UnRage fires 0.1 s after the default attack-up time; Invoke is not cancelled by
         // StopAllCoroutines.
         Invoke("UnRage", ConqDataDB.Instance.AtkUpTimeDefault + 0.1f);

@@ -75,9 +75,9 @@ public partial class ConqWitchBossBehavior : ConqRangerBehavior
 		if(victim == null || victim.IsDead || (Vector3.Distance(victim.AvatarPosition, ConqCharacter.AvatarPosition)
 			>= ConqCharacter.AttackRange * ConqDataDB.Instance.SkillRangeX))
 		{
-			// The fallback searches every distance and takes the nearest enemy, so the ball is
+			// The fallback searches every distance and takes the nearest hero, so the ball is
 			// thrown whenever at least one exists.
-			var enemiesInDistance = levelRootView.FindEnemysInRange(ConqCharacter.AvatarPosition, float.MaxValue);
+			var enemiesInDistance = levelRootView.FindPlayersInRange(ConqCharacter.AvatarPosition, float.MaxValue);
 			var cloestEnemy = enemiesInDistance.OrderBy(enemy => Vector3.Distance(enemy.AvatarPosition, ConqCharacter.AvatarPosition)).FirstOrDefault();
 			if (cloestEnemy != null)
 			{

@@ -162,6 +162,12 @@ public static class BattleScene
     body.AddComponent<SpriteRenderer>();
     body.transform.localPosition = new Vector3(0f, 15f, 0f);
     Child(body, "Helm").AddComponent<SpriteRenderer>();
+    // An enemy's art can dissolve away and back (with its shadow and health bar), as the god's skill makes them.
+    if (enemy)
+    {
+      Child(art, "Shadow").AddComponent<SpriteRenderer>();
+      art.AddComponent<DissolveAll>();
+    }
     GameObject sword = Child(body, "Sword");
     sword.AddComponent<SpriteRenderer>();
     if (shoots)
@@ -208,15 +214,61 @@ public static class BattleScene
     archer = Character("Enemy_Archer1", typeof(ConqEnemyView), typeof(ConqRangeArcherBehavior), true);
   }
 
-  /// <summary>The effects and sounds a behaviour's prefab carries: every effect slot gets the plain effect, every
-  /// sound slot a (silent) clip.</summary>
+  /// <summary>The effects and sounds a behaviour's prefab carries: every effect slot gets the plain effect (a servant
+  /// slot the goblin), every sound slot a (silent) clip; and the parts of it some skills use: fire points and the body
+  /// (children of the art), the face (the helm's renderer), a spawner of two goblins, the ray attackers, the skull
+  /// root with a place for each hero's skull (a dissolving, animated skull prefab), the bounds that show a side.</summary>
   static void Fill(Component behaviour)
   {
+    Transform art = behaviour.transform.Find("Art");
     foreach (FieldInfo field in behaviour.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
     {
-      if (field.FieldType == typeof(Transform) && field.GetValue(behaviour) == null) field.SetValue(behaviour, effect);
-      else if (field.FieldType == typeof(AudioClip)) field.SetValue(behaviour, Resources.Load<AudioClip>("Sound/" + field.Name));
-      else if (field.FieldType == typeof(AudioClip[])) field.SetValue(behaviour, new[] { Resources.Load<AudioClip>("Sound/" + field.Name) });
+      object value = field.GetValue(behaviour);
+      if (value != null && !(value is Array array && array.Length == 0)) continue;
+      object part = null;
+      if (field.FieldType == typeof(Transform))
+      {
+        if (field.Name.EndsWith("Point")) part = Child(art.gameObject, field.Name).transform;
+        else if (field.Name == "myBody") part = art.Find("Body");
+        else if (field.Name.StartsWith("servantPrefab")) part = goblin;
+        else if (field.Name == "skullRoot2")
+        {
+          Transform root = Child(behaviour.gameObject, "SkullRoot").transform;
+          for (int i = 0; i < 4; i++) Child(root.gameObject, "Skull" + i).transform.localPosition = new Vector3(40f * i - 60f, 150f, 0f);
+          part = root;
+        }
+        else if (field.Name == "skullPrefab")
+        {
+          GameObject skull = EngineLoop.NewPrefab("Skull");
+          skull.AddComponent<Animator>();
+          skull.AddComponent<DissolveAll>().isNotChar = true;
+          part = skull.transform;
+        }
+        else part = effect;
+      }
+      else if (field.FieldType == typeof(AudioClip)) part = Resources.Load<AudioClip>("Sound/" + field.Name);
+      else if (field.FieldType == typeof(AudioClip[])) part = new[] { Resources.Load<AudioClip>("Sound/" + field.Name) };
+      else if (field.FieldType == typeof(SpriteRenderer)) part = art.Find("Body/Helm").GetComponent<SpriteRenderer>();
+      else if (field.FieldType == typeof(GameObject)) part = Child(behaviour.gameObject, field.Name, false);
+      else if (field.FieldType == typeof(MySpawner))
+      {
+        MySpawner spawner = Child(behaviour.gameObject, "Spawner").AddComponent<MySpawner>();
+        spawner.conqSpawn = new[] { new ConqSpawn { enemyPrefab = new[] { goblin }, spawnPoint = new[] { ConqSpawn.SpawnPoint.RightCenter }, spawnNumber = new[] { 2f } } };
+        part = spawner;
+      }
+      else if (field.FieldType == typeof(SimpleAttacker[]))
+      {
+        SimpleAttacker[] attackers = new SimpleAttacker[2];
+        for (int i = 0; i < 2; i++)
+        {
+          GameObject attacker = Child(behaviour.gameObject, "SimpleAttacker" + i);
+          Child(attacker, "Razor");
+          Child(attacker, "UnderCircle");
+          attackers[i] = attacker.AddComponent<SimpleAttacker>();
+        }
+        part = attackers;
+      }
+      if (part != null) field.SetValue(behaviour, part);
     }
   }
 
