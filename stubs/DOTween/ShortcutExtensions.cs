@@ -19,6 +19,31 @@ namespace DG.Tweening
             return Value(target, getter, setter, endValue, Lerps.Float, duration);
         }
 
+        // Tweens one axis (0 = x, 1 = y, 2 = z) of a vector member; each step keeps the other two as they are then.
+        static Tweener Axis(UnityEngine.Object target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, int axis, float endValue,
+            float duration)
+        {
+            return Float(target, () =>
+            {
+                Vector3 p = getter();
+                return axis == 0 ? p.x : axis == 1 ? p.y : p.z;
+            }, v =>
+            {
+                Vector3 p = getter();
+                setter(new Vector3(axis == 0 ? v : p.x, axis == 1 ? v : p.y, axis == 2 ? v : p.z));
+            }, endValue, duration);
+        }
+
+        // Tweens the alpha of a colour member; each step keeps its red, green and blue as they are then.
+        static Tweener Alpha(UnityEngine.Object target, DOGetter<Color> getter, DOSetter<Color> setter, float endValue, float duration)
+        {
+            return Float(target, () => getter().a, v =>
+            {
+                Color c = getter();
+                setter(new Color(c.r, c.g, c.b, v));
+            }, endValue, duration);
+        }
+
         // ---- Transform ----
 
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
@@ -28,20 +53,12 @@ namespace DG.Tweening
 
         public static Tweener DOMoveX(this Transform target, float endValue, float duration)
         {
-            return Float(target, () => target.position.x, v =>
-            {
-                Vector3 p = target.position;
-                target.position = new Vector3(v, p.y, p.z);
-            }, endValue, duration);
+            return Axis(target, () => target.position, v => target.position = v, 0, endValue, duration);
         }
 
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
         {
-            return Float(target, () => target.localPosition.y, v =>
-            {
-                Vector3 p = target.localPosition;
-                target.localPosition = new Vector3(p.x, v, p.z);
-            }, endValue, duration);
+            return Axis(target, () => target.localPosition, v => target.localPosition = v, 1, endValue, duration);
         }
 
         /// <summary>Moves by the given amount, adding its change to the live position so it blends with other moves.</summary>
@@ -63,29 +80,17 @@ namespace DG.Tweening
 
         public static Tweener DOScaleX(this Transform target, float endValue, float duration)
         {
-            return Float(target, () => target.localScale.x, v =>
-            {
-                Vector3 s = target.localScale;
-                target.localScale = new Vector3(v, s.y, s.z);
-            }, endValue, duration);
+            return Axis(target, () => target.localScale, v => target.localScale = v, 0, endValue, duration);
         }
 
         public static Tweener DOScaleY(this Transform target, float endValue, float duration)
         {
-            return Float(target, () => target.localScale.y, v =>
-            {
-                Vector3 s = target.localScale;
-                target.localScale = new Vector3(s.x, v, s.z);
-            }, endValue, duration);
+            return Axis(target, () => target.localScale, v => target.localScale = v, 1, endValue, duration);
         }
 
         public static Tweener DOScaleZ(this Transform target, float endValue, float duration)
         {
-            return Float(target, () => target.localScale.z, v =>
-            {
-                Vector3 s = target.localScale;
-                target.localScale = new Vector3(s.x, s.y, v);
-            }, endValue, duration);
+            return Axis(target, () => target.localScale, v => target.localScale = v, 2, endValue, duration);
         }
 
         /// <summary>
@@ -152,11 +157,7 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
         {
-            return Float(target, () => target.color.a, v =>
-            {
-                Color c = target.color;
-                target.color = new Color(c.r, c.g, c.b, v);
-            }, endValue, duration);
+            return Alpha(target, () => target.color, c => target.color = c, endValue, duration);
         }
 
         /// <summary>Blendable colour tween: adds its change bit by bit, so other colour changes mix in.</summary>
@@ -171,20 +172,12 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this Material target, float endValue, float duration)
         {
-            return Float(target, () => target.color.a, v =>
-            {
-                Color c = target.color;
-                target.color = new Color(c.r, c.g, c.b, v);
-            }, endValue, duration);
+            return Alpha(target, () => target.color, c => target.color = c, endValue, duration);
         }
 
         public static Tweener DOFade(this Text target, float endValue, float duration)
         {
-            return Float(target, () => target.color.a, v =>
-            {
-                Color c = target.color;
-                target.color = new Color(c.r, c.g, c.b, v);
-            }, endValue, duration);
+            return Alpha(target, () => target.color, c => target.color = c, endValue, duration);
         }
 
         // ---- audio ----

@@ -31,11 +31,6 @@ namespace Invert.StateMachine
             get { return null; }
         }
 
-        public List<State> States
-        {
-            get { return _states; }
-        }
-
         /// <summary>Adds the states and their transitions and triggers to <paramref name="states"/>.</summary>
         public virtual void Compose(List<State> states)
         {
@@ -87,7 +82,6 @@ namespace Invert.StateMachine
     public class State
     {
         readonly Dictionary<StateMachineTrigger, StateTransition> _triggers = new Dictionary<StateMachineTrigger, StateTransition>();
-        readonly List<StateTransition> _transitions = new List<StateTransition>();
 
         public virtual string Name
         {
@@ -96,17 +90,11 @@ namespace Invert.StateMachine
 
         public StateMachine StateMachine { get; set; }
 
-        public List<StateTransition> Transitions
-        {
-            get { return _transitions; }
-        }
-
         /// <summary>While this state is current, <paramref name="trigger"/> takes <paramref name="transition"/>.</summary>
         public void AddTrigger(StateMachineTrigger trigger, StateTransition transition)
         {
             if (trigger == null) throw new ArgumentNullException("trigger");
             _triggers[trigger] = transition;
-            if (transition != null && !_transitions.Contains(transition)) _transitions.Add(transition);
         }
 
         public virtual void Trigger(StateMachineTrigger trigger)
@@ -139,12 +127,10 @@ namespace Invert.StateMachine
         public StateTransition(string name, State from, State to)
         {
             Name = name;
-            From = from;
             To = to;
         }
 
         public string Name { get; private set; }
-        public State From { get; private set; }
         public State To { get; private set; }
 
         public override string ToString()

@@ -2,7 +2,7 @@
 // the game's build points it at System.Linq with a global using (src/Conq.csproj).
 namespace UniLinq
 {
-  internal static class Anchor
-  {
-  }
+    internal static class Anchor
+    {
+    }
 }

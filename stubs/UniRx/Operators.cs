@@ -10,7 +10,7 @@ namespace UniRx
         public static IObservable<T> Where<T>(this IObservable<T> source, Func<T, bool> predicate)
         {
             Check(source, predicate);
-            return new AnonymousObservable<T>(o => new WhereObserver<T>(o, predicate).Run(source));
+            return new AnonymousObservable<T>(o => new PredicateObserver<T>(o, predicate, false).Run(source));
         }
 
         public static IObservable<TResult> Select<T, TResult>(this IObservable<T> source, Func<T, TResult> selector)
@@ -33,7 +33,7 @@ namespace UniRx
         public static IObservable<T> TakeWhile<T>(this IObservable<T> source, Func<T, bool> predicate)
         {
             Check(source, predicate);
-            return new AnonymousObservable<T>(o => new TakeWhileObserver<T>(o, predicate).Run(source));
+            return new AnonymousObservable<T>(o => new PredicateObserver<T>(o, predicate, true).Run(source));
         }
 
         /// <summary>Items pass until <paramref name="other"/> emits anything; then the stream completes.
@@ -58,10 +58,17 @@ namespace UniRx
             if (func == null) throw new ArgumentNullException("predicate/selector");
         }
 
-        sealed class WhereObserver<T> : OperatorObserver<T, T>
+        // Where: the items the predicate accepts pass. TakeWhile (completeOnReject): the same, and the first item it
+        // rejects completes the stream.
+        sealed class PredicateObserver<T> : OperatorObserver<T, T>
         {
             readonly Func<T, bool> predicate;
-            public WhereObserver(IObserver<T> o, Func<T, bool> predicate) : base(o) { this.predicate = predicate; }
+            readonly bool completeOnReject;
+            public PredicateObserver(IObserver<T> o, Func<T, bool> predicate, bool completeOnReject) : base(o)
+            {
+                this.predicate = predicate;
+                this.completeOnReject = completeOnReject;
+            }
             public override void OnNext(T value)
             {
                 if (Stopped) return;
@@ -69,6 +76,7 @@ namespace UniRx
                 try { pass = predicate(value); }
                 catch (Exception e) { OnError(e); return; }
                 if (pass) Emit(value);
+                else if (completeOnReject) OnCompleted();
             }
         }
 
@@ -96,21 +104,6 @@ namespace UniRx
                 remaining--;
                 Emit(value);
                 if (remaining == 0) OnCompleted();
-            }
-        }
-
-        sealed class TakeWhileObserver<T> : OperatorObserver<T, T>
-        {
-            readonly Func<T, bool> predicate;
-            public TakeWhileObserver(IObserver<T> o, Func<T, bool> predicate) : base(o) { this.predicate = predicate; }
-            public override void OnNext(T value)
-            {
-                if (Stopped) return;
-                bool pass;
-                try { pass = predicate(value); }
-                catch (Exception e) { OnError(e); return; }
-                if (pass) Emit(value);
-                else OnCompleted();
             }
         }
 

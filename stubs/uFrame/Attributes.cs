@@ -1,5 +1,5 @@
 // Stand-in for uFrame's attributes: [Inject] (read by GameContainer.Inject) and the editor-only markers
-// DiagramInfo, UFGroup, UFToggleGroup and UFRequireInstanceMethod (kept as plain metadata).
+// DiagramInfo, UFGroup, UFToggleGroup and UFRequireInstanceMethod (markers only: nothing reads their arguments).
 using System;
 
 /// <summary>Marks a property or field the container fills: by type, or by registration name when one is given.</summary>
@@ -23,10 +23,7 @@ public class DiagramInfoAttribute : Attribute
 {
     public DiagramInfoAttribute(string diagramName)
     {
-        DiagramName = diagramName;
     }
-
-    public string DiagramName { get; private set; }
 }
 
 [AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
@@ -34,10 +31,7 @@ public class UFGroup : Attribute
 {
     public UFGroup(string name)
     {
-        Name = name;
     }
-
-    public string Name { get; private set; }
 }
 
 [AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
@@ -45,10 +39,7 @@ public class UFToggleGroup : Attribute
 {
     public UFToggleGroup(string name)
     {
-        Name = name;
     }
-
-    public string Name { get; private set; }
 }
 
 [AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
@@ -56,8 +47,5 @@ public class UFRequireInstanceMethod : Attribute
 {
     public UFRequireInstanceMethod(string methodName)
     {
-        MethodName = methodName;
     }
-
-    public string MethodName { get; private set; }
 }

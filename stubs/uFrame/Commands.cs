@@ -1,35 +1,21 @@
 // Stand-in for uFrame's commands: ICommand, CommandBase<T>, CommandWithSender<TSender> and
 // CommandWithSenderAndArgument<TSender, TArgument>. Execute calls the controller method the command wraps (with
-// the sender view model and the argument), then notifies the command's subscribers with a CommandInfo.
+// the sender view model and the argument), then notifies the command's subscribers.
 using System;
 using System.Globalization;
 using UnityEngine;
 
-/// <summary>What a command's subscribers receive after it ran.</summary>
+/// <summary>What a command's subscribers receive after it ran (they only learn that it ran).</summary>
 public class CommandInfo
 {
-    public CommandInfo(ICommand command, object sender, object argument)
-    {
-        Command = command;
-        Sender = sender;
-        Argument = argument;
-    }
-
-    public ICommand Command { get; private set; }
-    public object Sender { get; private set; }
-    public object Argument { get; private set; }
 }
 
-/// <summary>A view model command. Execute(argument) converts the argument to ParameterType when it needs to,
+/// <summary>A view model command. Execute(argument) converts the argument to the type the wrapped method takes,
 /// keeps it in Parameter, runs the wrapped action and then notifies subscribers.</summary>
 public interface ICommand : IObservable<CommandInfo>
 {
-    /// <summary>The view model the command belongs to (null for a command with no sender).</summary>
-    object Sender { get; }
     /// <summary>The argument of the latest execution.</summary>
     object Parameter { get; set; }
-    /// <summary>The argument type the wrapped method takes; typeof(void) when it takes none.</summary>
-    Type ParameterType { get; }
     void Execute(object argument);
 }
 
@@ -38,24 +24,14 @@ public abstract class Command : ICommand
 {
     readonly UFObserverList<CommandInfo> _subscribers = new UFObserverList<CommandInfo>();
 
-    public virtual object Sender
-    {
-        get { return null; }
-    }
-
     public object Parameter { get; set; }
-
-    public virtual Type ParameterType
-    {
-        get { return typeof(void); }
-    }
 
     public void Execute(object argument)
     {
         object converted = ConvertArgument(argument);
         Parameter = converted;
         Invoke(converted);
-        _subscribers.OnNext(new CommandInfo(this, Sender, converted));
+        _subscribers.OnNext(new CommandInfo());
     }
 
     public IDisposable Subscribe(IObserver<CommandInfo> observer)
@@ -78,11 +54,6 @@ public abstract class Command : ICommand
 /// <summary>A command whose argument is a <typeparamref name="TArgument"/>.</summary>
 public class CommandBase<TArgument> : Command
 {
-    public override Type ParameterType
-    {
-        get { return typeof(TArgument); }
-    }
-
     protected override object ConvertArgument(object argument)
     {
         return CommandArgument.Convert(argument, typeof(TArgument));
@@ -102,11 +73,6 @@ public class CommandWithSender<TSender> : Command
 
     public Action<TSender> Action { get; private set; }
 
-    public override object Sender
-    {
-        get { return TypedSender; }
-    }
-
     protected override void Invoke(object argument)
     {
         if (Action != null) Action(TypedSender);
@@ -125,11 +91,6 @@ public class CommandWithSenderAndArgument<TSender, TArgument> : CommandBase<TArg
     public TSender TypedSender { get; private set; }
 
     public Action<TSender, TArgument> Action { get; private set; }
-
-    public override object Sender
-    {
-        get { return TypedSender; }
-    }
 
     protected override void Invoke(object argument)
     {

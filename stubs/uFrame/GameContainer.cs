@@ -5,9 +5,9 @@ using System.Collections.Generic;
 using System.Reflection;
 
 /// <summary>Holds the game's view models (by name) and controllers (by type). A new registration under the same
-/// name or type replaces the old one. Resolve(type) gives the instance registered under exactly that type, else the
-/// latest registered instance assignable to it; Resolve(type, name) the instance registered under that name if it
-/// is assignable to the type (null otherwise).</summary>
+/// name or type replaces the old one. Resolve without a name gives the instance registered under exactly that type,
+/// else the latest registered instance assignable to it; Resolve(type, name) the instance registered under that name
+/// if it is assignable to the type (null otherwise).</summary>
 public class GameContainer
 {
     readonly Dictionary<Type, object> _byType = new Dictionary<Type, object>();
@@ -22,12 +22,6 @@ public class GameContainer
     public void RegisterViewModel<TViewModel>(TViewModel viewModel, string name) where TViewModel : ViewModel
     {
         RegisterInstance(null, viewModel, name);
-    }
-
-    public void RegisterController(Controller controller)
-    {
-        if (controller == null) throw new ArgumentNullException("controller");
-        RegisterInstance(controller.GetType(), controller, null);
     }
 
     public void RegisterController<TController>(TController controller) where TController : Controller
@@ -89,11 +83,6 @@ public class GameContainer
         return (T)Resolve(typeof(T), name);
     }
 
-    public object Resolve(Type type)
-    {
-        return Resolve(type, null);
-    }
-
     public object Resolve(Type type, string name)
     {
         if (type == null) type = typeof(object);
@@ -108,12 +97,6 @@ public class GameContainer
         for (int i = _instances.Count - 1; i >= 0; i--)
             if (type.IsInstanceOfType(_instances[i])) return _instances[i];
         return null;
-    }
-
-    /// <summary>The names view models (and anything else) are registered under.</summary>
-    public IEnumerable<string> RegisteredNames
-    {
-        get { return new List<string>(_byName.Keys); }
     }
 
     /// <summary>Fills every [Inject] property and field of <paramref name="target"/> (declared on its class or any

@@ -17,7 +17,6 @@ public static class GameManager
     {
         public Type Type;
         public Action<SceneManager> Setup;
-        public string[] Scenes;
         public SceneManager Target;
     }
 
@@ -75,8 +74,7 @@ public static class GameManager
         s_Pending = new Transition
         {
             Type = typeof(T),
-            Setup = sm => { if (setup != null) setup((T)sm); },
-            Scenes = names.ToArray()
+            Setup = sm => { if (setup != null) setup((T)sm); }
         };
         Transition transition = s_Pending;
         s_InTransitionCall = true;
@@ -192,7 +190,6 @@ public static class GameManager
     static void Loaded(SceneManager sm)
     {
         ReportProgress(1f);
-        sm.m_Loaded = true;
         sm.OnLoaded();
         sm.Initialize();
     }

@@ -6,25 +6,17 @@ using System.Collections.Generic;
 public class LevelLoaderViewModel : ViewModel
 {
     public P<float> _Progress;
-    public P<string> _Status;
 
     public override void Bind()
     {
         base.Bind();
         _Progress = new P<float>(this, "Progress");
-        _Status = new P<string>(this, "Status");
     }
 
     public float Progress
     {
         get { return _Progress.Value; }
         set { _Progress.Value = value; }
-    }
-
-    public string Status
-    {
-        get { return _Status.Value; }
-        set { _Status.Value = value; }
     }
 }
 

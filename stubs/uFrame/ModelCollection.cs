@@ -22,26 +22,14 @@ public class ModelCollection<T> : IList<T>, IObservableProperty
     readonly List<T> _items = new List<T>();
     readonly UFObserverList<NotifyCollectionChangedEventArgs> _changed = new UFObserverList<NotifyCollectionChangedEventArgs>();
 
-    public ModelCollection()
-    {
-    }
-
     public ModelCollection(ViewModel owner, string propertyName)
     {
-        Owner = owner;
         PropertyName = propertyName;
     }
 
     public event System.Collections.ObjectModel.NotifyCollectionChangedEventHandler CollectionChanged;
 
     public string PropertyName { get; set; }
-
-    public ViewModel Owner { get; set; }
-
-    public Type ValueType
-    {
-        get { return typeof(ModelCollection<T>); }
-    }
 
     /// <summary>The collection itself; setting it replaces the contents with the given items.</summary>
     public object ObjectValue

@@ -2,14 +2,13 @@
 // notifies its subscribers on every set and can be computed from other properties (ToComputed).
 using System;
 using System.Collections.Generic;
+using UniRx;
 
 /// <summary>What P&lt;T&gt; and ModelCollection&lt;T&gt; have in common: a name, an untyped value and a change
 /// notification (used by computed properties, bindings and the host's property listing).</summary>
 public interface IObservableProperty
 {
     string PropertyName { get; }
-    ViewModel Owner { get; set; }
-    Type ValueType { get; }
     object ObjectValue { get; set; }
     /// <summary>The value before the latest set (for a collection: the collection itself).</summary>
     object LastObjectValue { get; }
@@ -26,29 +25,12 @@ public class P<T> : IObservableProperty, IObservable<T>, IObserver<T>
     T _lastValue;
     readonly UFObserverList<T> _observers = new UFObserverList<T>();
 
-    public P()
-    {
-    }
-
-    public P(T value)
-    {
-        _value = value;
-    }
-
     public P(ViewModel owner, string propertyName)
     {
-        Owner = owner;
         PropertyName = propertyName;
     }
 
     public string PropertyName { get; set; }
-
-    public ViewModel Owner { get; set; }
-
-    public virtual Type ValueType
-    {
-        get { return typeof(T); }
-    }
 
     public virtual T Value
     {
@@ -117,7 +99,7 @@ public class P<T> : IObservableProperty, IObservable<T>, IObserver<T>
             }
         }
         Value = compute();
-        return new UFActionDisposable(() =>
+        return Disposable.Create(() =>
         {
             foreach (IDisposable s in subscriptions) s.Dispose();
             subscriptions.Clear();
@@ -150,11 +132,6 @@ internal sealed class UFObserverList<T>
 
     readonly List<Entry> _entries = new List<Entry>();
 
-    public int Count
-    {
-        get { return _entries.Count; }
-    }
-
     public IDisposable Add(Action<T> callback)
     {
         Entry e = new Entry { Callback = callback, Owner = this };
@@ -171,22 +148,5 @@ internal sealed class UFObserverList<T>
             Action<T> cb = e.Callback;
             if (cb != null) cb(value);
         }
-    }
-}
-
-internal sealed class UFActionDisposable : IDisposable
-{
-    Action _action;
-
-    public UFActionDisposable(Action action)
-    {
-        _action = action;
-    }
-
-    public void Dispose()
-    {
-        Action a = _action;
-        _action = null;
-        if (a != null) a();
     }
 }

@@ -11,25 +11,12 @@ public delegate void UpdateProgressDelegate(float progress);
 public class SceneManager : MonoBehaviour
 {
     [System.NonSerialized] internal bool m_SetUp;
-    [System.NonSerialized] internal bool m_Loaded;
     [System.NonSerialized] internal bool m_Gone;
 
     /// <summary>The game's container (one for the whole game, kept across scenes).</summary>
     public GameContainer Container
     {
         get { return GameManager.Container; }
-    }
-
-    /// <summary>True once Setup has run.</summary>
-    public bool IsSetUp
-    {
-        get { return m_SetUp; }
-    }
-
-    /// <summary>True once Load has finished and OnLoaded and Initialize have run.</summary>
-    public bool IsLoaded
-    {
-        get { return m_Loaded; }
     }
 
     public virtual void Awake()

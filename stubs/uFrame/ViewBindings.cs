@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using UniRx;
 using UnityEngine;
 
 public static class ViewBindings
@@ -90,7 +91,7 @@ public static class ViewBindings
                 foreach (object o in args.NewItems) add(o as TItem);
         };
         collection.CollectionChanged += handler;
-        IDisposable binding = new UFActionDisposable(() => collection.CollectionChanged -= handler);
+        IDisposable binding = Disposable.Create(() => collection.CollectionChanged -= handler);
         view.AddBinding(binding);
         return binding;
     }
@@ -124,7 +125,7 @@ public static class ViewBindings
             disposable.Dispose();
             if (watch != null) watch.Dispose();
         });
-        return new UFActionDisposable(() =>
+        return Disposable.Create(() =>
         {
             done = true;
             watch.Dispose();
@@ -135,9 +136,7 @@ public static class ViewBindings
     /// <summary>The component of type <typeparamref name="T"/> on the object, added if there is none.</summary>
     public static T EnsureComponent<T>(GameObject gameObject) where T : Component
     {
-        T component = gameObject.GetComponent<T>();
-        if (component == null) component = gameObject.AddComponent<T>();
-        return component;
+        return gameObject.GetOrAddComponent<T>();
     }
 
     sealed class ActionObserver<T> : IObserver<T>

@@ -123,21 +123,14 @@ public abstract class ViewModel : IBindable, IDisposable
 /// <summary>One property as FillProperties lists it.</summary>
 public class ViewModelPropertyInfo
 {
+    /// <summary>The flags say what kind of property it is (view model, collection, enum, computed); nothing reads
+    /// them back.</summary>
     public ViewModelPropertyInfo(IObservableProperty property, bool isElementProperty, bool isCollectionProperty, bool isEnum, bool isComputed)
     {
         Property = property;
-        IsElementProperty = isElementProperty;
-        IsCollectionProperty = isCollectionProperty;
-        IsEnum = isEnum;
-        IsComputed = isComputed;
     }
 
     public IObservableProperty Property { get; private set; }
-    /// <summary>The value is a view model (or, for a collection, its items are).</summary>
-    public bool IsElementProperty { get; private set; }
-    public bool IsCollectionProperty { get; private set; }
-    public bool IsEnum { get; private set; }
-    public bool IsComputed { get; private set; }
 
     public string Name
     {

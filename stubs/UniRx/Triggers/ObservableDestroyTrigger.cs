@@ -22,7 +22,7 @@ namespace UniRx.Triggers
         internal static void DisposeOnDestroy(GameObject gameObject, IDisposable disposable)
         {
             if (gameObject == null) { disposable.Dispose(); return; }
-            ObservableTriggerExtensions.GetOrAdd<ObservableDestroyTrigger>(gameObject).AddDisposableOnDestroy(disposable);
+            gameObject.GetOrAddComponent<ObservableDestroyTrigger>().AddDisposableOnDestroy(disposable);
         }
     }
 }

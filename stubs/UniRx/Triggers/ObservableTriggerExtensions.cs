@@ -12,14 +12,7 @@ namespace UniRx.Triggers
         {
             if (component == null || component.gameObject == null)
                 return new AnonymousObservable<Unit>(o => { o.OnCompleted(); return Disposable.Empty; });
-            return GetOrAdd<ObservableUpdateTrigger>(component.gameObject).UpdateAsObservable();
-        }
-
-        internal static T GetOrAdd<T>(GameObject gameObject) where T : Component
-        {
-            T trigger = gameObject.GetComponent<T>();
-            if (trigger == null) trigger = gameObject.AddComponent<T>();
-            return trigger;
+            return component.gameObject.GetOrAddComponent<ObservableUpdateTrigger>().UpdateAsObservable();
         }
     }
 }

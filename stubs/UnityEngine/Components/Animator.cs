@@ -23,10 +23,8 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        private readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         private readonly Dictionary<string, bool> triggers = new Dictionary<string, bool>();
         private readonly Dictionary<int, string> states = new Dictionary<int, string>();
-        private readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
 
         /// <summary>Playback speed, 1 by default.</summary>
         public float speed { get; set; } = 1f;
@@ -53,14 +51,8 @@ namespace UnityEngine
             return floats.TryGetValue(name, out v) ? v : 0f;
         }
 
-        public void SetInteger(string name, int value) { ints[name] = value; }
-
-        /// <summary>0 for a parameter never set.</summary>
-        public int GetInteger(string name)
-        {
-            int v;
-            return ints.TryGetValue(name, out v) ? v : 0;
-        }
+        /// <summary>Nothing reads integer parameters back: no state machine runs.</summary>
+        public void SetInteger(string name, int value) { }
 
         /// <summary>The trigger stays set, since no state machine runs to consume it.</summary>
         public void SetTrigger(string name) { triggers[name] = true; }
@@ -68,15 +60,7 @@ namespace UnityEngine
         /// <summary>Stand-in-specific: whether SetTrigger was called with this name.</summary>
         public bool IsTriggerSet(string name) { return triggers.ContainsKey(name); }
 
-        public void SetLayerWeight(int layerIndex, float weight) { layerWeights[layerIndex] = weight; }
-
-        /// <summary>Layer 0 weighs 1 and the others 0 until set.</summary>
-        public float GetLayerWeight(int layerIndex)
-        {
-            float w;
-            if (layerWeights.TryGetValue(layerIndex, out w))
-                return w;
-            return layerIndex == 0 ? 1f : 0f;
-        }
+        /// <summary>Nothing reads layer weights back: no animation is blended.</summary>
+        public void SetLayerWeight(int layerIndex, float weight) { }
     }
 }

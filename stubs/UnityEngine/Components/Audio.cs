@@ -37,9 +37,6 @@ namespace UnityEngine
         public bool loop { get; set; }
         public bool ignoreListenerPause { get; set; }
 
-        /// <summary>Stand-in-specific: the clip last given to PlayOneShot.</summary>
-        public AudioClip lastOneShot { get; private set; }
-
         public bool isPlaying
         {
             get { return m_Playing && !m_Paused && !Ended(); }
@@ -80,20 +77,14 @@ namespace UnityEngine
             m_PausedAt = Time.unscaledTime;
         }
 
-        public void Stop()
-        {
-            m_Playing = false;
-            m_Paused = false;
-        }
-
         public void PlayOneShot(AudioClip clip)
         {
             PlayOneShot(clip, 1f);
         }
 
+        /// <summary>A one-shot plays over the source and leaves its state alone: nothing to do on a silent device.</summary>
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
-            lastOneShot = clip;
         }
 
         private bool Ended()

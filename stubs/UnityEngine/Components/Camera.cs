@@ -20,9 +20,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Only orthographic projection is worked out.</summary>
-        public bool orthographic { get; set; } = true;
-
         /// <summary>Half the view height in world units.</summary>
         public float orthographicSize { get; set; } = 5f;
 

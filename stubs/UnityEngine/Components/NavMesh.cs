@@ -27,15 +27,6 @@ namespace UnityEngine
         /// <summary>True after Stop until Resume.</summary>
         public bool isStopped { get; set; }
 
-        /// <summary>True from SetDestination until the agent is disabled (a copy starts without one).</summary>
-        public bool hasPath { get { return walking.Contains(this) && isActiveAndEnabled; } }
-
-        public Vector3 destination
-        {
-            get { return hasPath ? m_Destination : transform.position; }
-            set { SetDestination(value); }
-        }
-
         /// <summary>The agent is on the nav mesh whenever it is enabled on an active object.</summary>
         public bool isOnNavMesh { get { return isActiveAndEnabled; } }
 

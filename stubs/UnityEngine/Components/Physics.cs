@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
-        public bool enabled { get; set; } = true;
-
         /// <summary>World bounds: a point at the transform's position for a plain collider.</summary>
         public virtual Bounds bounds
         {

@@ -87,17 +87,10 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>A polyline: its points, colours and widths are held, 2 points by default.</summary>
+    /// <summary>A polyline: its points are held, 2 by default (colours and widths are not kept: nothing reads them).</summary>
     public class LineRenderer : Renderer
     {
         private readonly List<Vector3> positions = new List<Vector3> { Vector3.zero, Vector3.zero };
-
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-
-        public int positionCount { get { return positions.Count; } }
 
         public void SetVertexCount(int count)
         {
@@ -120,21 +113,8 @@ namespace UnityEngine
             positions[index] = position;
         }
 
-        public Vector3 GetPosition(int index)
-        {
-            return positions[index];
-        }
+        public void SetColors(Color start, Color end) { }
 
-        public void SetColors(Color start, Color end)
-        {
-            startColor = start;
-            endColor = end;
-        }
-
-        public void SetWidth(float start, float end)
-        {
-            startWidth = start;
-            endWidth = end;
-        }
+        public void SetWidth(float start, float end) { }
     }
 }

@@ -1,17 +1,10 @@
-// Stand-in for the engine's UnityEngine.Application (no player): settings, language, level loading by name, Quit.
+// Stand-in for the engine's UnityEngine.Application (no player): the system language, level loading by name, Quit.
 using System;
 using System.Globalization;
-using System.IO;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11,
-        LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
-    }
-
     public enum SystemLanguage
     {
         Afrikaans = 0, Arabic = 1, Basque = 2, Belarusian = 3, Bulgarian = 4, Catalan = 5, Chinese = 6, Czech = 7,
@@ -25,13 +18,6 @@ namespace UnityEngine
     public static class Application
     {
         static SystemLanguage? s_Language;
-
-        public static bool isPlaying { get { return true; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-
-        public static string persistentDataPath { get { return PlayerPrefs.Folder; } }
 
         // The machine's language; the stand-in lets the host or a test set it. Default: $CONQ_LANGUAGE (a
         // SystemLanguage name), else the current UI culture.
@@ -78,7 +64,6 @@ namespace UnityEngine
 
         // No renderer: nothing is captured.
         public static void CaptureScreenshot(string filename) { }
-        public static void CaptureScreenshot(string filename, int superSize) { }
 
         public static void LoadLevel(string name) { global::UnityEngine.SceneManagement.SceneManager.LoadScene(name, LoadSceneMode.Single); }
         public static string loadedLevelName { get { return global::UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }

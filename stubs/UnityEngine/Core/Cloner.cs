@@ -20,12 +20,12 @@ namespace UnityEngine
             public int GetHashCode(object o) { return RuntimeHelpers.GetHashCode(o); }
         }
 
-        internal static Object Clone(Object original, Transform parent, bool worldStays, bool setPose, Vector3 pos, Quaternion rot)
+        // The clone is placed at pos/rot: in the world under a parent, else as its local pose.
+        internal static Object Clone(Object original, Transform parent, Vector3 pos, Quaternion rot)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject srcGo = original as GameObject;
+            GameObject srcGo = Object.GameObjectOf(original);
             Component srcComp = original as Component;
-            if ((object)srcGo == null && (object)srcComp != null) srcGo = srcComp.gameObject;
 
             Dictionary<object, object> map = new Dictionary<object, object>(new RefComparer());
             if ((object)srcGo == null)
@@ -49,18 +49,16 @@ namespace UnityEngine
             }
 
             Transform rt = root.transform;
-            Transform st = srcGo.transform;
             if ((object)parent != null && parent != null)
             {
                 rt.m_Parent = parent;
                 parent.m_Children.Add(rt);
                 root.m_IsAsset = parent.gameObject.m_IsAsset;
                 foreach (GameObject go in all) go.m_IsAsset = root.m_IsAsset;
-                if (setPose) { rt.position = pos; rt.rotation = rot; }
-                else if (worldStays) { rt.position = st.position; rt.rotation = st.rotation; }
+                rt.position = pos;
+                rt.rotation = rot;
             }
-            else if (setPose) { rt.localPosition = pos; rt.localRotation = rot; }
-            else { rt.localPosition = st.position; rt.localRotation = st.rotation; }
+            else { rt.localPosition = pos; rt.localRotation = rot; }
 
             EngineLoop.TreeAdded(root, all);
             if ((object)srcComp != null) return (Object)map[srcComp];
@@ -106,20 +104,6 @@ namespace UnityEngine
             catch (MissingMethodException) { return RuntimeHelpers.GetUninitializedObject(t); }
         }
 
-        static bool IsEngineType(Type t)
-        {
-            string ns = t.Namespace;
-            return ns != null && (ns == "UnityEngine" || ns.StartsWith("UnityEngine.", StringComparison.Ordinal));
-        }
-
-        static bool IsMarkedSerializable(Type t) { return t.IsDefined(typeof(SerializableAttribute), false); }
-
-        static bool IsSystemType(Type t)
-        {
-            string ns = t.Namespace;
-            return ns != null && (ns == "System" || ns.StartsWith("System.", StringComparison.Ordinal));
-        }
-
         static bool IsStop(Type t)
         {
             return t == null || t == typeof(object) || t == typeof(Object) || t == typeof(Component) || t == typeof(Behaviour)
@@ -129,9 +113,7 @@ namespace UnityEngine
         // Fields the engine would serialize on a game class.
         static bool IsSerializedField(FieldInfo f)
         {
-            if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || f.IsLiteral) return false;
-            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
-            return IsSerializableType(f.FieldType, 0);
+            return SerializedDefaults.IsSerializedField(f) && IsSerializableType(f.FieldType, 0);
         }
 
         static bool IsSerializableType(Type ft, int depth)
@@ -143,15 +125,15 @@ namespace UnityEngine
             if (ft.IsValueType) return true;
             if (ft.IsArray) return ft.GetArrayRank() == 1 && IsSerializableType(ft.GetElementType(), depth + 1);
             if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializableType(ft.GetGenericArguments()[0], depth + 1);
-            if (ft.IsAbstract || ft.IsInterface || ft == typeof(object) || IsSystemType(ft)) return false;
-            return IsMarkedSerializable(ft) || IsEngineType(ft);
+            if (ft.IsAbstract || ft.IsInterface || ft == typeof(object) || SerializedDefaults.IsSystemType(ft)) return false;
+            return SerializedDefaults.IsMarkedSerializable(ft) || SerializedDefaults.IsEngineType(ft);
         }
 
         static void CopyFields(object src, object dst, Type type, Dictionary<object, object> map, int depth)
         {
             for (Type t = type; !IsStop(t); t = t.BaseType)
             {
-                bool engine = IsEngineType(t);
+                bool engine = SerializedDefaults.IsEngineType(t);
                 foreach (FieldInfo f in t.GetFields(Flags))
                 {
                     if (f.IsLiteral) continue;
@@ -208,9 +190,10 @@ namespace UnityEngine
                     foreach (DictionaryEntry e in dict) copy[CopyValue(e.Key, true, map, depth + 1)] = CopyValue(e.Value, true, map, depth + 1);
                     return copy;
                 }
-                if (!IsEngineType(vt) && (!IsMarkedSerializable(vt) || IsSystemType(vt))) return v;
+                if (!SerializedDefaults.IsEngineType(vt)
+                    && (!SerializedDefaults.IsMarkedSerializable(vt) || SerializedDefaults.IsSystemType(vt))) return v;
             }
-            else if (!IsMarkedSerializable(vt) || IsSystemType(vt) || vt.IsAbstract)
+            else if (!SerializedDefaults.IsMarkedSerializable(vt) || SerializedDefaults.IsSystemType(vt) || vt.IsAbstract)
             {
                 return null;
             }

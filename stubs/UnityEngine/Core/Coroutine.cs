@@ -1,5 +1,5 @@
-// Stand-in for the engine's coroutine types (Coroutine, YieldInstruction, WaitForSeconds, WaitForSecondsRealtime,
-// WaitForEndOfFrame) and the scheduler that resumes them from EngineLoop.
+// Stand-in for the engine's coroutine types (Coroutine, YieldInstruction, WaitForSeconds, WaitForEndOfFrame) and the
+// scheduler that resumes them from EngineLoop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,20 +14,13 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public class WaitForSecondsRealtime : YieldInstruction
-    {
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {
-        enum Wait { None, Frame, Seconds, Realtime, EndOfFrame, Routine, Async }
+        enum Wait { None, Frame, Seconds, EndOfFrame, Routine }
 
         internal readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Routine;
         internal readonly string m_MethodName;
         internal bool m_Done;
         readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
@@ -36,12 +29,10 @@ namespace UnityEngine
         double m_Until;
         int m_YieldFrame;
         Coroutine m_WaitFor;
-        AsyncOperation m_Async;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
             m_Owner = owner;
-            m_Routine = routine;
             m_MethodName = methodName;
             m_Stack.Push(routine);
         }
@@ -56,9 +47,7 @@ namespace UnityEngine
             {
                 case Wait.Frame: return nextFrame;
                 case Wait.Seconds: return nextFrame && Time.TimeD + Time.Tolerance >= m_Until;
-                case Wait.Realtime: return nextFrame && Time.UnscaledTimeD + Time.Tolerance >= m_Until;
                 case Wait.Routine: return m_WaitFor.m_Done;
-                case Wait.Async: return nextFrame && m_Async.isDone;
             }
             return false;
         }
@@ -90,8 +79,6 @@ namespace UnityEngine
                 if (y == null) { m_Wait = Wait.Frame; return; }
                 WaitForSeconds ws = y as WaitForSeconds;
                 if (ws != null) { m_Wait = Wait.Seconds; m_Until = Time.TimeD + ws.m_Seconds; return; }
-                WaitForSecondsRealtime wr = y as WaitForSecondsRealtime;
-                if (wr != null) { m_Wait = Wait.Realtime; m_Until = Time.UnscaledTimeD + wr.waitTime; return; }
                 if (y is WaitForEndOfFrame) { m_Wait = Wait.EndOfFrame; return; }
                 Coroutine co = y as Coroutine;
                 if (co != null)
@@ -102,8 +89,6 @@ namespace UnityEngine
                     co.m_Waiters.Add(this);
                     return;
                 }
-                AsyncOperation op = y as AsyncOperation;
-                if (op != null) { m_Wait = Wait.Async; m_Async = op; return; }
                 IEnumerator nested = y as IEnumerator;
                 if (nested != null) { m_Stack.Push(nested); continue; }
                 m_Wait = Wait.Frame;   // anything else waits one frame
@@ -149,13 +134,6 @@ namespace UnityEngine
                 if (c.IsReady(endOfFrame)) c.Advance();
             }
             s_All.RemoveAll(c => c.m_Done);
-        }
-
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            if (routine == null) return;
-            foreach (Coroutine c in s_All)
-                if (c.m_Owner == (object)owner && c.m_Routine == routine) c.m_Done = true;
         }
 
         internal static void Stop(MonoBehaviour owner, Coroutine routine)
@@ -207,13 +185,6 @@ namespace UnityEngine
             foreach (Entry e in s_All)
                 if (e.Owner == (object)owner && (method == null || e.Method == method)) e.Cancelled = true;
             s_All.RemoveAll(e => e.Cancelled);
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (Entry e in s_All)
-                if (!e.Cancelled && e.Owner == (object)owner && (method == null || e.Method == method)) return true;
-            return false;
         }
 
         internal static void RunPhase()

@@ -24,12 +24,11 @@ namespace UnityEngine
         // Set when the game called Application.Quit: the host should stop.
         public static bool QuitRequested { get; internal set; }
 
-        // One frame: Time advances, pending scene loads, Start, Update, OnUpdate, coroutines and Invoke timers,
+        // One frame: Time advances, Start, Update, OnUpdate, coroutines and Invoke timers,
         // LateUpdate, OnLateUpdate, end-of-frame coroutines, deferred Destroy.
         public static void Step(float deltaTime)
         {
             Time.Advance(deltaTime);
-            global::UnityEngine.SceneManagement.SceneManager.RunPendingLoads();
             RunStarts();
             RunUpdates("Update");
             Raise(OnUpdate);
@@ -208,11 +207,6 @@ namespace UnityEngine
             foreach (Transform child in go.transform.m_Children) SetAssetFlagTree(child.gameObject, asset);
         }
 
-        internal static int CurrentSceneHandleForNewObjects()
-        {
-            return s_BuildScenes.Count > 0 ? s_BuildScenes.Peek() : global::UnityEngine.SceneManagement.SceneManager.ActiveHandle;
-        }
-
         // While a scene is built, Awake/OnEnable wait until the build is complete (as when the engine loads a scene).
         internal static void BeginBuild(int sceneHandle) { s_BuildScenes.Push(sceneHandle); }
 
@@ -249,7 +243,7 @@ namespace UnityEngine
             return -1;
         }
 
-        internal static Object[] FindObjects(Type type, bool firstOnly)
+        internal static Object[] FindObjects(Type type)
         {
             List<Object> found = new List<Object>();
             foreach (GameObject go in LiveObjects())
@@ -261,19 +255,18 @@ namespace UnityEngine
                     foreach (Component c in go.m_Components)
                         if (!c.m_Destroyed && type.IsInstanceOfType(c)) found.Add(c);
                 }
-                if (firstOnly && found.Count > 0) break;
             }
             return found.ToArray();
         }
 
         // Roots of the live objects that a Single scene load destroys.
-        internal static GameObject[] RootsToUnload(int sceneHandle, bool allScenes)
+        internal static GameObject[] RootsToUnload()
         {
             List<GameObject> list = new List<GameObject>();
             foreach (GameObject go in s_Objects)
             {
                 if (go.m_Destroyed || go.m_IsAsset || (object)go.transform.m_Parent != null || go.m_DontDestroyOnLoad) continue;
-                if (allScenes || go.m_SceneHandle == sceneHandle) list.Add(go);
+                list.Add(go);
             }
             return list.ToArray();
         }

@@ -12,17 +12,13 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_IsAsset;                // a prefab / resource: no lifecycle, not found, survives scene loads
         internal bool m_DontDestroyOnLoad;     // meaningful on roots
-        internal int m_SceneHandle;
         string m_Tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, new Type[0]) { }
 
         public GameObject(string name, params Type[] components)
         {
             SetNameInternal(name);
-            m_SceneHandle = EngineLoop.CurrentSceneHandleForNewObjects();
             Transform t = new Transform();
             AttachComponent(t);
             m_Transform = t;
@@ -35,11 +31,9 @@ namespace UnityEngine
         internal GameObject(string name, bool bare)
         {
             SetNameInternal(name);
-            m_SceneHandle = EngineLoop.CurrentSceneHandleForNewObjects();
         }
 
         public Transform transform { get { return m_Transform; } }
-        public GameObject gameObject { get { return this; } }
 
         public bool activeSelf { get { return m_ActiveSelf; } }
 
@@ -60,18 +54,6 @@ namespace UnityEngine
         }
 
         public int layer { get; set; }
-
-        public Scene scene
-        {
-            get
-            {
-                GameObject root = m_Transform.root.gameObject;
-                if (root.m_DontDestroyOnLoad) return global::UnityEngine.SceneManagement.SceneManager.DontDestroyScene;
-                return global::UnityEngine.SceneManagement.SceneManager.SceneFromHandle(root.m_SceneHandle);
-            }
-        }
-
-        public bool CompareTag(string tag) { return m_Tag == tag; }
 
         public void SetActive(bool value)
         {
@@ -128,6 +110,14 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
+        // The component of type T on this object, added if there is none (for the libraries' helper components).
+        internal T GetOrAddComponent<T>() where T : Component
+        {
+            T component = GetComponent<T>();
+            if (component == null) component = AddComponent<T>();
+            return component;
+        }
+
         public Component AddComponent(Type componentType)
         {
             if (componentType == null || !typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract)
@@ -140,10 +130,8 @@ namespace UnityEngine
 
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                {
-                    if (t != null && t != componentType && GetComponent(t) == null) AddComponent(t);
-                }
+                Type t = req.m_Type0;
+                if (t != null && t != componentType && GetComponent(t) == null) AddComponent(t);
             }
 
             Component c = (Component)Activator.CreateInstance(componentType, true);
@@ -196,14 +184,6 @@ namespace UnityEngine
                 if (c is T && !c.m_Destroyed) results.Add((T)(object)c);
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in m_Components)
-                if (type.IsInstanceOfType(c) && !c.m_Destroyed) list.Add(c);
-            return list.ToArray();
-        }
-
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
         public T GetComponentInChildren<T>(bool includeInactive)
@@ -211,8 +191,6 @@ namespace UnityEngine
             Component c = GetComponentInChildren(typeof(T), includeInactive);
             return c == null ? default(T) : (T)(object)c;
         }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -227,8 +205,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<T> list = new List<T>();
@@ -236,21 +212,10 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
-
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
         {
             results.Clear();
             CollectInChildren(typeof(T), includeInactive, results);
-        }
-
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            List<Component> list = new List<Component>();
-            CollectInChildren(type, includeInactive, list);
-            return list.ToArray();
         }
 
         void CollectInChildren<T>(Type type, bool includeInactive, List<T> results)
@@ -260,23 +225,6 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(c) && !c.m_Destroyed) results.Add((T)(object)c);
             foreach (Transform child in m_Transform.m_Children)
                 child.gameObject.CollectInChildren(type, includeInactive, results);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            Component c = GetComponentInParent(typeof(T));
-            return c == null ? default(T) : (T)(object)c;
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-            {
-                if (!t.gameObject.activeInHierarchy) continue;
-                Component c = t.gameObject.GetComponent(type);
-                if (c != null) return c;
-            }
-            return null;
         }
 
         // ---- Messages ----
@@ -290,25 +238,6 @@ namespace UnityEngine
             bool received = Messages.Send(this, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool received = Broadcast(this, methodName, parameter);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-
-        static bool Broadcast(GameObject go, string methodName, object parameter)
-        {
-            bool received = Messages.Send(go, methodName, parameter);
-            foreach (Transform child in go.m_Transform.m_Children.ToArray())
-                received |= Broadcast(child.gameObject, methodName, parameter);
-            return received;
         }
 
         // ---- Find ----

@@ -52,10 +52,7 @@ namespace UnityEngine
         internal static void CallLifecycle(MonoBehaviour mb, string name)
         {
             MethodInfo m = FindMethod(mb.GetType(), name, 0);
-            if (m == null) return;
-            object result = Call(mb, m, null);
-            IEnumerator routine = result as IEnumerator;
-            if (routine != null && !mb.m_Destroyed && mb.gameObject.activeInHierarchy) Coroutines.Start(mb, routine, name);
+            if (m != null) CallRunningRoutine(mb, m, name);
         }
 
         internal static void CallLifecycle(MonoBehaviour mb, string name, object arg)
@@ -75,8 +72,14 @@ namespace UnityEngine
                 Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + name + " couldn't be called.");
                 return;
             }
-            object result = Call(mb, m, null);
-            IEnumerator routine = result as IEnumerator;
+            CallRunningRoutine(mb, m, name);
+        }
+
+        // Calls a parameterless method; one that returns an IEnumerator runs on as a coroutine (while the script lives
+        // on an active object).
+        static void CallRunningRoutine(MonoBehaviour mb, MethodInfo m, string name)
+        {
+            IEnumerator routine = Call(mb, m, null) as IEnumerator;
             if (routine != null && !mb.m_Destroyed && mb.gameObject.activeInHierarchy) Coroutines.Start(mb, routine, name);
         }
 

@@ -91,7 +91,6 @@ namespace UnityEngine
             return true;
         }
 
-        public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, routine); }
         public void StopCoroutine(Coroutine routine) { Coroutines.Stop(this, routine); }
         public void StopCoroutine(string methodName) { Coroutines.Stop(this, methodName); }
         public void StopAllCoroutines() { Coroutines.StopAll(this); }
@@ -112,7 +111,5 @@ namespace UnityEngine
 
         public void CancelInvoke() { Invokes.Cancel(this, null); }
         public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
-        public bool IsInvoking() { return Invokes.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return Invokes.IsInvoking(this, methodName); }
     }
 }

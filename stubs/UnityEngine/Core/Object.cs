@@ -1,5 +1,5 @@
 // Stand-in for the engine's UnityEngine.Object (no renderer): identity, names, the "destroyed object == null" rule,
-// Instantiate (hierarchy clone with reference remapping), Destroy (deferred) / DestroyImmediate, DontDestroyOnLoad, FindObjectOfType.
+// Instantiate (hierarchy clone with reference remapping), Destroy (deferred), DontDestroyOnLoad, FindObjectsOfType.
 using System;
 using System.Collections.Generic;
 
@@ -55,54 +55,9 @@ namespace UnityEngine
 
         // ---- Instantiate ----
 
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Clone(original, null, false, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Clone(original, null, false, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return Cloner.Clone(original, parent, false, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.Clone(original, parent, false, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return Cloner.Clone(original, parent, instantiateInWorldSpace, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Instantiate((Object)original);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
-            return (T)Instantiate((Object)original, position, rotation, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, worldPositionStays);
+            return (T)Cloner.Clone(original, parent, position, rotation);
         }
 
         // ---- Destroy ----
@@ -116,37 +71,26 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
         public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (IsNull(obj)) return;
-            EngineLoop.DestroyNow(obj);
-        }
 
         public static void DontDestroyOnLoad(Object target)
         {
             if (IsNull(target)) return;
-            GameObject go = target as GameObject;
-            if ((object)go == null)
-            {
-                Component c = target as Component;
-                if ((object)c != null) go = c.gameObject;
-            }
+            GameObject go = GameObjectOf(target);
             if ((object)go == null) return;
             go.transform.root.gameObject.m_DontDestroyOnLoad = true;
         }
 
-        // ---- Find ----
-
-        public static T FindObjectOfType<T>() where T : Object
+        // The object itself when it is a GameObject, a component's object, else null.
+        internal static GameObject GameObjectOf(Object o)
         {
-            return (T)FindObjectOfType(typeof(T));
+            GameObject go = o as GameObject;
+            if ((object)go != null) return go;
+            Component c = o as Component;
+            return (object)c != null ? c.gameObject : null;
         }
+
+        // ---- Find ----
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
@@ -156,26 +100,11 @@ namespace UnityEngine
             return result;
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = EngineLoop.FindObjects(type, true);
-            return all.Length > 0 ? all[0] : null;
-        }
-
         public static Object[] FindObjectsOfType(Type type)
         {
-            return EngineLoop.FindObjects(type, false);
+            return EngineLoop.FindObjects(type);
         }
-    }
-
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
     }
 
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-
-    public enum Space { World = 0, Self = 1 }
 }

@@ -54,34 +54,24 @@ namespace UnityEngine
             }
         }
 
-        public static void SetInt(string key, int value) { Values[key] = value; }
         public static void SetFloat(string key, float value) { Values[key] = value; }
         public static void SetString(string key, string value) { Values[key] = value ?? ""; }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue)
-        {
-            object v;
-            return key != null && Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-        }
-
         public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            object v;
-            return key != null && Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-        }
+        public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 
         public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue)
+        public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
+
+        // The value under key when it was stored with this type, else defaultValue.
+        static T Get<T>(string key, T defaultValue)
         {
             object v;
-            return key != null && Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+            return key != null && Values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
         }
 
         public static bool HasKey(string key) { return key != null && Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (key != null) Values.Remove(key); }
-        public static void DeleteAll() { Values.Clear(); }
 
         public static void Save()
         {

@@ -14,21 +14,14 @@ namespace UnityEngine
         // asset (see EngineLoop.MakePrefab). Paths are matched without case, as the engine does.
         public static void Register(string path, Object asset)
         {
-            GameObject go = asset as GameObject;
-            Component c = asset as Component;
-            if ((object)go == null && (object)c != null) go = c.gameObject;
+            GameObject go = Object.GameObjectOf(asset);
             if ((object)go != null) EngineLoop.MakePrefab(go);
             s_Assets[Normalize(path)] = asset;
         }
 
-        // Stand-in only: forget every registered asset.
-        public static void ClearRegistered() { s_Assets.Clear(); }
-
         internal static void ResetPlaceholders() { s_Placeholders.Clear(); }
 
         static string Normalize(string path) { return (path ?? "").Replace('\\', '/').Trim('/'); }
-
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
@@ -52,9 +45,7 @@ namespace UnityEngine
         static Object AsType(Object asset, Type type)
         {
             if (type.IsInstanceOfType(asset)) return asset;
-            GameObject go = asset as GameObject;
-            Component c = asset as Component;
-            if ((object)go == null && (object)c != null) go = c.gameObject;
+            GameObject go = Object.GameObjectOf(asset);
             if ((object)go != null && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
             return null;
         }

@@ -20,8 +20,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(Flags))
                 {
-                    if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+                    if (!IsSerializedField(f)) continue;
                     if (f.GetValue(target) != null) continue;
                     object value = Default(f.FieldType, depth);
                     if (value != null) f.SetValue(target, value);
@@ -57,15 +56,30 @@ namespace UnityEngine
         {
             if (!t.IsClass || t.IsAbstract || t.IsGenericType || t.IsArray || typeof(Object).IsAssignableFrom(t)
                 || typeof(Delegate).IsAssignableFrom(t)) return false;
-            string ns = t.Namespace;
-            if (ns != null && (ns == "System" || ns.StartsWith("System.", StringComparison.Ordinal))) return false;
-            return t.IsDefined(typeof(SerializableAttribute), false);
+            if (IsSystemType(t)) return false;
+            return IsMarkedSerializable(t);
         }
 
-        static bool IsEngineType(Type t)
+        // The rules below are the engine's for which fields it serializes; the cloner (Instantiate) copies by them too.
+
+        // A field the engine serializes on a game class, by its declaration: public or [SerializeField], and not
+        // readonly, const or [NonSerialized].
+        internal static bool IsSerializedField(FieldInfo f)
+        {
+            if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
+            return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
+        }
+
+        internal static bool IsMarkedSerializable(Type t) { return t.IsDefined(typeof(SerializableAttribute), false); }
+
+        internal static bool IsEngineType(Type t) { return InNamespace(t, "UnityEngine"); }
+
+        internal static bool IsSystemType(Type t) { return InNamespace(t, "System"); }
+
+        static bool InNamespace(Type t, string root)
         {
             string ns = t.Namespace;
-            return ns != null && (ns == "UnityEngine" || ns.StartsWith("UnityEngine.", StringComparison.Ordinal));
+            return ns != null && (ns == root || ns.StartsWith(root + ".", StringComparison.Ordinal));
         }
     }
 }

@@ -13,13 +13,11 @@ namespace UnityEngine
         public static float time { get { return (float)s_Time; } }
         public static float unscaledTime { get { return (float)s_UnscaledTime; } }
         public static int frameCount { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
 
         // Timers (WaitForSeconds, Invoke, delayed Destroy) compare with a small tolerance so that steps like 0.1 s
         // reach a due time despite rounding.
         internal const double Tolerance = 1e-5;
         internal static double TimeD { get { return s_Time; } }
-        internal static double UnscaledTimeD { get { return s_UnscaledTime; } }
 
         public static float timeScale
         {

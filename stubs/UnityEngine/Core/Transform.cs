@@ -18,9 +18,7 @@ namespace UnityEngine
         // Used when a Transform subclass (e.g. RectTransform) replaces this one on the same object.
         internal void TakeOverFrom(Transform old)
         {
-            m_LocalPosition = old.m_LocalPosition;
-            m_LocalRotation = old.m_LocalRotation;
-            m_LocalScale = old.m_LocalScale;
+            CopyLocalFrom(old);
             m_Parent = old.m_Parent;
             if ((object)m_Parent != null)
             {
@@ -64,20 +62,10 @@ namespace UnityEngine
             set { localRotation = (object)m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return (object)m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
         }
-
-        public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-        public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -94,51 +82,10 @@ namespace UnityEngine
 
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
         // ---- Movement ----
 
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            if (relativeTo == Space.World) position += translation;
-            else position += TransformDirection(translation);
-        }
-
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) localRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-
-        public void LookAt(Transform target) { if ((object)target != null) LookAt(target.position, Vector3.up); }
-        public void LookAt(Transform target, Vector3 worldUp) { if ((object)target != null) LookAt(target.position, worldUp); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 d = worldPosition - position;
-            if (d.sqrMagnitude < 1E-12f) return;
-            rotation = Quaternion.LookRotation(d, worldUp);
-        }
+        // Rotates about the local axis, as the engine's default Space.Self does.
+        public void Rotate(Vector3 axis, float angle) { localRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis); }
 
         // ---- Hierarchy ----
 
@@ -183,10 +130,6 @@ namespace UnityEngine
                 go.m_DontDestroyOnLoad = false;
                 bool asset = newParent.gameObject.m_IsAsset;
                 if (asset != go.m_IsAsset) EngineLoop.SetAssetFlag(go, asset);
-            }
-            else
-            {
-                go.m_SceneHandle = EngineLoop.CurrentSceneHandleForNewObjects();
             }
 
             if (worldPositionStays)
@@ -233,33 +176,9 @@ namespace UnityEngine
 
         public Transform FindChild(string name) { return Find(name); }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; (object)t != null; t = t.m_Parent)
-                if ((object)t == (object)parent) return true;
-            return false;
-        }
-
         public int GetSiblingIndex()
         {
             return (object)m_Parent == null ? EngineLoop.RootIndex(gameObject) : m_Parent.m_Children.IndexOf(this);
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            if ((object)m_Parent == null) return;
-            List<Transform> list = m_Parent.m_Children;
-            list.Remove(this);
-            if (index < 0) index = 0;
-            if (index > list.Count) index = list.Count;
-            list.Insert(index, this);
-        }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-
-        public void SetAsLastSibling()
-        {
-            if ((object)m_Parent != null) SetSiblingIndex(m_Parent.m_Children.Count);
         }
 
         public IEnumerator GetEnumerator()
@@ -270,7 +189,6 @@ namespace UnityEngine
 
     public class UnityException : Exception
     {
-        public UnityException() { }
         public UnityException(string message) : base(message) { }
     }
 }

@@ -10,23 +10,13 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public BaseEventData(EventSystem eventSystem)
-        {
-            this.eventSystem = eventSystem;
-        }
-
-        public EventSystem eventSystem { get; private set; }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left = 0, Right = 1, Middle = 2 }
-
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
-        /// <summary>Screen position of the pointer.</summary>
-        public Vector2 position { get; set; }
-        public InputButton button { get; set; }
         /// <summary>The hit under the pointer now.</summary>
         public RaycastResult pointerCurrentRaycast { get; set; }
         /// <summary>The hit where the pointer went down.</summary>

@@ -86,7 +86,6 @@ namespace UnityEngine.EventSystems
         private static PointerEventData NewPointer(GameObject target, Vector3 point)
         {
             PointerEventData data = new PointerEventData(current);
-            data.button = PointerEventData.InputButton.Left;
             RaycastResult hit = new RaycastResult { gameObject = target, worldPosition = point };
             data.pointerPressRaycast = hit;
             SetCurrent(data, target, point);
@@ -96,8 +95,6 @@ namespace UnityEngine.EventSystems
         private static void SetCurrent(PointerEventData data, GameObject over, Vector3 point)
         {
             data.pointerCurrentRaycast = new RaycastResult { gameObject = over, worldPosition = point };
-            Camera cam = Camera.main;
-            data.position = cam != null ? (Vector2)cam.WorldToScreenPoint(point) : (Vector2)point;
         }
 
         /// <summary>The nearest object from <paramref name="go"/> upward with a live handler of T.</summary>

@@ -6,7 +6,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     /// <summary>
     /// Holds the listeners added at run time. Invoke calls a snapshot, so a listener may add or
@@ -26,13 +25,6 @@ namespace UnityEngine.Events
             listeners.Add(call);
         }
 
-        protected void RemoveDelegate(Delegate call)
-        {
-            // Removes every registration of the same target and method, as the engine does.
-            if (listeners != null)
-                listeners.RemoveAll(d => d.Equals(call));
-        }
-
         public void RemoveAllListeners()
         {
             if (listeners != null)
@@ -49,7 +41,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction call) { RemoveDelegate(call); }
 
         public void Invoke()
         {
@@ -62,7 +53,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction<T0> call) { RemoveDelegate(call); }
 
         public void Invoke(T0 arg0)
         {
@@ -71,16 +61,9 @@ namespace UnityEngine.Events
         }
     }
 
+    /// <summary>The game only declares fields of this type: no listener is ever added or invoked.</summary>
     [Serializable]
     public class UnityEvent<T0, T1> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0, T1> call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { RemoveDelegate(call); }
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (Delegate d in Snapshot())
-                ((UnityAction<T0, T1>)d)(arg0, arg1);
-        }
     }
 }

@@ -25,8 +25,6 @@ namespace UnityEngine.UI
             get { return m_Text; }
             set { m_Text = value ?? string.Empty; }
         }
-
-        public int fontSize { get; set; } = 14;
     }
 
     public class Image : Graphic

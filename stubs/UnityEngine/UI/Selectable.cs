@@ -46,8 +46,6 @@ namespace UnityEngine.UI
         /// <summary>A click on an active, interactable button invokes onClick.</summary>
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button != PointerEventData.InputButton.Left)
-                return;
             if (!IsActive() || !IsInteractable())
                 return;
             onClick.Invoke();
@@ -119,8 +117,6 @@ namespace UnityEngine.UI
         /// <summary>A click on an active, interactable toggle flips isOn.</summary>
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button != PointerEventData.InputButton.Left)
-                return;
             if (!IsActive() || !IsInteractable())
                 return;
             isOn = !isOn;
@@ -167,45 +163,13 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        public class SliderEvent : UnityEvent<float> { }
-
         private float m_Value;
-        private float m_MinValue = 0f;
-        private float m_MaxValue = 1f;
-        private SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public float minValue
-        {
-            get { return m_MinValue; }
-            set { m_MinValue = value; Set(m_Value); }
-        }
-
-        public float maxValue
-        {
-            get { return m_MaxValue; }
-            set { m_MaxValue = value; Set(m_Value); }
-        }
-
-        /// <summary>Clamped to minValue..maxValue; a change fires onValueChanged.</summary>
+        /// <summary>Clamped to the default range 0..1.</summary>
         public float value
         {
             get { return m_Value; }
-            set { Set(value); }
-        }
-
-        public SliderEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
-        }
-
-        private void Set(float input)
-        {
-            float v = Mathf.Clamp(input, m_MinValue, m_MaxValue);
-            if (v == m_Value)
-                return;
-            m_Value = v;
-            m_OnValueChanged.Invoke(v);
+            set { m_Value = Mathf.Clamp01(value); }
         }
     }
 }
