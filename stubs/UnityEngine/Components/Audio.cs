@@ -20,8 +20,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Play starts the clip from the beginning; isPlaying is true from Play until Stop or Pause (or
-    /// until a clip with a length ends when not looping). Time runs in real (unscaled) seconds.
+    /// Play starts the clip from the beginning; isPlaying is true from Play until Pause (or until a
+    /// clip with a length ends when not looping), except while the listener pause holds it. Time runs in real (unscaled) seconds.
     /// </summary>
     public class AudioSource : Behaviour
     {
@@ -39,7 +39,7 @@ namespace UnityEngine
 
         public bool isPlaying
         {
-            get { return m_Playing && !m_Paused && !Ended(); }
+            get { return m_Playing && !m_Paused && !(AudioListener.pause && !ignoreListenerPause) && !Ended(); }
         }
 
         /// <summary>Seconds into the clip (wrapping when looping).</summary>

@@ -24,7 +24,7 @@ namespace UnityEngine
             get { return s_TimeScale; }
             set
             {
-                if (value < 0f || float.IsNaN(value)) { Debug.LogError("Time.timeScale is out of range. Needs to be between 0 and 100."); return; }
+                if (value < 0f || float.IsNaN(value)) { Debug.LogError("Time.timeScale is out of range: it cannot be negative."); return; }
                 s_TimeScale = value;
             }
         }
