@@ -49,6 +49,8 @@ public static class GameHost
     while ((line = input.ReadLine()) != null)
     {
       if (!Execute(line, output)) return;
+      // The game quit itself (Application.Quit): the engine has ended.
+      if (EngineLoop.QuitRequested) return;
     }
     Execute("quit", output);
   }
@@ -121,11 +123,31 @@ public static class GameHost
     string name = target.Substring(dot + 1);
     ViewModelCommandInfo info = viewModel.GetViewModelCommands().Find(c => c.Name == name);
     if (info == null) throw new ArgumentException(viewModel.GetType().Name + " has no command '" + name + "'");
-    object value = argument;
-    if (argument != null && info.ParameterType != null && typeof(ViewModel).IsAssignableFrom(info.ParameterType))
-      value = Resolve(argument);
-    viewModel.Controller.ExecuteCommand(info.Command, CommandArgument.Convert(value, info.ParameterType));
+    viewModel.Controller.ExecuteCommand(info.Command, Parse(argument, info.ParameterType));
     output.WriteLine(target + (argument == null ? "" : " " + argument) + ": done");
+  }
+
+  /// <summary>A typed argument as the command takes it: a view model path, a number, a bool, an enum name, a Vector3
+  /// as "x,y,z", or text.</summary>
+  static object Parse(string text, Type type)
+  {
+    if (text == null || type == null || type == typeof(void)) return null;
+    if (typeof(ViewModel).IsAssignableFrom(type)) return Resolve(text);
+    if (type == typeof(string)) return text;
+    if (type.IsEnum) return Enum.Parse(type, text, true);
+    if (type == typeof(Vector3))
+    {
+      float[] xyz = text.Trim('(', ')').Split(',').Select(p => float.Parse(p, CultureInfo.InvariantCulture)).ToArray();
+      return new Vector3(xyz[0], xyz[1], xyz.Length > 2 ? xyz[2] : 0f);
+    }
+    try
+    {
+      return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+    }
+    catch (FormatException)
+    {
+      throw new ArgumentException("'" + text + "' is not a " + type.Name);
+    }
   }
 
   /// <summary>A registered view model's name, then properties and list indexes: `ConqGameCore.AllFriendInfos[0].Weapon`.</summary>

@@ -236,7 +236,7 @@ public class ConqCharacterViewModel : ConqCharacterViewModelBase
     /// </summary>
     public Vector3 BodyCenterPos
     {
-        get { return AvatarPosition + BodyCenterLocalPos; }
+        get { return ComputeAvatarBodyPosition(); }
     }
     /// <summary>
     /// The comparison is strict, so a victim at exactly AttackRange counts as out of range.

@@ -31,8 +31,7 @@ public abstract class Controller
         ExecuteCommand(command, null);
     }
 
-    /// <summary>Runs the command with the argument; an argument of another type than the command's is converted
-    /// when it can be (see CommandArgument.Convert), e.g. an item view model that is a weapon for SetWeapon.</summary>
+    /// <summary>Runs the command with the argument, e.g. an item view model that is a weapon for SetWeapon.</summary>
     public void ExecuteCommand(ICommand command, object argument)
     {
         if (command == null) throw new ArgumentNullException("command", "The command is null: its view model was made without a controller.");

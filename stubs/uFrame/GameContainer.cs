@@ -14,11 +14,6 @@ public class GameContainer
     readonly Dictionary<string, object> _byName = new Dictionary<string, object>();
     readonly List<object> _instances = new List<object>();
 
-    public void RegisterViewModel(ViewModel viewModel, string name)
-    {
-        RegisterInstance(null, viewModel, name);
-    }
-
     public void RegisterViewModel<TViewModel>(TViewModel viewModel, string name) where TViewModel : ViewModel
     {
         RegisterInstance(null, viewModel, name);

@@ -31,17 +31,10 @@ public class ModelCollection<T> : IList<T>, IObservableProperty
 
     public string PropertyName { get; set; }
 
-    /// <summary>The collection itself; setting it replaces the contents with the given items.</summary>
+    /// <summary>The collection itself.</summary>
     public object ObjectValue
     {
         get { return this; }
-        set
-        {
-            if (ReferenceEquals(value, this)) return;
-            Clear();
-            IEnumerable<T> items = value as IEnumerable<T>;
-            if (items != null) AddRange(items);
-        }
     }
 
     public object LastObjectValue

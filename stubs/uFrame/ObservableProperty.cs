@@ -9,7 +9,7 @@ using UniRx;
 public interface IObservableProperty
 {
     string PropertyName { get; }
-    object ObjectValue { get; set; }
+    object ObjectValue { get; }
     /// <summary>The value before the latest set (for a collection: the collection itself).</summary>
     object LastObjectValue { get; }
     /// <summary>Calls <paramref name="onChanged"/> after every set (every change for a collection).</summary>
@@ -51,7 +51,6 @@ public class P<T> : IObservableProperty, IObservable<T>, IObserver<T>
     public object ObjectValue
     {
         get { return _value; }
-        set { Value = (T)CommandArgument.Convert(value, typeof(T)); }
     }
 
     public object LastObjectValue

@@ -37,8 +37,6 @@ namespace UnityEngine.SceneManagement
         static int s_NextHandle = 1;
         static Scene s_Active;
 
-        // Raised after a scene has been built and woken.
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
         // Stand-in only: the host says what each scene holds; build creates that scene's GameObjects.
         public static void Register(string sceneName, Action build)
         {
@@ -92,7 +90,6 @@ namespace UnityEngine.SceneManagement
             {
                 EngineLoop.EndBuild();
             }
-            if (sceneLoaded != null) sceneLoaded(scene, mode);
         }
 
         internal static void ResetLoaded()
