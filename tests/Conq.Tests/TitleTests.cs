@@ -29,11 +29,7 @@ public class TitleTests : GameTest
   [Fact]
   public void ASavedSlotLoadsOverTheDefaultsInAFreshRun()
   {
-    GameSaveData.Instance.CurSaveIndex = 2;
-    GameSaveData.Instance.Gold = 777;
-    GameSaveData.Instance.PlayTime = 60;
-    GameSaveData.Instance.MainStageCleared = 4;
-    GameSaveData.Instance.Save();
+    SavedGame(777, stagesCleared: 4, slot: 2);
 
     NewRun();
     Type("ConqGameCore.LoadSavedData 2");

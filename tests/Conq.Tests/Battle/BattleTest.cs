@@ -1,6 +1,6 @@
 using System;
-using System.Globalization;
 using System.Linq;
+using DarkTonic.CoreGameKit;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -34,30 +34,25 @@ public abstract class BattleTest : GameTest
   {
     LoadParty(party);
     Enter(stage);
-    Wait(1.6f);
+    Seconds(1.6f);
     TalkThrough();
-    Wait(2f);
+    Seconds(2f);
   }
 
   /// <summary>Taps the dialogue's touch panel until the talk ends.</summary>
-  protected void TalkThrough()
+  protected static void TalkThrough()
   {
     for (GameObject panel; (panel = GameObject.Find("DialogRoot/Panel_TouchInput")) != null;)
     {
       EventSystem.Click(panel);
-      Type("frames 1");
+      Frames(1);
     }
   }
 
-  protected void Wait(float seconds)
-  {
-    Type("wait " + seconds.ToString(CultureInfo.InvariantCulture));
-  }
-
   /// <summary>Steps tenths of a second until <paramref name="done"/> holds (at most <paramref name="seconds"/>).</summary>
-  protected bool WaitFor(Func<bool> done, float seconds)
+  protected static bool WaitFor(Func<bool> done, float seconds)
   {
-    for (float t = 0f; t < seconds && !done(); t += 0.1f) Wait(0.1f);
+    for (float t = 0f; t < seconds && !done(); t += 0.1f) Seconds(0.1f);
     return done();
   }
 
@@ -69,6 +64,16 @@ public abstract class BattleTest : GameTest
   protected static T Find<T>(string path)
   {
     return GameObject.Find(path).GetComponent<T>();
+  }
+
+  /// <summary>An enemy (its CharacterSheet id, behaviour and whether it shoots) brought from the pool at x on the
+  /// field, its AI on as its stage's spawner does it, or standing by.</summary>
+  protected static ConqEnemyView Spawn(string id, Type behaviour, bool shoots, float x, bool active)
+  {
+    Transform prefab = BattleScene.Character(id, typeof(ConqEnemyView), behaviour, shoots);
+    ConqEnemyView enemy = PoolBoss.SpawnInPool(prefab, new Vector3(x, 0f, 0f), prefab.rotation).GetComponent<ConqEnemyView>();
+    if (active) enemy.SetMeActiveAI();
+    return enemy;
   }
 
   /// <summary>The object showing a character's view model.</summary>

@@ -1,34 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using DarkTonic.CoreGameKit;
 using UniRx;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>J22: every hero's three active skills and every boss's skills run to their end (AfterSkillAction) with
-/// their effect and no exception; stun, freeze, poison, burn, hypnotise and the buffs end after their time.</summary>
-public class SkillTests : BattleTest, IDisposable
+/// their effect and no exception or error logged; stun, freeze, poison, burn, hypnotise and the buffs end after their
+/// time.</summary>
+public class SkillTests : BattleTest
 {
-  readonly TextWriter console = Console.Out;
-  readonly StringWriter log = new StringWriter();
-
-  public SkillTests() { Console.SetOut(log); }
-
-  public new void Dispose()
-  {
-    Console.SetOut(console);
-    base.Dispose();
-  }
-
-  /// <summary>Fails with the engine's log if it holds an exception.</summary>
-  void NoExceptions()
-  {
-    if (log.ToString().Contains("Exception: ")) throw new Xunit.Sdk.XunitException(log.ToString());
-  }
-
   /// <summary>What each hero skill shows, as its ActiveSkillSheet row and its code say.</summary>
   static readonly Dictionary<string, string> HeroEffects = new Dictionary<string, string>
   {
@@ -46,10 +29,12 @@ public class SkillTests : BattleTest, IDisposable
     ["EasternMaster_Active_1"] = "damage", ["EasternMaster_Active_2"] = "stun", ["EasternMaster_Active_3"] = "atkUp defUp",
   };
 
+  /// <summary>Each skill at level 1; the first skills at level 3 too, whose code takes other branches from level 3
+  /// (for the others a level only changes the values).</summary>
   public static IEnumerable<object[]> HeroSkills()
   {
     foreach (string skill in HeroEffects.Keys)
-      foreach (int level in new[] { 1, 3 })
+      foreach (int level in skill.EndsWith("_1") ? new[] { 1, 3 } : new[] { 1 })
         yield return new object[] { skill, level };
   }
 
@@ -66,10 +51,12 @@ public class SkillTests : BattleTest, IDisposable
     ConqFriendViewModel info = Core.AllFriendInfos[hero];
     info.SelectedSkill = k;
     info.ActiveSkills[k].Level = level;
-    // 100 levels of Quick Mind: the skill button is ready at once.
-    info.PassiveSkills[8].Level = 100;
+    // 100 levels of Quick Mind: the skill button is ready at once. Ice Lightning's 60 (0.3 s less a level): 2 s left
+    // of 20, to see its cool-down restart.
+    bool coolDown = skill == "IceWizard_Active_1";
+    info.PassiveSkills[8].Level = coolDown ? 60 : 100;
     Enter("Stage1");
-    Wait(1.6f);
+    Seconds(1.6f);
     TalkThrough();
     ConqFriendViewModel caster = Hero(id);
     // The wave's goblins, sturdy enough to outlive any skill, have come up and fight within the caster's range.
@@ -83,19 +70,31 @@ public class SkillTests : BattleTest, IDisposable
     }
     Dictionary<ConqCharacterViewModel, int> enemies = Core.Enemys.ToDictionary(e => (ConqCharacterViewModel)e, e => e.HP);
     Transform button = Find<ConqLevelUIRootView>("LevelUIRoot").skillButtons[Core.Friends.IndexOf(caster)].transform;
-    GameObject fire = button.Find("SkillFireButton").gameObject;
+    GameObject fire = button.Find("SkillFireButton").gameObject, cover = button.Find("CoolDownCover").gameObject;
+    // Ice Lightning strikes the caster's victim, or else the nearest enemy.
+    ConqCharacterViewModel target = caster.Victim ?? Core.Enemys.OrderBy(e => Vector3.Distance(e.AvatarPosition, caster.AvatarPosition)).First();
 
-    Assert.True(fire.activeSelf);
+    Assert.True(coolDown ? WaitFor(() => fire.activeSelf, 5f) : fire.activeSelf);
+    Assert.False(cover.activeSelf);
     EventSystem.Click(fire);
     Assert.True(caster.IsSkillOn);
-    Assert.True(button.Find("CoolDownCover").gameObject.activeSelf && !fire.activeSelf);
+    Assert.True(cover.activeSelf && !fire.activeSelf);
+    Assert.Equal(0.2f, Time.timeScale, 3);
     bool ended = WaitFor(() => !caster.IsSkillOn, 8f);
-    NoExceptions();
+    NoErrors();
     Assert.True(ended, skill + " did not reach AfterSkillAction");
-    Wait(0.2f);
+    if (coolDown)
+    {
+      // Ice Lightning: attack x (1 + 1), less the target's defence; the cover counts the cool-down again.
+      Assert.True(enemies[target] - target.HP >= 2 * caster.AttackDmg - target.Def);
+      Assert.True(cover.GetComponent<Image>().fillAmount < 1f);
+    }
+    Seconds(0.2f);
     foreach (string effect in effects)
       Assert.True(Shows(effect, caster, enemies.Keys, e => e.HP < enemies[e], Core.Players.ToList()), skill + ": no " + effect);
-    NoExceptions();
+    // Holy Word heals the nearest ally: attack x (1 + 0.05 healing).
+    if (skill == "Paladin_Active_3") Assert.Equal((int)(caster.AttackDmg * 1.05f * caster.SkillEffectX), Core.Friends.Single(f => f != caster).LastHealTaken);
+    NoErrors();
   }
 
   /// <summary>Each boss (its CharacterSheet id) with its behaviour, whether it shoots, and what each of its skills
@@ -128,26 +127,39 @@ public class SkillTests : BattleTest, IDisposable
     LoadParty(0, 1, 4, 9);
     Enter("Stage10");
     // The boss comes on as its stage's spawner brings it, engages the party, then stands (a dummy) for its skill.
-    Transform prefab = BattleScene.Character(id, typeof(ConqEnemyView), behaviour, shoots);
-    ConqEnemyView boss = PoolBoss.SpawnInPool(prefab, new Vector3(60f, 0f, 0f), prefab.rotation).GetComponent<ConqEnemyView>();
-    boss.SetMeActiveAI();
+    ConqEnemyView boss = Spawn(id, behaviour, shoots, 60f, true);
     Assert.True(WaitFor(() => boss.ConqEnemy.State is AttackVictim, 10f));
     boss.SetMeDummy();
-    Wait(0.5f);
+    Seconds(0.5f);
     ConqCharacterViewModel[] heroes = Core.Friends.ToArray();
     Dictionary<ConqCharacterViewModel, int> hp = heroes.ToDictionary(h => h, h => h.HP);
     int enemies = Core.Enemys.Count;
     boss.ConqEnemy.LastHealTaken = 0;
+    int attack = boss.ConqEnemy.AttackDmg;
 
     boss.ExecuteFireSkill(skill);
     Assert.True(boss.ConqEnemy.IsSkillOn);
+    if (id == "Enemy_GodBoss" && skill == 3)
+    {
+      // Its third: attack x (1 + 1) x 3 on every hero from x -100 to 300; each bolt falls 390 onto its hero.
+      Func<ConqCharacterViewModel, bool> struck = h => h.LastDamageTaken == attack * 6 - h.Def;
+      Assert.True(WaitFor(() => heroes.Any(struck), 2f));
+      Vector3 sky = heroes.First(struck).BodyCenterPos + new Vector3(0f, 390f, 20f);
+      Assert.Contains(UnityEngine.Object.FindObjectsOfType<AutoDespawnInTime>(), bolt => Vector3.Distance(bolt.transform.position, sky) < 1f);
+    }
     bool ended = WaitFor(() => !boss.ConqEnemy.IsSkillOn, 12f);
-    NoExceptions();
+    NoErrors();
     Assert.True(ended, id + " skill " + skill + " did not reach AfterSkillAction");
-    Wait(0.2f);
+    Seconds(0.2f);
     foreach (string e in effect.Split(' '))
       Assert.True(e == "summon" ? WaitFor(() => Core.Enemys.Count > enemies, 5f) : Shows(e, boss.ConqEnemy, heroes, h => h.HP < hp[h], new[] { boss.ConqEnemy }), id + " skill " + skill + ": no " + e);
-    NoExceptions();
+    if (id == "Enemy_WitchBossMon2" && skill == 3)
+    {
+      // Ghosty Leech: attack x (1 + 1) to the nearest hero, 10% of it back to the witch.
+      Assert.Contains(heroes, h => hp[h] - h.HP >= 2 * attack - h.Def);
+      Assert.Equal((int)(2 * attack * 0.1f), boss.ConqEnemy.LastHealTaken);
+    }
+    NoErrors();
   }
 
   [Fact]
@@ -164,18 +176,18 @@ public class SkillTests : BattleTest, IDisposable
     knight.BuffM = true;
     var fired = new List<(int Skill, float Time)>();
     knight.FireSkillIndexProperty.Subscribe(i => fired.Add((i, Time.time)));
-    Wait(1.6f);
+    Seconds(1.6f);
     TalkThrough();
     Assert.True(WaitFor(() => Core.Enemys.Count == 3, 5f));
     foreach (ConqEnemyViewModel enemy in Core.Enemys) enemy.HP = 50 * enemy.MaxHP;
 
-    Wait(30f);
+    Seconds(30f);
     // Each fires once its cool-down has passed with an enemy in reach (checked every 2 s), 3 s apart at least.
     Assert.Equal(new[] { 3, 2 }, fired.Select(f => f.Skill).Where(i => i > 0));
     Assert.InRange(fired.First(f => f.Skill == 3).Time - start, 19.9f, 23f);
     Assert.InRange(fired.First(f => f.Skill == 2).Time - start, 24.9f, 28f);
     Assert.False(knight.IsSkillOn);
-    NoExceptions();
+    NoErrors();
   }
 
   [Fact]
@@ -185,9 +197,8 @@ public class SkillTests : BattleTest, IDisposable
     Enter("Stage1");
     // Before the wave the party stands idle: only the effects touch them. A goblin stands by.
     ConqFriendViewModel knight = Hero("Player_KnightHero"), paladin = Hero("Player_Paladin"), ranger = Hero("Player_Ranger");
-    Transform goblinPrefab = BattleScene.Character("Enemy_GoblinMelee", typeof(ConqEnemyView), typeof(ConqMeleeBehavior), false);
-    ConqEnemyViewModel goblin = PoolBoss.SpawnInPool(goblinPrefab, new Vector3(150f, 0f, 0f), goblinPrefab.rotation).GetComponent<ConqEnemyView>().ConqEnemy;
-    Wait(0.1f);
+    ConqEnemyViewModel goblin = Spawn("Enemy_GoblinMelee", typeof(ConqMeleeBehavior), false, 150f, false).ConqEnemy;
+    Seconds(0.1f);
     int knightHp = knight.HP, paladinHp = paladin.HP;
 
     knight.Controller.ExecuteCommand(knight.TakeStun, 2);
@@ -205,27 +216,27 @@ public class SkillTests : BattleTest, IDisposable
     Assert.Contains(goblin, Core.Players);
     Assert.Equal(new[] { 0.3f, 0.2f, 0.5f, 0.4f }, new[] { ranger.BuffAtk, ranger.BuffAtkSpeed, ranger.BuffDef, ranger.BuffIceDef });
 
-    Wait(2.2f);
+    Seconds(2.2f);
     Assert.False(knight.IsStuned);
     Assert.True(paladin.IsStuned);
-    Wait(1f);
+    Seconds(1f);
     // Freeze: three seconds; the animator moves again.
     Assert.False(paladin.IsStuned);
     Assert.Equal(0, paladin.RemainFrozenTime);
     Assert.Equal(1f, ViewOf(paladin).GetComponentInChildren<Animator>().speed);
-    Wait(2f);
+    Seconds(2f);
     // Hypnotise: five seconds, then the goblin is an enemy again (and goes for the party: it is struck down).
     Assert.False(goblin.IsHynotized);
     Assert.Equal("Enemy", goblin.Tag);
     Assert.DoesNotContain(goblin, Core.Players);
     Hit(goblin, 100000);
-    Wait(2f);
+    Seconds(2f);
     // Poison: 3 a second for seven seconds; burn: 2 a second for five; the buffs: seven seconds.
     Assert.Equal(new[] { 0f, 0f, 0f, 0f }, new[] { ranger.BuffAtk, ranger.BuffAtkSpeed, ranger.BuffDef, ranger.BuffIceDef });
-    Wait(3f);
+    Seconds(3f);
     Assert.Equal(knightHp - 21, knight.HP);
     Assert.Equal(paladinHp - 10, paladin.HP);
-    NoExceptions();
+    NoErrors();
   }
 
   /// <summary>Whether the skill's effect is on the field: on the foes it struck (<paramref name="hurt"/>: lost HP since
@@ -235,7 +246,8 @@ public class SkillTests : BattleTest, IDisposable
     switch (effect)
     {
       case "damage": return enemies.Any(hurt);
-      case "stun": return enemies.Any(e => e.IsStuned && e.RemainStunTime > 0);
+      case "stun": // a stunned foe lets go of its victim
+        return enemies.Any(e => e.IsStuned && e.RemainStunTime > 0 && e.Victim == null);
       case "freeze": return enemies.Any(e => e.IsStuned && e.RemainFrozenTime > 0);
       case "poison": return enemies.Any(e => e.PosionedDmg > 0 && hurt(e));
       case "burn": return enemies.Any(e => e.BurnDmg > 0 && hurt(e));

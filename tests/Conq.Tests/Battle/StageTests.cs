@@ -17,11 +17,11 @@ public class StageTests : BattleTest
     Assert.All(Core.Friends, f => Assert.Equal(f.MaxHP, f.HP));
     Assert.Equal(new[] { true, true, true, false }, Find<ConqLevelUIRootView>("LevelUIRoot").skillButtons.Select(b => b.activeSelf));
 
-    Wait(1.6f);
+    Seconds(1.6f);
     Assert.Equal("Enemies ahead. Stay together.", Find<Text>("DialogRoot/Panel_Dialog_Left/BG/DialogText").text);
     Assert.Empty(Core.Enemys);
     TalkThrough();
-    Wait(1.5f);
+    Seconds(1.5f);
     Assert.Equal(new[] { "Enemy_TutorialGoblin", "Enemy_TutorialGoblin", "Enemy_GoblinMelee" }, Core.Enemys.Select(e => e.ID));
     Assert.All(Core.Enemys, e => Assert.False(((ConqEnemyView)ViewOf(e)).isDummy));
   }
@@ -112,7 +112,7 @@ public class StageTests : BattleTest
   {
     LoadParty(0);
     Enter("Stage1");
-    Wait(1.6f);
+    Seconds(1.6f);
     GameObject left = GameObject.Find("DialogRoot/Panel_Dialog_Left");
     Assert.True(left.activeSelf);
 
@@ -123,7 +123,7 @@ public class StageTests : BattleTest
 
     UnityEngine.EventSystems.EventSystem.Click(GameObject.Find("DialogRoot/Panel_TouchInput"));
     Assert.Null(GameObject.Find("DialogRoot"));
-    Wait(0.1f);
+    Seconds(0.1f);
     Assert.Equal(2, Find<LevelSceneQManager>("SceneQueue").curSceneQIndex);
 
     Find<DialogQueue>("Dialog").ResumeTalk();

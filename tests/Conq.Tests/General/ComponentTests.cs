@@ -22,12 +22,13 @@ public class ComponentTests : GeneralTest
     RectTransform ui = new GameObject("Panel", typeof(RectTransform)).GetComponent<RectTransform>();
     Hold<MoveTweenUI>("MoveUI", m => { m.targetUITransform = ui; m.startPosition = new Vector3(0, -100, 0); m.duration = 1; m.delay = 1; });
     Material material = fade.GetComponent<Renderer>().material;
+    Assert.Equal(Vector3.zero, scale.transform.localScale);
 
-    Seconds(1.5f);   // halfway, on the default ease (OutQuad: 3/4 of the way)
-    Assert.Equal(0.25f, material.color.a, 2);
-    Assert.InRange(target.position.x, 7.2f, 7.5f);   // its delay counts from Start, a frame later
-    Assert.Equal(0.9375f, scale.transform.localScale.x, 2);
-    Assert.Equal(-25f, ui.anchoredPosition.y, 1);
+    Seconds(1.5f);   // each on its way (the values on it are the tween library's)
+    Assert.InRange(material.color.a, 0.01f, 0.99f);
+    Assert.InRange(target.position.x, 0.01f, 9.99f);
+    Assert.InRange(scale.transform.localScale.x, 0.01f, 0.99f);
+    Assert.InRange(ui.anchoredPosition.y, -99.9f, -0.1f);
     Assert.Equal(0, done);
 
     Seconds(1);

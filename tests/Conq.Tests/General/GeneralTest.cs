@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-/// <summary>Scene objects for the general jobs, and a new run of the game on the same prefs.</summary>
+/// <summary>Scene objects for the general jobs.</summary>
 public abstract class GeneralTest : GameTest
 {
   /// <summary>An object holding T, set up (its references, as the scene gives them) before it wakes.</summary>
@@ -15,11 +15,4 @@ public abstract class GeneralTest : GameTest
     go.SetActive(true);
     return component;
   }
-
-  protected static void Frames(int n)
-  {
-    for (int i = 0; i < n; i++) EngineLoop.Step(GameHost.FrameTime);
-  }
-
-  protected static void Seconds(float s) { Frames((int)Math.Ceiling(s / GameHost.FrameTime)); }
 }

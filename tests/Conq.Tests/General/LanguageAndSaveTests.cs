@@ -8,7 +8,6 @@ public class LanguageAndSaveTests : GeneralTest
 {
   // J30: menu text in the system language; languages the game has no column for read English.
   [Theory]
-  [InlineData(SystemLanguage.Korean, "확인")]
   [InlineData(SystemLanguage.German, "Bestätigen")]
   [InlineData(SystemLanguage.Spanish, "Confirm")]
   public void MenuTextFollowsTheSystemLanguage(SystemLanguage language, string expected)

@@ -27,11 +27,7 @@ public class MapTests : ScreenTest
     Assert.Equal(new Vector3(24, 0, -10), Marker);
     Assert.Equal(24, GameSaveData.Instance.PlayerArrowPosX);
 
-    Type("quit");
-    EngineLoop.Reset();
-    PlayerPrefs.Reload();
-    ForgetSaveData();
-    GameHost.Start();
+    NewRun();
     EnterMap();
     Frames(40);
     Assert.Equal(new Vector3(24, 0, -10), Marker);

@@ -1,33 +1,11 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-/// <summary>A game started on fresh prefs, with what the engine logs kept (a screen must log no exception), and
-/// the player's hand: clicks on scene objects by path, frames stepped.</summary>
-public abstract class ScreenTest : GameTest, IDisposable
+/// <summary>A game started on fresh prefs (a screen must log no error) and the player's hand: clicks on scene
+/// objects by path.</summary>
+public abstract class ScreenTest : GameTest
 {
-  readonly TextWriter console = Console.Out;
-  protected readonly StringWriter Log = new StringWriter();
-
-  protected ScreenTest()
-  {
-    Console.SetOut(Log);
-  }
-
-  /// <summary>A game saved in slot 1 with this much gold, play time and main stages cleared (and what
-  /// <paramref name="more"/> sets).</summary>
-  protected static void SavedGame(int gold, int playTime = 60, int stagesCleared = 0, Action<GameSaveData> more = null)
-  {
-    GameSaveData save = GameSaveData.Instance;
-    save.CurSaveIndex = 1;
-    if (more != null) more(save);
-    save.Gold = gold;
-    save.PlayTime = playTime;
-    save.MainStageCleared = stagesCleared;
-    save.Save();
-  }
-
   /// <summary>Loads slot 1 (a new game unless saved) and enters the map.</summary>
   protected void EnterMap()
   {
@@ -77,23 +55,5 @@ public abstract class ScreenTest : GameTest, IDisposable
       EventSystem.Click(At(path));
       Frames(1);
     }
-  }
-
-  protected static void Frames(int n)
-  {
-    for (int i = 0; i < n; i++) EngineLoop.Step(GameHost.FrameTime);
-  }
-
-  /// <summary>Fails on any exception or error the engine logged.</summary>
-  protected void NoErrors()
-  {
-    string log = Log.ToString();
-    if (log.Contains("Exception: ") || log.Contains("Error: ")) throw new Xunit.Sdk.XunitException(log);
-  }
-
-  public new void Dispose()
-  {
-    Console.SetOut(console);
-    base.Dispose();
   }
 }

@@ -10,9 +10,7 @@ public class TitleScreenTests : ScreenTest
   /// <summary>Slot 2 saved with 4000 seconds of play, and the title shown again.</summary>
   static void SlotTwoPlayedAndTitleShown()
   {
-    GameSaveData.Instance.CurSaveIndex = 2;
-    GameSaveData.Instance.PlayTime = 4000;
-    GameSaveData.Instance.Save();
+    SavedGame(0, 4000, slot: 2);
     EngineScenes.LoadScene("StartScene");
     Frames(1);
   }
