@@ -34,6 +34,16 @@ public static class GameHost
     return new GameObject(typeof(T).Name).AddComponent<T>();
   }
 
+  /// <summary>A UI object (with its RectTransform) under <paramref name="parent"/>, inactive when asked.</summary>
+  public static GameObject Ui(string name, Transform parent, bool active = true)
+  {
+    GameObject go = new GameObject(name);
+    go.AddComponent<RectTransform>();
+    if (parent != null) go.transform.SetParent(parent, false);
+    if (!active) go.SetActive(false);
+    return go;
+  }
+
   /// <summary>Registers the scenes, loads the title scene and runs its first frame.</summary>
   public static void Start()
   {

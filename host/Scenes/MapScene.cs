@@ -120,16 +120,12 @@ public static class MapScene
   /// <summary>A UI object (with a RectTransform) under <paramref name="parent"/>.</summary>
   static GameObject Ui(string name, Transform parent, bool active = true)
   {
-    GameObject go = new GameObject(name);
-    go.AddComponent<RectTransform>();
-    if (parent != null) go.transform.SetParent(parent, false);
-    if (!active) go.SetActive(false);
-    return go;
+    return GameHost.Ui(name, parent, active);
   }
 
   static T Ui<T>(string name, Transform parent, bool active = true) where T : Component
   {
-    return Ui(name, parent, active).AddComponent<T>();
+    return GameHost.Ui(name, parent, active).AddComponent<T>();
   }
 
   /// <summary>A button under <paramref name="parent"/> that runs <paramref name="click"/>.</summary>

@@ -42,9 +42,6 @@ public static class TitleScene
 
   static T Ui<T>(string name, Transform parent) where T : Component
   {
-    GameObject go = new GameObject(name);
-    go.AddComponent<RectTransform>();
-    go.transform.SetParent(parent, false);
-    return go.AddComponent<T>();
+    return GameHost.Ui(name, parent).AddComponent<T>();
   }
 }
