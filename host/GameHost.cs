@@ -10,6 +10,7 @@ using System.Reflection;
 using GoogleFu;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using EngineScenes = UnityEngine.SceneManagement.SceneManager;
 
 public static class GameHost
@@ -90,8 +91,17 @@ public static class GameHost
         case "click":
           Click(argument, output);
           break;
+        case "drag":
+          Drag(argument, output);
+          break;
+        case "pause":
+        case "resume":
+          EngineLoop.Pause(words[0] == "pause");
+          output.WriteLine(words[0] == "pause" ? "paused: the application is in the background" : "resumed");
+          break;
         case "show":
-          Show(argument, Resolve(argument), output);
+          if (argument == null || IsViewModelPath(argument)) Show(argument, Resolve(argument), output);
+          else ShowObject(argument, output);
           break;
         default:
           RunCommand(words[0], argument, output);
@@ -114,13 +124,73 @@ public static class GameHost
     output.WriteLine("stepped " + frames + " frames, time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
   }
 
-  /// <summary>`click <object>`: a tap on a scene object (by name or path), as the player's finger gives it.</summary>
-  static void Click(string path, TextWriter output)
+  /// <summary>`click <object> [x,y,z]`: a tap on a scene object (by name or path), as the player's finger gives it, at
+  /// the given world point or else at the object's position.</summary>
+  static void Click(string argument, TextWriter output)
   {
-    GameObject target = string.IsNullOrEmpty(path) ? null : GameObject.Find(path);
-    if (target == null) throw new ArgumentException("no active object '" + path + "' in the scene");
-    EventSystem.Click(target);
-    output.WriteLine("clicked " + path);
+    string path = argument ?? "";
+    Vector3? point = null;
+    int space = path.LastIndexOf(' ');
+    if (space > 0 && path.Substring(space + 1).Contains(","))
+    {
+      point = Point(path.Substring(space + 1));
+      path = path.Substring(0, space);
+    }
+    EventSystem.Click(ActiveObject(path), point);
+    output.WriteLine("clicked " + argument);
+  }
+
+  /// <summary>`drag <object> <from> <to>`: a press on the object at one place, a move and a release at the
+  /// other.</summary>
+  static void Drag(string argument, TextWriter output)
+  {
+    string[] words = (argument ?? "").Split(' ');
+    if (words.Length < 3) throw new ArgumentException("drag takes an object, a place to press and a place to release");
+    string path = string.Join(" ", words, 0, words.Length - 2);
+    EventSystem.Drag(ActiveObject(path), Point(words[words.Length - 2]), Point(words[words.Length - 1]));
+    output.WriteLine("dragged " + argument);
+  }
+
+  /// <summary>A world point: "x,y,z", or the path of a scene object, whose position is meant.</summary>
+  static Vector3 Point(string text)
+  {
+    return text.Contains(",") ? (Vector3)Parse(text, typeof(Vector3)) : ActiveObject(text).transform.position;
+  }
+
+  /// <summary>An active scene object by name or path, as GameObject.Find takes it; a name ending in `#N` is the N-th
+  /// (from 1) of the active same-named siblings: `UpgradePage/Skills/SkillSlot(Clone)#5`.</summary>
+  static GameObject ActiveObject(string path)
+  {
+    GameObject found = SceneObject(path);
+    if (!found.activeInHierarchy) throw new ArgumentException("'" + path + "' is inactive");
+    return found;
+  }
+
+  /// <summary>A scene object as ActiveObject finds it, or else an inactive child of an active parent:
+  /// `Canvas/ShopPage`.</summary>
+  static GameObject SceneObject(string path)
+  {
+    if (string.IsNullOrEmpty(path)) throw new ArgumentException("a scene object is missing");
+    GameObject found = path.Contains("#") ? null : GameObject.Find(path);
+    if (found != null) return found;
+    int slash = path.LastIndexOf('/');
+    string name = path.Substring(slash + 1);
+    int hash = name.LastIndexOf('#');
+    int n;
+    if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n) && n > 0)
+      name = name.Substring(0, hash);
+    else n = 1;
+    // The same-named siblings: the children of the parent's path, else those beside the first object of the name.
+    GameObject first = slash > 0 ? null : GameObject.Find(name);
+    IEnumerable<Transform> siblings = slash > 0 ? SceneObject(path.Substring(0, slash)).transform.Cast<Transform>()
+      : first == null ? Enumerable.Empty<Transform>()
+      : first.transform.parent != null ? first.transform.parent.Cast<Transform>()
+      : UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null);
+    List<GameObject> same = siblings.Where(t => t.name == name).Select(t => t.gameObject).ToList();
+    List<GameObject> active = same.FindAll(go => go.activeInHierarchy);
+    found = n <= active.Count ? active[n - 1] : n == 1 ? same.FirstOrDefault() : null;
+    if (found == null) throw new ArgumentException("no active object '" + path + "' in the scene");
+    return found;
   }
 
   /// <summary>`Name.Command [argument]`: the command of the view model at that path, as the scene's buttons run it.</summary>
@@ -196,6 +266,41 @@ public static class GameHost
       }
     }
     return current;
+  }
+
+  /// <summary>Whether a path starts at a registered view model (else it names a scene object).</summary>
+  static bool IsViewModelPath(string path)
+  {
+    return GameManager.Container.Resolve<ViewModel>(path.Split('.', '[')[0]) != null;
+  }
+
+  /// <summary>`show <object>`: the scene object, whether it is active, where it is, and what the player sees in it and
+  /// in its active children: each text, toggle, slider value and image fill.</summary>
+  static void ShowObject(string path, TextWriter output)
+  {
+    GameObject shown = SceneObject(path);
+    string state = shown.activeInHierarchy ? "active" : "inactive";
+    output.WriteLine(path + ": " + state + " at " + Describe(shown.transform.position));
+    if (shown.activeInHierarchy) ShowSeen(shown.transform, path, output);
+  }
+
+  static void ShowSeen(Transform at, string path, TextWriter output)
+  {
+    foreach (Behaviour part in at.GetComponents<Behaviour>().Where(b => b.enabled))
+    {
+      string seen = part is Text ? "\"" + ((Text)part).text.Replace("\n", "\\n") + "\""
+        : part is Toggle ? (((Toggle)part).isOn ? "on" : "off")
+        : part is Slider ? Describe(((Slider)part).value)
+        : part is Image ? "fill " + Describe(((Image)part).fillAmount) : null;
+      if (seen != null) output.WriteLine("  " + path + ": " + part.GetType().Name + " " + seen);
+    }
+    // Same-named children are told apart as the paths take them: `ItemSlot(Clone)#2`.
+    List<Transform> children = at.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToList();
+    foreach (Transform child in children)
+    {
+      List<Transform> same = children.FindAll(t => t.name == child.name);
+      ShowSeen(child, path + "/" + child.name + (same.Count > 1 ? "#" + (same.IndexOf(child) + 1) : ""), output);
+    }
   }
 
   static void Show(string path, object value, TextWriter output)
