@@ -223,9 +223,8 @@ public class ConqAnubisBossBehavior : ConqRangerBehavior
 		ActiveSkillSheetRow activeSkillData = ConqDataDB.Instance.GetActiveSkillSheetRowData(ConqCharacter.ActiveSkills[1].ID);
 		float resultDmg = ConqCharacter.AttackDmg * (1 + activeSkillData._atkx);
 		var enemies = levelRootView.ConqGameCore.Players.Where(player => !player.IsDead);
-		// This query is lazy and runs again in the second loop, so after the 2 s wait it hits
-		// players where they stand then, not where the bolts fell.
-		var enemyPositions = enemies.Select(enemy => enemy.AvatarPosition);
+		// The positions are taken once, so after the 2 s wait the damage lands where the bolts fell.
+		var enemyPositions = enemies.Select(enemy => enemy.AvatarPosition).ToList();
 		foreach(var enemyPosition in enemyPositions)
 		{
 			PoolBoss.SpawnInPool(DarkThunderPrefab, enemyPosition, DarkThunderPrefab.rotation);

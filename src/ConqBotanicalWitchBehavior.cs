@@ -152,7 +152,7 @@ public class ConqBotanicalWitchBehavior : ConqRangerBehavior
 			// The wait matches the 0.5 s flight, so the blast lands where the victim is when the
 			// ball arrives.
 			yield return new WaitForSeconds(0.5f);
-			AttackInDistance(victim.AvatarPosition, ConqDataDB.Instance.AoeRangeMid, resultDmg);
+			AttackInDistance(victim.AvatarPosition, ConqDataDB.Instance.AoeRangeMid, dmg);
 		}
 
 		yield return new WaitForSeconds(0.5f);

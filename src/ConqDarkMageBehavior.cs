@@ -210,9 +210,8 @@ public class ConqDarkMageBehavior : ConqRangerBehavior
 			victim.GotCritical = RollSkillCrit();
             GiveDamageTo(victim, (int)resultDmg);
             
-            // Picks the ally with the lowest HP ratio among all friends, including dead ones, and
-            // null if there are none.
-            ConqCharacterViewModel weakestFriend = levelRootView.ConqGameCore.Friends.OrderBy(friend => (float)friend.HP /(float)friend.MaxHP).FirstOrDefault();
+            // Picks the living ally with the lowest HP ratio, and null if there are none.
+            ConqCharacterViewModel weakestFriend = levelRootView.ConqGameCore.Friends.Where(friend => !friend.IsDead).OrderBy(friend => (float)friend.HP /(float)friend.MaxHP).FirstOrDefault();
             // The blood ball flies from the victim to that ally over 2 s, and the ally is healed
             // half of the dealt skill damage on arrival.
             shotScript.ShotFollowConqCharacter(bloodBallPrefab, victim.AvatarBodyPosition, weakestFriend, 2f, 0f, () => {

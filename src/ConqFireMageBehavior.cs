@@ -176,9 +176,7 @@ public class ConqFireMageBehavior : ConqRangerBehavior
             var activeSkillData = ConqDataDB.Instance.GetActiveSkillSheetRowData(ConqCharacter.ActiveSkills[1].ID);
             var dmg = ConqCharacter.AttackDmg * (1f + activeSkillData._atkx + GetLvAdv(1));
 
-            // Damage passes through GetSkillEffectX here and again inside AttackInDistance, so the
-            // effect multiplier is applied twice.
-            AttackInDistance(fireWallPos, ConqDataDB.Instance.AoeRangeLarge, (int)(dmg * GetSkillEffectX()));
+            AttackInDistance(fireWallPos, ConqDataDB.Instance.AoeRangeLarge, dmg);
 
             yield return new WaitForSeconds(0.3f);
         }

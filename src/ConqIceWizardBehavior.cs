@@ -47,7 +47,7 @@ public partial class ConqIceWizardBehavior : ConqRangerBehavior {
 		yield return new WaitForSeconds(1f);
 		// Picks the ally with the lowest HP fraction, e.g. 30/100 (0.3) beats 50/200 (0.25)? No:
 		// 0.25 sorts first, so the 50/200 ally is chosen.
-		ConqCharacterViewModel weakestFriend = levelRootView.ConqGameCore.Friends
+		ConqCharacterViewModel weakestFriend = levelRootView.ConqGameCore.Friends.Where(friend => !friend.IsDead)
 												.OrderBy(friend=> (float)friend.HP/(float)friend.MaxHP)
 												.FirstOrDefault();
 

@@ -26,14 +26,14 @@ public class ConqMonarchBossBehavior : ConqMeleeBehavior
     }
 
     /// <summary>
-    /// distance is never read; the search uses AttackRange around a point offset by deltaX, then
-    /// keeps only players in front of the boss.
+    /// Searches distance around a point offset by deltaX, then keeps only players in front of the
+    /// boss.
     /// </summary>
     void AttackInDistance(float distance, float atkDmg, float deltaX)
     {
         bool isAttackingRight = transform.localScale.x > 0;
         var enemiesInDistance =
-            levelRootView.FindPlayersInRange(ConqCharacter.AvatarPosition+new Vector3(deltaX,0,0), ConqCharacter.AttackRange).Where(
+            levelRootView.FindPlayersInRange(ConqCharacter.AvatarPosition+new Vector3(deltaX,0,0), distance).Where(
                 enemy =>
                     isAttackingRight
                         ? enemy.AvatarPosition.x > ConqCharacter.AvatarPosition.x

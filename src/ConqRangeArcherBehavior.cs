@@ -83,7 +83,7 @@ public class ConqRangeArcherBehavior : ConqRangerBehavior {
 
 		yield return new WaitForSeconds(0.6f);
 
-		if(enemies != null) {
+		if(enemies != null && enemies.ElementAtOrDefault(0) != null) {
 			LookAt(enemies.ElementAt(0).AvatarPosition);
 
 			// Arrow count is skill level plus one, for example level 2 fires 3. Any arrows beyond
