@@ -160,9 +160,8 @@ public class ConqSpartanBehavior : ConqMeleeBehavior
 
             if (ConqCharacter.AvatarPosition.x > targetEnemy.AvatarPosition.x)
             {
-                // Flips the effect when the target is to the left. The zero y and z scales are
-                // kept as written.
-                shotObject.localScale = new Vector3(-1, 0, 0);
+                // Flips the effect when the target is to the left.
+                shotObject.localScale = new Vector3(-1, shotObject.localScale.y, shotObject.localScale.z);
             }
             LookAt(targetEnemy.AvatarPosition);
 
