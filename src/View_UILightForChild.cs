@@ -83,8 +83,9 @@ public class ConqShowCharDetailView : ConqShowCharDetailViewViewBase
         foreach (ConqFriendViewModel conqChar in ConqGameCore.AllFriendInfos)
         {
             // On each enable the saved EXP is copied back into every friend view model, so values
-            // shown here follow the save data.
-            conqChar.EXP = GameSaveData.Instance.Chars[conqChar.FriendIndex].Exp;
+            // shown here follow the save data; zero or less keeps the sheet's EXP.
+            if (GameSaveData.Instance.Chars[conqChar.FriendIndex].Exp > 0)
+                conqChar.EXP = GameSaveData.Instance.Chars[conqChar.FriendIndex].Exp;
         }
     }
 

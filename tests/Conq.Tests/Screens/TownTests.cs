@@ -148,18 +148,21 @@ public class TownTests : ScreenTest
   [Fact]
   public void TheDetailPanelShowsTheTouchedHeroAndFollowsItsSkillPoints()
   {
-    SavedGame(0);
+    // The paladin has joined but not fought yet (no saved EXP): he keeps the level he starts at, his sheet's 2.
+    SavedGame(0, more: save => save.FriendOpened[1] = true);
     EnterMap();
     ConqFriendViewModel ranger = Core.AllFriendInfos.Single(f => f.ID == "Player_Ranger");
     Transform faces = At("CharDetail/HeroFaces").transform;
-    Assert.Equal(3, faces.childCount);
+    Assert.Equal(4, faces.childCount);
     Click("CharDetail/HeroFaces/HeroFace(Clone)#1");
+    Assert.Equal("LV.2", At<Text>("CharDetail/Level").text);
+    Click("CharDetail/HeroFaces/HeroFace(Clone)#2");
     Assert.Equal(ranger.Name, At<Text>("CharDetail/HeroName").text);
     Assert.Equal("LV.1", At<Text>("CharDetail/Level").text);
     Assert.Equal(ranger.MaxHP.ToString(), At<Text>("CharDetail/HP").text);
     Click("UpgradePage/Btn_DebugExpGold");
     Assert.Equal(ranger.SkillPoint.ToString(), At<Text>("CharDetail/SkillPoint").text);
-    Assert.True(faces.GetChild(1).Find("PlusMark").gameObject.activeSelf);
+    Assert.True(faces.GetChild(2).Find("PlusMark").gameObject.activeSelf);
     NoErrors();
   }
 }
