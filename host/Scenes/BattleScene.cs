@@ -45,6 +45,8 @@ public static class BattleScene
     ground.AddComponent<MeshRenderer>().bounds = new Bounds(Vector3.zero, new Vector3(4000f, 0f, 200f));
     ground.AddComponent<GroundScript>();
     Transform station = new GameObject("BattleStation").transform;
+    // The pool's container stands in the station: the fighters it spawns are counted there.
+    DarkTonic.CoreGameKit.PoolBoss.Trans.SetParent(station, false);
     new GameObject("WaveText").AddComponent<Text>();
 
     GameObject uiObject = new GameObject("LevelUIRoot");

@@ -58,6 +58,26 @@ public class StageTests : BattleTest
   }
 
   [Fact]
+  public void AWonExtraStagePaysSplitsItsExpIsMarkedClearedAndThePaladinJoins()
+  {
+    Fight("Extra1", 0, 4, 9);
+    Assert.False(Core.AllFriendInfos[1].IsOpened);
+    int[] exp = Core.AllFriendInfos.Select(f => f.EXP).ToArray();
+    Assert.True(WaitFor(() =>
+    {
+      foreach (ConqEnemyViewModel enemy in Core.Enemys.ToList()) Hit(enemy, 100000);
+      TalkThrough();
+      return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainScene";
+    }, 30f));
+
+    // Extra1 pays as main stage 2: 400 EXP, 90% for three, split three ways; 70 gold times 0.5 to 1.
+    Assert.All(new[] { 0, 4, 9 }, i => Assert.Equal(exp[i] + 120, Core.AllFriendInfos[i].EXP));
+    Assert.InRange(Core.Gold, 35, 70);
+    Assert.True(GameSaveData.Instance.ExtraStageCleared[1]);
+    Assert.True(WaitFor(() => Core.AllFriendInfos[1].IsOpened, 2f));
+  }
+
+  [Fact]
   public void AChallengeOfTypeFiveWinsLootOneTierAboveTheStages()
   {
     // Stage5 is challenge type 5; its own loot is tier 2, so the challenge's is tier 3.
