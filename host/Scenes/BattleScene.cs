@@ -117,12 +117,13 @@ public static class BattleScene
     Child(dialogRoot, "Panel_TouchInput").AddComponent<DialogPlayNextOnClick>();
     DialogQueue dialog = new GameObject("Dialog").AddComponent<DialogQueue>();
 
-    // The stage: the opening talk, then the fight; the wave cleared (or, in the arena, the next wave).
+    // The stage: the opening talk, then the fight; the wave cleared, the after-fight talk and the win (or, in the
+    // arena, the next wave).
     MySpawner spawner = new GameObject("Spawner").AddComponent<MySpawner>();
     ui.mySpawner = spawner;
     LevelSceneQManager queue = new GameObject("SceneQueue").AddComponent<LevelSceneQManager>();
     dialog.whenEnd.AddListener(queue.PlayNextSceneQ);
-    queue.sceneQ = new[] { Scene(1f, dialog.BeginTalk), Scene(0f, level.SetAllActiveAI, spawner.BeginSpawn), Scene(1f, ui.ExecuteWinGame) };
+    queue.sceneQ = new[] { Scene(1f, dialog.BeginTalk), Scene(0f, level.SetAllActiveAI, spawner.BeginSpawn), Scene(1f, dialog.BeginEndTalk), Scene(1f, ui.ExecuteWinGame) };
     if (stage == "Arena")
     {
       spawner.isInfinitMode = true;

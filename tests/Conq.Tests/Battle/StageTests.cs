@@ -39,13 +39,19 @@ public class StageTests : BattleTest
   }
 
   [Fact]
-  public void ClearingTheWaveWinsGoldExpLootAndTheStageThenGoesBackToTheMap()
+  public void ClearingTheWaveThenTheTalkWinsGoldExpLootAndTheStageThenGoesBackToTheMap()
   {
     Fight("Stage5", 0, 4, 9);
     int gold = Core.Gold;
     int[] exp = Core.AllFriendInfos.Select(f => f.EXP).ToArray();
 
     Assert.True(WaitFor(() => Core.Enemys.Count == 0, 60f));
+    // The talk after the fight comes before the win: nothing is paid yet.
+    Assert.True(WaitFor(() => GameObject.Find("DialogRoot") != null, 5f));
+    Assert.Equal("The area is clear.", Find<Text>("DialogRoot/Panel_Dialog_Left/BG/DialogText").text);
+    Seconds(3f);
+    Assert.Equal(gold, Core.Gold);
+    TalkThrough();
     Assert.True(WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainScene", 15f));
 
     // Stage5: 1000 EXP, 90% for three survivors, split three ways; 130 gold times 0.5 to 1; loot always.
