@@ -21,7 +21,20 @@ public static class BattleScene
     ("Player_BotanicalWitch", typeof(ConqBotanicalWitchBehavior), true), ("Player_EasternMaster", typeof(ConqEasternMasterBehavior), false),
   };
 
+  /// <summary>Each boss (its CharacterSheet id) with its behaviour, whether it shoots, and the boss stage whose wave it
+  /// ends: every fifth main stage (whose opening talk warns of it) and Stage31 (which, like them, always drops loot).</summary>
+  public static readonly (string Id, Type Behaviour, bool Shoots, string Stage)[] Bosses =
+  {
+    ("Enemy_OgreBossMon1", typeof(ConqOgreBossBehavior), false, "Stage5"), ("Enemy_MonarchBoss1", typeof(ConqMonarchBossBehavior), false, "Stage10"),
+    ("Enemy_WitchBossMon2", typeof(ConqWitchBossBehavior), true, "Stage15"), ("Enemy_GiantWolfBossMon", typeof(ConqGiantWolfBossBehavior), false, "Stage20"),
+    ("Enemy_TreeBombBoss", typeof(ConqTreeMonsterBoss), true, "Stage20"), ("Enemy_WizardBoss2", typeof(ConqWizardBossBehavior), true, "Stage25"),
+    ("Enemy_KnightBossMon3", typeof(ConqKnightBossBehavior), false, "Stage30"), ("Enemy_WhiteKnightBossMon3", typeof(ConqMadamBossBehavior), false, "Stage30"),
+    ("Enemy_GoldKnightBossMon3", typeof(ConqGoldKnightBossBehavior), false, "Stage30"), ("Enemy_GodBoss", typeof(ConqGodBossBehavior), true, "Stage31"),
+    ("Enemy_AnubisBoss3", typeof(ConqAnubisBossBehavior), true, "Stage35"),
+  };
+
   static Transform effect, weakGoblin, goblin, archer;
+  static Transform[] bossPrefabs;
 
   public static void Build()
   {
@@ -124,22 +137,28 @@ public static class BattleScene
     LevelSceneQManager queue = new GameObject("SceneQueue").AddComponent<LevelSceneQManager>();
     dialog.whenEnd.AddListener(queue.PlayNextSceneQ);
     queue.sceneQ = new[] { Scene(1f, dialog.BeginTalk), Scene(0f, level.SetAllActiveAI, spawner.BeginSpawn), Scene(1f, dialog.BeginEndTalk), Scene(1f, ui.ExecuteWinGame) };
+    // The places at the field's right side where the arena's waves and the stages' bosses stand.
+    spawner.customPos1 = spawner.customPos2 = spawner.customPos3 = Child(levelObject, "RightSide").transform;
+    spawner.customPos4 = spawner.customPos5 = spawner.customPos6 = Child(levelObject, "RightSideBack").transform;
+    spawner.customPos1.position = new Vector3(200f, 0f, -30f);
+    spawner.customPos4.position = new Vector3(240f, 0f, 30f);
     if (stage == "Arena")
     {
       spawner.isInfinitMode = true;
       spawner.enemyPrefabForInfinitModeTier1 = spawner.enemyPrefabForInfinitModeTier2 = spawner.enemyPrefabForInfinitModeTier3 =
         spawner.enemyPrefabForInfinitModeTier4 = spawner.enemyPrefabForInfinitModeTier5 = spawner.enemyPrefabForInfinitModeTier6 = new[] { goblin, archer };
-      spawner.enemyPrefabForInfinitModeTierBoss = new[] { goblin, goblin, goblin };
-      spawner.customPos1 = spawner.customPos2 = spawner.customPos3 = Child(levelObject, "RightSide").transform;
-      spawner.customPos4 = spawner.customPos5 = spawner.customPos6 = Child(levelObject, "RightSideBack").transform;
-      spawner.customPos1.position = new Vector3(200f, 0f, -30f);
-      spawner.customPos4.position = new Vector3(240f, 0f, 30f);
+      // The boss waves (the 20th, 40th, then every 25th) bring the ogre and the monarch (places 1 and 2; 0 is unused).
+      spawner.enemyPrefabForInfinitModeTierBoss = new[] { bossPrefabs[5], bossPrefabs[0], bossPrefabs[1] };
       spawner.whenAllEnemyOnScreenEliminated.AddListener(spawner.BeginSpawn);
     }
     else
     {
       spawner.isLastWave = true;
       spawner.conqSpawn = new[] { new ConqSpawn { enemyPrefab = new[] { weakGoblin, goblin }, spawnPoint = new[] { ConqSpawn.SpawnPoint.Front, ConqSpawn.SpawnPoint.RightLow }, spawnNumber = new[] { 2f, 1f } } };
+      // A boss stage's bosses come a second later and stand at the right side, on screen (the tree cannot walk).
+      Transform[] bosses = Array.FindAll(bossPrefabs, b => Bosses[Array.IndexOf(bossPrefabs, b)].Stage == stage);
+      if (bosses.Length > 0)
+        spawner.conqSpawn = new[] { spawner.conqSpawn[0], new ConqSpawn { enemyPrefab = bosses, spawnPoint = Array.ConvertAll(bosses, b => ConqSpawn.SpawnPoint.CustomPos1), spawnNumber = Array.ConvertAll(bosses, b => 1f), spawnDelay = 1f } };
       spawner.whenAllEnemyOnScreenEliminated.AddListener(queue.PlayNextSceneQ);
     }
 
@@ -215,12 +234,23 @@ public static class BattleScene
     weakGoblin = Character("Enemy_TutorialGoblin", typeof(ConqEnemyView), typeof(ConqMeleeBehavior), false);
     goblin = Character("Enemy_GoblinMelee", typeof(ConqEnemyView), typeof(ConqMeleeBehavior), false);
     archer = Character("Enemy_Archer1", typeof(ConqEnemyView), typeof(ConqRangeArcherBehavior), true);
+    // The bosses; the skull bombs of those that have them fall every 30 s (their strategy's extra event).
+    bossPrefabs = Array.ConvertAll(Bosses, b => Character(b.Id, typeof(ConqEnemyView), b.Behaviour, b.Shoots));
+    foreach (Transform boss in bossPrefabs)
+    {
+      MethodInfo skullBomb = boss.GetComponent<ConqCharacterBehavior>().GetType().GetMethod("Skill4");
+      if (skullBomb == null) continue;
+      ConqSkillActionStrategy strategy = boss.GetComponent<ConqSkillActionStrategy>();
+      strategy.extraSchuledEventTime = 30f;
+      strategy.whenExtraEvent.AddListener((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), boss.GetComponent<ConqCharacterBehavior>(), skullBomb));
+    }
   }
 
   /// <summary>The effects and sounds a behaviour's prefab carries: every effect slot gets the plain effect (a servant
   /// slot the goblin), every sound slot a (silent) clip; and the parts of it some skills use: fire points and the body
   /// (children of the art), the face (the helm's renderer), a spawner of two goblins, the ray attackers, the skull
-  /// root with a place for each hero's skull (a dissolving, animated skull prefab), the bounds that show a side.</summary>
+  /// root with a place for each hero's skull (a dissolving, animated skull prefab), the skull bombs' turning root,
+  /// the bounds that show a side.</summary>
   static void Fill(Component behaviour)
   {
     Transform art = behaviour.transform.Find("Art");
@@ -234,12 +264,7 @@ public static class BattleScene
         if (field.Name.EndsWith("Point")) part = Child(art.gameObject, field.Name).transform;
         else if (field.Name == "myBody") part = art.Find("Body");
         else if (field.Name.StartsWith("servantPrefab")) part = goblin;
-        else if (field.Name == "skullRoot2")
-        {
-          Transform root = Child(behaviour.gameObject, "SkullRoot").transform;
-          for (int i = 0; i < 4; i++) Child(root.gameObject, "Skull" + i).transform.localPosition = new Vector3(40f * i - 60f, 150f, 0f);
-          part = root;
-        }
+        else if (field.Name == "skullRoot2") part = SkullRoot(behaviour.gameObject, "SkullRoot").transform;
         else if (field.Name == "skullPrefab")
         {
           GameObject skull = EngineLoop.NewPrefab("Skull");
@@ -251,6 +276,14 @@ public static class BattleScene
       }
       else if (field.FieldType == typeof(AudioClip)) part = Resources.Load<AudioClip>("Sound/" + field.Name);
       else if (field.FieldType == typeof(AudioClip[])) part = new[] { Resources.Load<AudioClip>("Sound/" + field.Name) };
+      else if (field.FieldType == typeof(SkullRootScript))
+      {
+        GameObject root = SkullRoot(behaviour.gameObject, "SkullBombRoot");
+        root.AddComponent<DG.Tweening.DOTweenAnimation>().endValueFloat = 1f;
+        SkullRootScript skullRoot = root.AddComponent<SkullRootScript>();
+        skullRoot.skullPositons = new DG.Tweening.DOTweenAnimation[0];
+        part = skullRoot;
+      }
       else if (field.FieldType == typeof(SpriteRenderer)) part = art.Find("Body/Helm").GetComponent<SpriteRenderer>();
       else if (field.FieldType == typeof(GameObject)) part = Child(behaviour.gameObject, field.Name, false);
       else if (field.FieldType == typeof(MySpawner))
@@ -273,6 +306,14 @@ public static class BattleScene
       }
       if (part != null) field.SetValue(behaviour, part);
     }
+  }
+
+  /// <summary>A skull root: four places above the field, a hero's width apart.</summary>
+  static GameObject SkullRoot(GameObject owner, string name)
+  {
+    GameObject root = Child(owner, name);
+    for (int i = 0; i < 4; i++) Child(root, "Skull" + i).transform.localPosition = new Vector3(40f * i - 60f, 150f, 0f);
+    return root;
   }
 
   static SceneQ Scene(float delay, params UnityAction[] calls)

@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J22: every hero's three active skills and every boss's skills run to their end (AfterSkillAction) with
+/// <summary>J22: every hero's three active skills and every boss's skills (in its stage) run to their end (AfterSkillAction) with
 /// their effect and no exception or error logged; stun, freeze, poison, burn, hypnotise and the buffs end after their
 /// time.</summary>
 public class SkillTests : BattleTest
@@ -97,37 +97,38 @@ public class SkillTests : BattleTest
     NoErrors();
   }
 
-  /// <summary>Each boss (its CharacterSheet id) with its behaviour, whether it shoots, and what each of its skills
-  /// (ActiveSkillSheet rows &lt;Boss&gt;_Active_1..3, "Dummy" ones left out) shows.</summary>
+  /// <summary>What each boss's skills (ActiveSkillSheet rows &lt;Boss&gt;_Active_1..3, "Dummy" ones left out; then the
+  /// skull bombs of those that drop them) show.</summary>
+  static readonly Dictionary<string, string[]> BossEffects = new Dictionary<string, string[]>
+  {
+    ["Enemy_OgreBossMon1"] = new[] { "summon", "damage" }, ["Enemy_MonarchBoss1"] = new[] { "damage", "atkUp" },
+    ["Enemy_WitchBossMon2"] = new[] { "summon", "poison", "damage drain" }, ["Enemy_GiantWolfBossMon"] = new[] { "summon" },
+    ["Enemy_TreeBombBoss"] = new[] { "damage", "summon" }, ["Enemy_WizardBoss2"] = new[] { "damage", "damage" },
+    ["Enemy_KnightBossMon3"] = new[] { "damage", "defUp", "damage" }, ["Enemy_WhiteKnightBossMon3"] = new[] { "damage", "damage" },
+    ["Enemy_GoldKnightBossMon3"] = new[] { "damage", "atkUp", "damage" },
+    ["Enemy_AnubisBoss3"] = new[] { "damage drain", "damage", "damage", "damage" }, ["Enemy_GodBoss"] = new[] { "damage drain", "damage", "damage", "damage" },
+  };
+
+  /// <summary>Each boss of the battle scenes with its stage, and each of its skills.</summary>
   public static IEnumerable<object[]> BossSkills()
   {
-    var bosses = new (string Id, Type Behaviour, bool Shoots, string[] Effects)[]
-    {
-      ("Enemy_OgreBossMon1", typeof(ConqOgreBossBehavior), false, new[] { "summon", "damage" }),
-      ("Enemy_MonarchBoss1", typeof(ConqMonarchBossBehavior), false, new[] { "damage", "atkUp" }),
-      ("Enemy_WitchBossMon2", typeof(ConqWitchBossBehavior), true, new[] { "summon", "poison", "damage drain" }),
-      ("Enemy_GiantWolfBossMon", typeof(ConqGiantWolfBossBehavior), false, new[] { "summon" }),
-      ("Enemy_TreeBombBoss", typeof(ConqTreeMonsterBoss), true, new[] { "damage", "summon" }),
-      ("Enemy_WizardBoss2", typeof(ConqWizardBossBehavior), true, new[] { "damage", "damage" }),
-      ("Enemy_KnightBossMon3", typeof(ConqKnightBossBehavior), false, new[] { "damage", "defUp", "damage" }),
-      ("Enemy_WhiteKnightBossMon3", typeof(ConqGoldKnightBossBehavior), false, new[] { "damage", "atkUp", "damage" }),
-      ("Enemy_GoldKnightBossMon3", typeof(ConqGoldKnightBossBehavior), false, new[] { "damage", "atkUp", "damage" }),
-      ("Enemy_AnubisBoss3", typeof(ConqAnubisBossBehavior), true, new[] { "damage drain", "damage", "damage" }),
-      ("Enemy_GodBoss", typeof(ConqGodBossBehavior), true, new[] { "damage drain", "damage", "damage" }),
-    };
-    foreach (var boss in bosses)
-      for (int k = 0; k < boss.Effects.Length; k++)
-        yield return new object[] { boss.Id, boss.Behaviour, boss.Shoots, k + 1, boss.Effects[k] };
+    foreach (var boss in BattleScene.Bosses)
+      for (int k = 0; k < BossEffects[boss.Id].Length; k++)
+        yield return new object[] { boss.Id, boss.Stage, k + 1, BossEffects[boss.Id][k] };
   }
 
   [Theory]
   [MemberData(nameof(BossSkills))]
-  public void EveryBossSkillRunsToItsEndWithItsEffect(string id, Type behaviour, bool shoots, int skill, string effect)
+  public void EveryBossSkillRunsToItsEndWithItsEffect(string id, string stage, int skill, string effect)
   {
     LoadParty(0, 1, 4, 9);
-    Enter("Stage10");
-    // The boss comes on as its stage's spawner brings it, engages the party, then stands (a dummy) for its skill.
-    ConqEnemyView boss = Spawn(id, behaviour, shoots, 60f, true);
+    Enter(stage);
+    Seconds(1.6f);
+    TalkThrough();
+    // The stage's wave ends with its boss; the others fall, the boss engages the party, then stands (a dummy) for its skill.
+    Assert.True(WaitFor(() => Core.Enemys.Any(e => e.ID == id), 5f));
+    ConqEnemyView boss = (ConqEnemyView)ViewOf(Core.Enemys.First(e => e.ID == id));
+    foreach (ConqEnemyViewModel other in Core.Enemys.Where(e => e != boss.ConqEnemy).ToList()) Hit(other, 10000000);
     Assert.True(WaitFor(() => boss.ConqEnemy.State is AttackVictim, 10f));
     boss.SetMeDummy();
     Seconds(0.5f);
@@ -141,11 +142,12 @@ public class SkillTests : BattleTest
     Assert.True(boss.ConqEnemy.IsSkillOn);
     if (id == "Enemy_GodBoss" && skill == 3)
     {
-      // Its third: attack x (1 + 1) x 3 on every hero from x -100 to 300; each bolt falls 390 onto its hero.
+      // Its third: attack x (1 + 1) x 3 on every hero from x -100 to 300; each bolt falls 390 onto its hero (who may
+      // have come a step nearer since).
       Func<ConqCharacterViewModel, bool> struck = h => h.LastDamageTaken == attack * 6 - h.Def;
       Assert.True(WaitFor(() => heroes.Any(struck), 2f));
       Vector3 sky = heroes.First(struck).BodyCenterPos + new Vector3(0f, 390f, 20f);
-      Assert.Contains(UnityEngine.Object.FindObjectsOfType<AutoDespawnInTime>(), bolt => Vector3.Distance(bolt.transform.position, sky) < 1f);
+      Assert.Contains(UnityEngine.Object.FindObjectsOfType<AutoDespawnInTime>(), bolt => Vector3.Distance(bolt.transform.position, sky) < 3f);
     }
     bool ended = WaitFor(() => !boss.ConqEnemy.IsSkillOn, 12f);
     NoErrors();

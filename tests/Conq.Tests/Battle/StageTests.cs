@@ -39,15 +39,24 @@ public class StageTests : BattleTest
   }
 
   [Fact]
-  public void ClearingTheWaveThenTheTalkWinsGoldExpLootAndTheStageThenGoesBackToTheMap()
+  public void ABossStageEndsItsWaveWithItsBossThenTheTalkThenTheWinPaysGoldExpLootAndTheStage()
   {
     Fight("Stage5", 0, 4, 9);
     int gold = Core.Gold;
     int[] exp = Core.AllFriendInfos.Select(f => f.EXP).ToArray();
 
-    Assert.True(WaitFor(() => Core.Enemys.Count == 0, 60f));
+    // The goblins, then the ogre, which casts its skills by itself once it has met the party (kept unharmed here).
+    Assert.True(WaitFor(() => Core.Enemys.Count == 4, 3f));
+    ConqEnemyViewModel ogre = Core.Enemys.Last();
+    Assert.Equal("Enemy_OgreBossMon1", ogre.ID);
+    foreach (ConqFriendViewModel hero in Core.Friends) hero.BuffM = true;
+    Assert.True(WaitFor(() => ogre.IsSkillOn, 25f));
+    Assert.True(WaitFor(() =>
+    {
+      foreach (ConqEnemyViewModel enemy in Core.Enemys.ToList()) Hit(enemy, 100000);
+      return GameObject.Find("DialogRoot") != null;
+    }, 15f));
     // The talk after the fight comes before the win: nothing is paid yet.
-    Assert.True(WaitFor(() => GameObject.Find("DialogRoot") != null, 5f));
     Assert.Equal("The area is clear.", Find<Text>("DialogRoot/Panel_Dialog_Left/BG/DialogText").text);
     Seconds(3f);
     Assert.Equal(gold, Core.Gold);
@@ -131,6 +140,18 @@ public class StageTests : BattleTest
     // One wave cleared: 10 gold and 500 EXP split over the three.
     Assert.Equal(10, Core.Gold);
     Assert.All(new[] { 0, 4, 9 }, i => Assert.Equal(exp[i] + 166, Core.AllFriendInfos[i].EXP));
+  }
+
+  [Fact]
+  public void TheArenasBossWaveBringsABoss()
+  {
+    Fight("Arena", 0, 4, 9);
+    // Its 20th wave (the spawner's wave 80) is a boss wave: the ogre comes first.
+    Find<MySpawner>("Spawner").waveNum = 80;
+    foreach (ConqEnemyViewModel enemy in Core.Enemys.ToList()) Hit(enemy, 100000);
+    Assert.True(WaitFor(() => Find<Text>("WaveText").text == "Wave 20", 5f));
+    Assert.True(WaitFor(() => Core.Enemys.Count == 6, 3f));
+    Assert.Equal("Enemy_OgreBossMon1", Core.Enemys[0].ID);
   }
 
   [Fact]
