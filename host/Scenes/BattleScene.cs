@@ -2,6 +2,7 @@
 // touch markers, the skill panel, the dialogue, the scene queue that plays the stage, the stage's spawner, and the
 // prefabs the level loads by path (the heroes) or holds (the enemies of its waves).
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
@@ -156,7 +157,7 @@ public static class BattleScene
       spawner.isLastWave = true;
       spawner.conqSpawn = new[] { new ConqSpawn { enemyPrefab = new[] { weakGoblin, goblin }, spawnPoint = new[] { ConqSpawn.SpawnPoint.Front, ConqSpawn.SpawnPoint.RightLow }, spawnNumber = new[] { 2f, 1f } } };
       // A boss stage's bosses come a second later and stand at the right side, on screen (the tree cannot walk).
-      Transform[] bosses = Array.FindAll(bossPrefabs, b => Bosses[Array.IndexOf(bossPrefabs, b)].Stage == stage);
+      Transform[] bosses = bossPrefabs.Where((b, i) => Bosses[i].Stage == stage).ToArray();
       if (bosses.Length > 0)
         spawner.conqSpawn = new[] { spawner.conqSpawn[0], new ConqSpawn { enemyPrefab = bosses, spawnPoint = Array.ConvertAll(bosses, b => ConqSpawn.SpawnPoint.CustomPos1), spawnNumber = Array.ConvertAll(bosses, b => 1f), spawnDelay = 1f } };
       spawner.whenAllEnemyOnScreenEliminated.AddListener(queue.PlayNextSceneQ);
