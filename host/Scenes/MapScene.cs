@@ -97,6 +97,8 @@ public static class MapScene
     UpgradeAvailablityCheck upgradeCheck = town.Find("Btn_Upgrade").gameObject.AddComponent<UpgradeAvailablityCheck>();
     upgradeCheck.upgradeView = upgrade;
     upgradeCheck.upgradeMark = Ui("UpgradeMark", upgradeCheck.transform, false);
+    foreach (var label in new[] { ("Btn_Shop", "Shop_Shop"), ("Btn_Inventory", "Inventory"), ("Btn_Upgrade", "Upgrade"), ("Btn_HeroSelect", "SelectHero") })
+      TitleScene.Label(town.Find(label.Item1), "Text", label.Item2);
 
     foreach (var joinEvent in JoinEvents)
     {
@@ -176,7 +178,7 @@ public static class MapScene
     ConqStoryStageView view = popup.AddComponent<ConqStoryStageView>();
     challenge.onValueChanged.AddListener(on => { if (on) view.ToChallengePanel(); else view.ToNormalPanel(); });
     Click(popup.transform, "Btn_Go", root.GoStage);
-    Click(popup.transform, "Btn_Close", tween.PopUpDone);
+    TitleScene.Label(Click(popup.transform, "Btn_Close", tween.PopUpDone).transform, "Text", "Menu_Cancel");
     return tween;
   }
 
@@ -352,7 +354,7 @@ public static class MapScene
       select.toggles[i].group = group;
     }
     Click(page.transform, "Btn_MainSkill", select.Init);
-    Click(mainSkill.transform, "Btn_OK", select.SetMainSkill);
+    TitleScene.Label(Click(mainSkill.transform, "Btn_OK", select.SetMainSkill).transform, "Text", "Menu_OK");
 
     AddTestData debug = page.AddComponent<AddTestData>();
     debug.view = upgrade;
@@ -381,7 +383,7 @@ public static class MapScene
     GameObject warning = Ui("NoHeroWarning", page.transform, false);
     check.whenNon.AddListener(() => warning.SetActive(true));
     check.whenOk.AddListener(() => { select.SaveAssignedFriendsData(); page.GetComponent<PopUpTween>().PopUpDone(); });
-    Click(page.transform, "Btn_OK", check.CheckNoFriendSelect);
+    TitleScene.Label(Click(page.transform, "Btn_OK", check.CheckNoFriendSelect).transform, "Text", "Menu_OK");
     return select;
   }
 

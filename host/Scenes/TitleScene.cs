@@ -20,6 +20,7 @@ public static class TitleScene
     GameObject canvas = new GameObject("Canvas");
     canvas.AddComponent<RectTransform>();
     Ui<Text>("SaveFileName", canvas.transform);
+    Label(canvas.transform, "ChooseSave", "StartScene_ChooseSave");
     foreach (int index in Slots)
     {
       LoadSaveDataScript slot = Ui<LoadSaveDataScript>("Slot" + index, canvas.transform);
@@ -38,6 +39,14 @@ public static class TitleScene
     GoStageForStartScene start = Ui<GoStageForStartScene>("Btn_Start", canvas.transform);
     start.mySceneManger = manager;
     start.gameObject.AddComponent<Button>().onClick.AddListener(start.GoStage);
+  }
+
+  /// <summary>A fixed label in the system language: the menu text sheet's row <paramref name="id"/>.</summary>
+  public static Text Label(Transform parent, string name, string id)
+  {
+    Text text = Ui<Text>(name, parent);
+    text.gameObject.AddComponent<LocalizedMenuText>().textID = id;
+    return text;
   }
 
   static T Ui<T>(string name, Transform parent) where T : Component

@@ -8,8 +8,8 @@ public class LanguageAndSaveTests : GeneralTest
 {
   // J30: menu text in the system language; languages the game has no column for read English.
   [Theory]
-  [InlineData(SystemLanguage.German, "Bestätigen")]
-  [InlineData(SystemLanguage.Spanish, "Confirm")]
+  [InlineData(SystemLanguage.Korean, "상점")]
+  [InlineData(SystemLanguage.Spanish, "Shop")]
   public void MenuTextFollowsTheSystemLanguage(SystemLanguage language, string expected)
   {
     SystemLanguage before = Application.systemLanguage;
@@ -17,8 +17,8 @@ public class LanguageAndSaveTests : GeneralTest
     try
     {
       ForgetDataDB();
-      Text text = Hold<LocalizedMenuText>("OK", m => m.textID = "Menu_OK", typeof(Text)).GetComponent<Text>();
-      Assert.Equal(expected, text.text);
+      Type("ConqGameCore.LoadSavedData 1", "ConqStartUIRoot.ToMain", "frames 2");
+      Assert.Equal(expected, GameObject.Find("Menu_Town/Btn_Shop/Text").GetComponent<Text>().text);
     }
     finally
     {
