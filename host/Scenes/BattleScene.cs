@@ -73,6 +73,16 @@ public static class BattleScene
     fadeIn.onComplete.AddListener(ui.StageStart);
     ConqGameCoreEnemyObserver observer = Child(uiObject, "UIOverayCanvas").AddComponent<ConqGameCoreEnemyObserver>();
     observer.isLateInit = true;
+    // The speed button (its label names the speed a tap switches to), the pause button with its popup, the music.
+    SpeedControl speed = Child(uiObject, "Btn_Speed").AddComponent<SpeedControl>();
+    speed.text = Child(speed.gameObject, "Text").AddComponent<Text>();
+    PauseManager pause = Child(uiObject, "Btn_Pause").AddComponent<PauseManager>();
+    pause.popUp = GameHost.Ui("PausePopup", uiObject.transform).AddComponent<PopUpTween>();
+    TitleScene.Label(pause.popUp.transform, "Title", "Pause");
+    Button resume = TitleScene.Label(pause.popUp.transform, "Btn_Resume", "Resume").gameObject.AddComponent<Button>();
+    resume.onClick.AddListener(pause.Resume);
+    resume.onClick.AddListener(pause.popUp.PopUpDone);
+    TitleScene.Music();
 
     // One skill button a hero: face, health bar, marks, cool-down cover and the fire button it uncovers.
     GameObject panel = Tagged("SkillButtonParent");

@@ -1,6 +1,7 @@
 // What the world map scene holds: its scene manager, the map marker on the ground, the map spots with their menus
 // and stage markers, the stage info popups, the town's pages (shop, inventory, upgrade, hero select, character
-// detail), the hero join events, the play-time counter and the tutorial cuts, wired as the scene's inspector would.
+// detail), the hero join events, the play-time counter, the tutorial cuts, the music and the sound settings, wired as
+// the scene's inspector would.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -117,6 +118,7 @@ public static class MapScene
     counter.AddComponent<ConqPlayTimeCounterView>();
 
     Tutorial(canvas, inventory, heroSelect);
+    TitleScene.Sound(canvas);
   }
 
   /// <summary>A UI object (with a RectTransform) under <paramref name="parent"/>.</summary>

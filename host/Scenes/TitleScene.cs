@@ -1,6 +1,6 @@
 // What the title scene holds: its scene manager, the game core's root view, the save-slot buttons (each shows
-// "New Game" or its play time, loads its slot, can be deleted), the chosen slot's name, the debug test-data button
-// and the start button that leaves the title.
+// "New Game" or its play time, loads its slot, can be deleted), the chosen slot's name, the debug test-data button,
+// the start button that leaves the title, the music and the sound settings.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -39,6 +39,28 @@ public static class TitleScene
     GoStageForStartScene start = Ui<GoStageForStartScene>("Btn_Start", canvas.transform);
     start.mySceneManger = manager;
     start.gameObject.AddComponent<Button>().onClick.AddListener(start.GoStage);
+    Sound(canvas.transform);
+  }
+
+  /// <summary>The scene's music: a source whose music script picks one of its clips and plays it unless the music is
+  /// muted.</summary>
+  public static AudioSource Music()
+  {
+    GameObject music = new GameObject("BGM");
+    AudioSource source = music.AddComponent<AudioSource>();
+    music.AddComponent<RandomMusic>().musicClips = new[] { Resources.Load<AudioClip>("Sound/BGM1"), Resources.Load<AudioClip>("Sound/BGM2") };
+    return source;
+  }
+
+  /// <summary>The scene's music and the sound settings over it: the music and sound mute toggles, kept in the prefs.</summary>
+  public static void Sound(Transform canvas)
+  {
+    AudioSetting settings = Ui<AudioSetting>("Settings", canvas);
+    settings.bgmAudioSource = Music();
+    settings.musicToggle = Ui<Toggle>("Toggle_Music", settings.transform);
+    settings.sfxToggle = Ui<Toggle>("Toggle_Sound", settings.transform);
+    settings.musicToggle.onValueChanged.AddListener(settings.StopMusic);
+    settings.sfxToggle.onValueChanged.AddListener(settings.StopAudioSFX);
   }
 
   /// <summary>A fixed label in the system language: the menu text sheet's row <paramref name="id"/>.</summary>

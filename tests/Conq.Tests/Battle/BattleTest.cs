@@ -10,6 +10,7 @@ public abstract class BattleTest : GameTest
   protected BattleTest()
   {
     UnityEngine.Random.InitState(7);
+    PlayerPrefs.SetFloat("DefaultPlaySpeed", 1f);   // played at full speed, as the speed button keeps it
   }
 
   /// <summary>Loads slot 1 whose saved party is these heroes (their roster indexes), as the party select saves it.</summary>

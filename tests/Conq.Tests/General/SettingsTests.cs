@@ -6,65 +6,57 @@ using Xunit;
 // J29: game speed, sound and music mute kept in prefs; pause and resume.
 public class SettingsTests : GeneralTest
 {
-  static SpeedControl Speed()
+  /// <summary>Slot 1's party in the first stage's battle.</summary>
+  void EnterBattle()
   {
-    return Hold<SpeedControl>("SpeedButton", s => s.text = s.gameObject.AddComponent<Text>());
+    Type("ConqGameCore.LoadSavedData 1", "ConqStartUIRoot.ToMain", "frames 2", "ConqMainUIRoot.ToBattle Stage1", "frames 2");
+  }
+
+  static void Tap(string path)
+  {
+    EventSystem.Click(GameObject.Find(path));
   }
 
   [Fact]
   public void GameSpeedTogglesAndIsKeptInPrefs()
   {
-    SpeedControl speed = Speed();
+    EnterBattle();
     Assert.Equal(0.85f, Time.timeScale);
-    Assert.Equal("Fast", speed.text.text);
+    Assert.Equal("Fast", GameObject.Find("Btn_Speed/Text").GetComponent<Text>().text);
 
-    EventSystem.Click(speed.gameObject);
+    Tap("Btn_Speed");
     Assert.Equal(1f, Time.timeScale);
-    Assert.Equal("Normal", speed.text.text);
+    Assert.Equal("Normal", GameObject.Find("Btn_Speed/Text").GetComponent<Text>().text);
 
     NewRun();
-    speed = Speed();
+    EnterBattle();
     Assert.Equal(1f, Time.timeScale);
-    EventSystem.Click(speed.gameObject);
+    Tap("Btn_Speed");
     Assert.Equal(0.85f, Time.timeScale);
     Assert.Equal(0.85f, PlayerPrefs.GetFloat("DefaultPlaySpeed"));
-  }
-
-  static AudioSetting Settings(AudioSource bgm)
-  {
-    return Hold<AudioSetting>("Settings", a =>
-    {
-      a.bgmAudioSource = bgm;
-      a.musicToggle = new GameObject("Music").AddComponent<Toggle>();
-      a.sfxToggle = new GameObject("Sound").AddComponent<Toggle>();
-      a.musicToggle.onValueChanged.AddListener(a.StopMusic);
-      a.sfxToggle.onValueChanged.AddListener(a.StopAudioSFX);
-    });
   }
 
   [Fact]
   public void MuteTogglesAreKeptAndTheMusicStaysSilentNextRun()
   {
-    AudioSource bgm = Hold<RandomMusic>("BGM", null, typeof(AudioSource)).GetComponent<AudioSource>();
-    AudioSetting settings = Settings(bgm);
-    Frames(1);
+    AudioSource bgm = GameObject.Find("BGM").GetComponent<AudioSource>();
     Assert.True(bgm.isPlaying);
 
-    EventSystem.Click(settings.musicToggle.gameObject);
-    EventSystem.Click(settings.sfxToggle.gameObject);
+    Tap("Settings/Toggle_Music");
+    Tap("Settings/Toggle_Sound");
     Assert.False(bgm.isPlaying);
     Assert.True(AudioListener.pause);
 
     NewRun();
-    Assert.False(AudioListener.pause);
-    bgm = Hold<RandomMusic>("BGM", null, typeof(AudioSource)).GetComponent<AudioSource>();
-    settings = Settings(bgm);
-    Frames(1);
-    Assert.True(settings.musicToggle.isOn && settings.sfxToggle.isOn);
+    Assert.True(GameObject.Find("Settings/Toggle_Music").GetComponent<Toggle>().isOn && GameObject.Find("Settings/Toggle_Sound").GetComponent<Toggle>().isOn);
     Assert.True(AudioListener.pause);
-    Assert.False(bgm.isPlaying);
+    Assert.False(GameObject.Find("BGM").GetComponent<AudioSource>().isPlaying);
 
-    EventSystem.Click(settings.musicToggle.gameObject);
+    // The map's music stays silent too, until its toggle lets it play.
+    Type("ConqGameCore.LoadSavedData 1", "ConqStartUIRoot.ToMain", "frames 2");
+    bgm = GameObject.Find("BGM").GetComponent<AudioSource>();
+    Assert.False(bgm.isPlaying);
+    Tap("Settings/Toggle_Music");
     Assert.True(bgm.isPlaying);
     Assert.Equal("False", PlayerPrefs.GetString("Music_Mute"));
   }
@@ -72,18 +64,18 @@ public class SettingsTests : GeneralTest
   [Fact]
   public void PauseStopsTimeAndResumeRestoresThePlaySpeed()
   {
-    EventSystem.Click(Speed().gameObject);   // play at full speed
-    PopUpTween popUp = Hold<PopUpTween>("PausePopup", null, typeof(RectTransform));
-    PauseManager pause = Hold<PauseManager>("PauseButton", p => p.popUp = popUp);
+    EnterBattle();
+    Tap("Btn_Speed");   // play at full speed
+    PopUpTween popUp = GameObject.Find("PausePopup").GetComponent<PopUpTween>();
 
-    EventSystem.Click(pause.gameObject);
+    Tap("Btn_Pause");
     float paused = Time.time;
     Seconds(1);
     Assert.Equal(0f, Time.timeScale);
     Assert.Equal(paused, Time.time);
     Assert.Equal(popUp.toY, ((RectTransform)popUp.transform).anchoredPosition.y);
 
-    pause.Resume();
+    Tap("PausePopup/Btn_Resume");
     Assert.Equal(1f, Time.timeScale);
   }
 }
