@@ -50,6 +50,11 @@ public static class MapScene
     ConqInventoryMangerView inventory = InventoryPage(canvas, detail);
     ConqUpgradeView upgrade = UpgradePage(canvas, detail);
     ConqFriendSelectView heroSelect = HeroSelectPage(canvas, detail);
+    // A hero picked on the panel is what the open page shows.
+    detail.calleeWhenCharSelected.AddListener(shop.ShowBuyItems);
+    detail.calleeWhenCharSelected.AddListener(shop.ShowSellItems);
+    detail.calleeWhenCharSelected.AddListener(inventory.ShowItemList);
+    detail.calleeWhenCharSelected.AddListener(upgrade.ForceShowUpgradeItems);
 
     // The spots' menus slide in when the marker comes near; the town's menu opens the pages.
     Transform menus = Ui("Menu_Spots", canvas).transform;
