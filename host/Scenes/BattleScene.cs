@@ -33,6 +33,11 @@ public static class BattleScene
     camera.tag = "MainCamera";
     camera.AddComponent<Camera>();
     camera.transform.position = new Vector3(0f, 100f, -500f);
+    // Once the screen has cleared, the camera follows the knight (Init finds him) on from the start to the ground's
+    // end, at its height.
+    CameraFollowGameMain follow = camera.AddComponent<CameraFollowGameMain>();
+    follow.minXAndY = new Vector2(0f, 100f);
+    follow.maxXAndY = new Vector2(1700f, 100f);
 
     Tagged("CirclePoint").AddComponent<SpriteRenderer>();
     GameObject circleMe = Tagged("CirclePointMe");
@@ -71,6 +76,7 @@ public static class BattleScene
     fadeIn.from = 1f;
     fadeIn.dutation = 0.5f;
     fadeIn.onComplete.AddListener(ui.StageStart);
+    fadeIn.onComplete.AddListener(follow.Init);
     ConqGameCoreEnemyObserver observer = Child(uiObject, "UIOverayCanvas").AddComponent<ConqGameCoreEnemyObserver>();
     observer.isLateInit = true;
     // The speed button (its label names the speed a tap switches to), the pause button with its popup, the music.
@@ -163,6 +169,13 @@ public static class BattleScene
     GameObject go = EngineLoop.NewPrefab(id);
     bool enemy = view == typeof(ConqEnemyView);
     if (enemy) go.tag = "Enemy";
+    else
+    {
+      // The camera's Init looks for a hero by its tag; a picked hero shows its attack range as a circle.
+      go.tag = "Player";
+      go.AddComponent<LineRenderer>();
+      go.AddComponent<DrawCircleUnderObject>();
+    }
     go.AddComponent<NavMeshAgent>().stoppingDistance = 5f;
     go.AddComponent<NavMeshObstacle>().enabled = false;
     go.AddComponent<AudioSource>();

@@ -39,28 +39,25 @@ public class ComponentTests : GeneralTest
     Assert.Equal(1, done);
   }
 
-  static Camera MainCamera()
-  {
-    GameObject go = new GameObject("Main Camera", typeof(Camera));
-    go.tag = "MainCamera";
-    return go.GetComponent<Camera>();
-  }
-
   [Fact]
   public void CamerasFollowWithinTheirBoundsAndTheBackgroundFollowsTheCamera()
   {
-    Camera camera = MainCamera();
+    SavedGame(0, more: save => save.selectedFriend[0] = 0);   // the knight's party
+    Type("ConqGameCore.LoadSavedData 1", "ConqStartUIRoot.ToMain", "frames 2", "ConqMainUIRoot.ToBattle Stage1", "frames 2");
+    EventSystem.Click(GameObject.Find("Btn_Speed"));   // full speed
+    Camera camera = Camera.main;
+    CameraFollowGameMain follow = camera.GetComponent<CameraFollowGameMain>();
+    ParallaxByScale sky = Hold<ParallaxByScale>("Sky", p => { p.parallaxScale = 0.5f; p.smoothing = 60; });
+    Seconds(1);   // the screen has cleared: the battle's camera follows the knight
+    Assert.Equal("Player_KnightHero", follow.player.GetComponent<ConqFriendView>()._ID);
+    follow.player.position = new Vector3(3000, 0, 30);
     Transform player = new GameObject("Hero").transform;
     player.position = new Vector3(50, 0, 30);
-    CameraFollowGameMain follow = Hold<CameraFollowGameMain>("Follow", c => { c.player = player; c.maxXAndY = new Vector2(40, 300); });
-    ParallaxByScale sky = Hold<ParallaxByScale>("Sky", p => { p.parallaxScale = 0.5f; p.smoothing = 60; });
     Transform feet = Hold<SyncTransformX>("Shadow", s => s.syncTarget = player).transform;
-    camera.transform.parent = follow.transform;
 
     Seconds(2);
-    Assert.Equal(40f, follow.transform.position.x, 2);
-    Assert.InRange(follow.transform.position.y, 289f, 290f);   // player z / 3 + 280, within the margin
-    Assert.InRange(sky.transform.position.x, -20.5f, -19.5f);
+    Assert.Equal(new Vector3(1700, 100, -500), camera.transform.position);   // within the battle's bounds
+    Assert.InRange(sky.transform.position.x, -850.5f, -849.5f);
     Assert.Equal(50f, feet.position.x);
 
     BoxCollider map = new GameObject("Map", typeof(BoxCollider)).GetComponent<BoxCollider>();
