@@ -47,6 +47,11 @@ public static class BattleScene
     camera.tag = "MainCamera";
     camera.AddComponent<Camera>();
     camera.transform.position = new Vector3(0f, 100f, -500f);
+    // Once the screen has cleared, the camera follows the knight (Init finds him) on from the start to the ground's
+    // end, at its height.
+    CameraFollowGameMain follow = camera.AddComponent<CameraFollowGameMain>();
+    follow.minXAndY = new Vector2(0f, 100f);
+    follow.maxXAndY = new Vector2(1700f, 100f);
 
     Tagged("CirclePoint").AddComponent<SpriteRenderer>();
     GameObject circleMe = Tagged("CirclePointMe");
@@ -87,8 +92,19 @@ public static class BattleScene
     fadeIn.from = 1f;
     fadeIn.dutation = 0.5f;
     fadeIn.onComplete.AddListener(ui.StageStart);
+    fadeIn.onComplete.AddListener(follow.Init);
     ConqGameCoreEnemyObserver observer = Child(uiObject, "UIOverayCanvas").AddComponent<ConqGameCoreEnemyObserver>();
     observer.isLateInit = true;
+    // The speed button (its label names the speed a tap switches to), the pause button with its popup, the music.
+    SpeedControl speed = Child(uiObject, "Btn_Speed").AddComponent<SpeedControl>();
+    speed.text = Child(speed.gameObject, "Text").AddComponent<Text>();
+    PauseManager pause = Child(uiObject, "Btn_Pause").AddComponent<PauseManager>();
+    pause.popUp = GameHost.Ui("PausePopup", uiObject.transform).AddComponent<PopUpTween>();
+    TitleScene.Label(pause.popUp.transform, "Title", "Pause");
+    Button resume = TitleScene.Label(pause.popUp.transform, "Btn_Resume", "Resume").gameObject.AddComponent<Button>();
+    resume.onClick.AddListener(pause.Resume);
+    resume.onClick.AddListener(pause.popUp.PopUpDone);
+    TitleScene.Music();
 
     // One skill button a hero: face, health bar, marks, cool-down cover and the fire button it uncovers.
     GameObject panel = Tagged("SkillButtonParent");
@@ -176,6 +192,13 @@ public static class BattleScene
     GameObject go = EngineLoop.NewPrefab(id);
     bool enemy = view == typeof(ConqEnemyView);
     if (enemy) go.tag = "Enemy";
+    else
+    {
+      // The camera's Init looks for a hero by its tag; a picked hero shows its attack range as a circle.
+      go.tag = "Player";
+      go.AddComponent<LineRenderer>();
+      go.AddComponent<DrawCircleUnderObject>();
+    }
     go.AddComponent<NavMeshAgent>().stoppingDistance = 5f;
     go.AddComponent<NavMeshObstacle>().enabled = false;
     go.AddComponent<AudioSource>();

@@ -1,6 +1,7 @@
 // What the world map scene holds: its scene manager, the map marker on the ground, the map spots with their menus
 // and stage markers, the stage info popups, the town's pages (shop, inventory, upgrade, hero select, character
-// detail), the hero join events, the play-time counter and the tutorial cuts, wired as the scene's inspector would.
+// detail), the hero join events, the play-time counter, the tutorial cuts, the music and the sound settings, wired as
+// the scene's inspector would.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -49,6 +50,11 @@ public static class MapScene
     ConqInventoryMangerView inventory = InventoryPage(canvas, detail);
     ConqUpgradeView upgrade = UpgradePage(canvas, detail);
     ConqFriendSelectView heroSelect = HeroSelectPage(canvas, detail);
+    // A hero picked on the panel is what the open page shows.
+    detail.calleeWhenCharSelected.AddListener(shop.ShowBuyItems);
+    detail.calleeWhenCharSelected.AddListener(shop.ShowSellItems);
+    detail.calleeWhenCharSelected.AddListener(inventory.ShowItemList);
+    detail.calleeWhenCharSelected.AddListener(upgrade.ForceShowUpgradeItems);
 
     // The spots' menus slide in when the marker comes near; the town's menu opens the pages.
     Transform menus = Ui("Menu_Spots", canvas).transform;
@@ -97,6 +103,8 @@ public static class MapScene
     UpgradeAvailablityCheck upgradeCheck = town.Find("Btn_Upgrade").gameObject.AddComponent<UpgradeAvailablityCheck>();
     upgradeCheck.upgradeView = upgrade;
     upgradeCheck.upgradeMark = Ui("UpgradeMark", upgradeCheck.transform, false);
+    foreach (var label in new[] { ("Btn_Shop", "Shop_Shop"), ("Btn_Inventory", "Inventory"), ("Btn_Upgrade", "Upgrade"), ("Btn_HeroSelect", "SelectHero") })
+      TitleScene.Label(town.Find(label.Item1), "Text", label.Item2);
 
     foreach (var joinEvent in JoinEvents)
     {
@@ -115,6 +123,7 @@ public static class MapScene
     counter.AddComponent<ConqPlayTimeCounterView>();
 
     Tutorial(canvas, inventory, heroSelect);
+    TitleScene.Sound(canvas);
   }
 
   /// <summary>A UI object (with a RectTransform) under <paramref name="parent"/>.</summary>
@@ -176,7 +185,7 @@ public static class MapScene
     ConqStoryStageView view = popup.AddComponent<ConqStoryStageView>();
     challenge.onValueChanged.AddListener(on => { if (on) view.ToChallengePanel(); else view.ToNormalPanel(); });
     Click(popup.transform, "Btn_Go", root.GoStage);
-    Click(popup.transform, "Btn_Close", tween.PopUpDone);
+    TitleScene.Label(Click(popup.transform, "Btn_Close", tween.PopUpDone).transform, "Text", "Menu_Cancel");
     return tween;
   }
 
@@ -352,7 +361,7 @@ public static class MapScene
       select.toggles[i].group = group;
     }
     Click(page.transform, "Btn_MainSkill", select.Init);
-    Click(mainSkill.transform, "Btn_OK", select.SetMainSkill);
+    TitleScene.Label(Click(mainSkill.transform, "Btn_OK", select.SetMainSkill).transform, "Text", "Menu_OK");
 
     AddTestData debug = page.AddComponent<AddTestData>();
     debug.view = upgrade;
@@ -381,7 +390,7 @@ public static class MapScene
     GameObject warning = Ui("NoHeroWarning", page.transform, false);
     check.whenNon.AddListener(() => warning.SetActive(true));
     check.whenOk.AddListener(() => { select.SaveAssignedFriendsData(); page.GetComponent<PopUpTween>().PopUpDone(); });
-    Click(page.transform, "Btn_OK", check.CheckNoFriendSelect);
+    TitleScene.Label(Click(page.transform, "Btn_OK", check.CheckNoFriendSelect).transform, "Text", "Menu_OK");
     return select;
   }
 
