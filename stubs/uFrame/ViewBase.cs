@@ -14,6 +14,7 @@ public class ViewBase : MonoBehaviour, IBindable
 {
     [NonSerialized] ViewModel m_ViewModel;
     [NonSerialized] bool m_Bound;
+    [NonSerialized] bool m_Started;
     [NonSerialized] bool m_Creating;
     [NonSerialized] List<IDisposable> m_Bindings;
 
@@ -78,7 +79,8 @@ public class ViewBase : MonoBehaviour, IBindable
             bool wasBound = m_Bound;
             if (wasBound) UnbindView();
             m_ViewModel = value;
-            if (wasBound && value != null) BindView();
+            // A started view binds to what it is given, also after it was left with none (a pooled slot).
+            if ((wasBound || m_Started) && value != null) BindView();
         }
     }
 
@@ -139,6 +141,7 @@ public class ViewBase : MonoBehaviour, IBindable
 
     public virtual void Start()
     {
+        m_Started = true;
         if (!m_Bound) BindView();
     }
 

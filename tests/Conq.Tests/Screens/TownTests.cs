@@ -160,6 +160,8 @@ public class TownTests : ScreenTest
     Assert.Equal(ranger.Name, At<Text>("CharDetail/HeroName").text);
     Assert.Equal("LV.1", At<Text>("CharDetail/Level").text);
     Assert.Equal(ranger.MaxHP.ToString(), At<Text>("CharDetail/HP").text);
+    // The upgrade page's slots, reused from the hero picked before, show the ranger's skills.
+    Assert.Contains(At("UpgradePage/Skills").transform.GetComponentsInChildren<ConqSkillView>(), slot => slot.transform.Find("Name").GetComponent<Text>().text.StartsWith(ranger.ActiveSkills[0].Name));
     Click("UpgradePage/Btn_DebugExpGold");
     Assert.Equal(ranger.SkillPoint.ToString(), At<Text>("CharDetail/SkillPoint").text);
     Assert.True(faces.GetChild(2).Find("PlusMark").gameObject.activeSelf);
