@@ -118,7 +118,8 @@ public static class BattleScene
       GameObject button = Child(panel, "SkillButton" + i, false);
       button.AddComponent<Image>();
       GameObject slider = Child(button, "HPSlider");
-      slider.AddComponent<Slider>();
+      // The health bar stands full until the hero's HP first changes.
+      slider.AddComponent<Slider>().value = 1f;
       Child(Child(slider, "Fill Area"), "Fill").AddComponent<Image>();
       Child(button, "SelectedMark", false);
       Child(button, "TargetedMark", false);
@@ -238,7 +239,12 @@ public static class BattleScene
     Fill(go.AddComponent(behaviour));
     go.AddComponent(id == "Player_Cleric" ? typeof(ConqWeakestAllyTargetting) : typeof(ConqCloestFirstTargetting));
     ConqSkillActionStrategy strategy = go.AddComponent<ConqSkillActionStrategy>();
-    if (enemy) ((ConqEnemyView)characterView).whenFirstContact.AddListener(strategy.StartAutoSkill);
+    if (enemy)
+    {
+      // An enemy's first contact plays for a second before it picks a victim: its entrance walk ends first.
+      ((ConqEnemyView)characterView).firstContactActionTime = 1f;
+      ((ConqEnemyView)characterView).whenFirstContact.AddListener(strategy.StartAutoSkill);
+    }
     return go.transform;
   }
 

@@ -15,7 +15,9 @@ public class StageTests : BattleTest
     Assert.Equal(new[] { "Player_KnightHero", "Player_Ranger", "Player_Cleric" }, Core.Friends.Select(f => f.ID));
     Assert.Equal(new[] { 0f, -40f, -80f }, Core.Friends.Select(f => ViewOf(f).transform.position.x));
     Assert.All(Core.Friends, f => Assert.Equal(f.MaxHP, f.HP));
-    Assert.Equal(new[] { true, true, true, false }, Find<ConqLevelUIRootView>("LevelUIRoot").skillButtons.Select(b => b.activeSelf));
+    GameObject[] buttons = Find<ConqLevelUIRootView>("LevelUIRoot").skillButtons;
+    Assert.Equal(new[] { true, true, true, false }, buttons.Select(b => b.activeSelf));
+    Assert.All(buttons.Take(3), b => Assert.Equal(1f, b.GetComponentInChildren<Slider>().value));
 
     Seconds(1.6f);
     Assert.Equal("Enemies ahead. Stay together.", Find<Text>("DialogRoot/Panel_Dialog_Left/BG/DialogText").text);
@@ -24,6 +26,19 @@ public class StageTests : BattleTest
     Seconds(1.5f);
     Assert.Equal(new[] { "Enemy_TutorialGoblin", "Enemy_TutorialGoblin", "Enemy_GoblinMelee" }, Core.Enemys.Select(e => e.ID));
     Assert.All(Core.Enemys, e => Assert.False(((ConqEnemyView)ViewOf(e)).isDummy));
+  }
+
+  [Fact]
+  public void EveryEnemyOfTheWaveWalksOnThenAttacksAtTheSpeedABattleStartsAt()
+  {
+    PlayerPrefs.SetFloat("DefaultPlaySpeed", 0.85f);
+    LoadParty(0);
+    Enter("Stage2");
+    Seconds(2f);
+    TalkThrough();
+    Assert.True(WaitFor(() => Core.Enemys.Count == 3, 3f));
+    ConqEnemyViewModel[] enemies = Core.Enemys.ToArray();
+    Assert.True(WaitFor(() => enemies.All(e => e.State is AttackVictim), 10f));
   }
 
   [Fact]
