@@ -96,9 +96,19 @@ public static class MapScene
       shop.SetShopID("Shop1");
       shop.shopDialog.gameObject.SetActive(true);
       shop.transform.Find("Tab_Buy").GetComponent<Button>().onClick.Invoke();
+      shop.ShowMoney();
     });
-    Open(town, "Btn_Inventory", inventory, () => inventory.SetCurSelectedEquipType(0));
-    Open(town, "Btn_Upgrade", upgrade, upgrade.SetActiveMode);
+    Open(town, "Btn_Inventory", inventory, () =>
+    {
+      inventory.SetCurSelectedEquipType(0);
+      inventory.ShowMoney();
+      inventory.ShowDefaultText();
+    });
+    Open(town, "Btn_Upgrade", upgrade, () =>
+    {
+      upgrade.SetActiveMode();
+      upgrade.ShowDefaultText();
+    });
     Open(town, "Btn_HeroSelect", heroSelect, heroSelect.Init);
     UpgradeAvailablityCheck upgradeCheck = town.Find("Btn_Upgrade").gameObject.AddComponent<UpgradeAvailablityCheck>();
     upgradeCheck.upgradeView = upgrade;
@@ -303,6 +313,7 @@ public static class MapScene
     inventory.hPRegenText = s[8]; inventory.lifeDrainText = s[9]; inventory.expGainXText = s[10];
     inventory.itemNameText = Ui<Text>("ItemName", page.transform);
     inventory.itemExplainText = Ui<Text>("ItemExplain", page.transform);
+    inventory.goldText = Ui<Text>("Gold", page.transform);
     inventory.itemSlotPrefab = ItemSlot();
 
     ConqCharacterInventoryView items = Ui<ConqCharacterInventoryView>("InvenItems", page.transform);

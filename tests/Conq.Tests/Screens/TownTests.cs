@@ -12,6 +12,7 @@ public class TownTests : ScreenTest
     SavedGame(100);
     EnterMap();
     Click("Menu_Spots/Menu_Town/Btn_Shop", "ShopPage/Tab_Weapon");
+    Assert.Equal("100", At<Text>("ShopPage/Gold").text);
     ConqFriendViewModel knight = Core.AllFriendInfos[0];
     string starter = knight.Weapon.ID;
     Assert.Equal(20, At("ShopPage/BuyItems").transform.childCount);
@@ -51,7 +52,10 @@ public class TownTests : ScreenTest
     SavedGame(0);
     EnterMap();
     ConqFriendViewModel knight = Core.AllFriendInfos[0];
-    Click("Menu_Spots/Menu_Town/Btn_Inventory", "InventoryPage/Btn_UnEquip");
+    Click("Menu_Spots/Menu_Town/Btn_Inventory");
+    Assert.Equal("0", At<Text>("InventoryPage/Gold").text);
+    Assert.Equal(ConqDataDB.Instance.GetMenuTextLocal("Inventory_Default"), At<Text>("CharDetail/ExplainDescription").text);
+    Click("InventoryPage/Btn_UnEquip");
     Assert.Null(knight.Weapon);
     Assert.Equal(-1, GameSaveData.Instance.Chars[knight.FriendIndex].EquipedWeapon);
     Assert.Equal(1, GameSaveData.Instance.InvenWeapon[ItemSheet("WP_Sword_1")._index]);
@@ -96,6 +100,7 @@ public class TownTests : ScreenTest
     EnterMap();
     ConqFriendViewModel knight = Core.AllFriendInfos[0];
     Click("UpgradePage/Btn_DebugExpGold", "Menu_Spots/Menu_Town/Btn_Upgrade");
+    Assert.Equal(ConqDataDB.Instance.GetMenuTextLocal("Upgrade_Default"), At<Text>("UpgradePage/Explain").text);
     Assert.Equal(5, knight.Level);
     Assert.Equal(4, knight.SkillPoint);
     Assert.Equal(100, Core.Gold);
