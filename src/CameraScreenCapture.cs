@@ -14,9 +14,8 @@ public class CameraScreenCapture : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Creates the folder relative to the working directory, while Capture writes under
-		// "Assets/", so the two paths can differ.
-		Directory.CreateDirectory(Folder);
+		// Creates the folder under "Assets/", where Capture writes.
+		Directory.CreateDirectory(Path.Combine("Assets", Folder));
 	}
 	
 	private void Capture() 
