@@ -436,10 +436,11 @@ public abstract class ConqCharacterBehavior : ViewComponent {
         if(ConqCharacter.IsDead || ConqCharacter.HP <= 0) {
             return;
         }
-        // With a force attack on a live victim the chase is retried; the final call below runs in
-        // every case, and ChaseVictim returns early on a null victim.
-        if(isForceAttackOn && curChaseVictim != null && !curChaseVictim.IsDead) {
+        // With a force attack on a live, on-screen victim the chase is retried once; otherwise the
+        // final call below runs only when the victim is still valid.
+        if(isForceAttackOn && curChaseVictim != null && !curChaseVictim.IsDead && curChaseVictim.IsOnScreen && !ConqCharacter.IsStuned) {
             ChaseVictim(curChaseVictim);
+            return;
         }
         if(curChaseVictim == null || curChaseVictim.IsDead || ConqCharacter.IsStuned || !curChaseVictim.IsOnScreen) {
             if(navMeshAgent.enabled)
@@ -448,6 +449,7 @@ public abstract class ConqCharacterBehavior : ViewComponent {
             ConqCharacter.Victim = null;
             ConqCharacter.AutoTargettingOn = true;
             isForceAttackOn = false;
+            return;
         }
         ChaseVictim(curChaseVictim);
     }
@@ -475,7 +477,7 @@ public abstract class ConqCharacterBehavior : ViewComponent {
         if(normalAttackCoroutine != null)
             StopCoroutine(normalAttackCoroutine);
         if(gameObject.activeSelf) 
-            normalAttackCoroutine = StartCoroutine(NormalAttack(ConqCharacter.Victim));
+            normalAttackCoroutine = StartCoroutine(NormalAttack(victim));
     }
 
     /// <summary>
