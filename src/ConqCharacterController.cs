@@ -336,10 +336,12 @@ public class ConqCharacterController : ConqCharacterControllerBase
 
 		conqCharacter.BuffHPX = 0f;
 		conqCharacter.BuffAtk = 0;
+		conqCharacter.BuffAtkSpeed = 0;
 		conqCharacter.BuffDef = 0;
 		conqCharacter.BuffM = false;
 		conqCharacter.BuffS = false;
 		conqCharacter.BurnDmg = 0;
+		conqCharacter.PosionedDmg = 0;
 		conqCharacter.RemainStunTime = 0;
 		conqCharacter.RemainFrozenTime = 0;
 		conqCharacter.Dodge = false;
