@@ -48,7 +48,7 @@ public class ConqCursedKnightBehavior : ConqMeleeBehavior
         float dmg = ConqCharacter.AttackDmg * (1 + activeSkillData._atkx + GetLvAdv(0));
 
         // BuffS is forced on only around the damage calls and restored right after.
-        keepPrevBuffs = ConqCharacter.BuffS;
+        bool prevBuffs = ConqCharacter.BuffS;
         ConqCharacter.BuffS = true;
         foreach (ConqEnemyViewModel enemy in enemiesOnScreen.ToList()) {
             if (enemy.IsDead)
@@ -59,7 +59,7 @@ public class ConqCursedKnightBehavior : ConqMeleeBehavior
             enemy.GotCritical = RollSkillCrit();
             GiveDamageTo(enemy, (int)(dmg * GetSkillEffectX()));
         }
-        ConqCharacter.BuffS = keepPrevBuffs;
+        ConqCharacter.BuffS = prevBuffs;
 
         // Briefly slow down time
         if (enemiesOnScreen.Count() > 0) {
@@ -115,12 +115,12 @@ public class ConqCursedKnightBehavior : ConqMeleeBehavior
             PoolBoss.SpawnInPool(cursedBladeHitPrefab, victim.AvatarBodyPosition, cursedBladeHitPrefab.rotation);
             victim.GotCritical = RollSkillCrit();
 
-            keepPrevBuffs = ConqCharacter.BuffS;
+            bool prevBuffs = ConqCharacter.BuffS;
             ConqCharacter.BuffS = true;
 
             GiveDamageTo(victim, (int)dmgResult);
 
-            ConqCharacter.BuffS = keepPrevBuffs;
+            ConqCharacter.BuffS = prevBuffs;
 
 			// Knockback is doubled compared with GetKnockBackAmount's base value.
 			victim.Controller.ExecuteCommand(victim.TakeKnockBack, GetKnockBackAmount(victim.AvatarPosition.x) * 2);
@@ -140,7 +140,8 @@ public class ConqCursedKnightBehavior : ConqMeleeBehavior
         yield return new WaitForSeconds(1f);
         
         // 光环护甲
-        keepPrevBuffs = ConqCharacter.BuffS;
+        if (!IsInvoking("ReleaseAuraArmor"))
+            keepPrevBuffs = ConqCharacter.BuffS;
         ConqCharacter.BuffS = true;
 
         // Parented to the knight so the aura follows it.

@@ -187,6 +187,11 @@ namespace UnityEngine
             s_All.RemoveAll(e => e.Cancelled);
         }
 
+        internal static bool Has(MonoBehaviour owner, string method)
+        {
+            return s_All.Exists(e => !e.Cancelled && e.Owner == (object)owner && e.Method == method);
+        }
+
         internal static void RunPhase()
         {
             Entry[] snapshot = s_All.ToArray();

@@ -111,5 +111,6 @@ namespace UnityEngine
 
         public void CancelInvoke() { Invokes.Cancel(this, null); }
         public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
+        public bool IsInvoking(string methodName) { return Invokes.Has(this, methodName); }
     }
 }
