@@ -67,7 +67,6 @@ public class ConqEnemyView : ConqEnemyViewViewBase
             {
                 SetMeDeadToLevelRoot();
                 isOnBattleMode = false;
-                isStarted = false;
             }
                 isOnBattleMode = false;
         }
