@@ -479,12 +479,12 @@ public class ConqGameCoreViewModel : ConqGameCoreViewModelBase {
     protected override void EnemysCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args) {
         // OfType skips nulls and items of other types, and yields nothing when NewItems is null,
         // such as on a reset.
-        foreach (ConqEnemyViewModel enemy in System.Linq.Enumerable.OfType<ConqEnemyViewModel>(args.NewItems)) {
+        foreach (ConqEnemyViewModel enemy in System.Linq.Enumerable.OfType<ConqEnemyViewModel>(args.NewItems ?? new object[0])) {
             enemy.ParentConqGameCore = this;
         }
     }
     protected override void FriendsCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args) {
-        foreach (ConqFriendViewModel friend in System.Linq.Enumerable.OfType<ConqFriendViewModel>(args.NewItems)) {
+        foreach (ConqFriendViewModel friend in System.Linq.Enumerable.OfType<ConqFriendViewModel>(args.NewItems ?? new object[0])) {
             friend.ParentConqGameCore = this;
         }
     }
@@ -493,22 +493,22 @@ public class ConqGameCoreViewModel : ConqGameCoreViewModelBase {
     /// is adopted the same way.
     /// </summary>
     protected override void PlayersCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args) {
-        foreach (ConqCharacterViewModel character in System.Linq.Enumerable.OfType<ConqCharacterViewModel>(args.NewItems)) {
+        foreach (ConqCharacterViewModel character in System.Linq.Enumerable.OfType<ConqCharacterViewModel>(args.NewItems ?? new object[0])) {
             character.ParentConqGameCore = this;
         }
     }
     protected override void AllCharacterInfosCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args) {
-        foreach (ConqCharacterViewModel character in System.Linq.Enumerable.OfType<ConqCharacterViewModel>(args.NewItems)) {
+        foreach (ConqCharacterViewModel character in System.Linq.Enumerable.OfType<ConqCharacterViewModel>(args.NewItems ?? new object[0])) {
             character.ParentConqGameCore = this;
         }
     }
     protected override void AllFriendInfosCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args) {
-        foreach (ConqFriendViewModel friend in System.Linq.Enumerable.OfType<ConqFriendViewModel>(args.NewItems)) {
+        foreach (ConqFriendViewModel friend in System.Linq.Enumerable.OfType<ConqFriendViewModel>(args.NewItems ?? new object[0])) {
             friend.ParentConqGameCore = this;
         }
     }
     protected override void AllEnemyInfosCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args) {
-        foreach (ConqEnemyViewModel enemy in System.Linq.Enumerable.OfType<ConqEnemyViewModel>(args.NewItems)) {
+        foreach (ConqEnemyViewModel enemy in System.Linq.Enumerable.OfType<ConqEnemyViewModel>(args.NewItems ?? new object[0])) {
             enemy.ParentConqGameCore = this;
         }
     }
