@@ -132,7 +132,7 @@ public class ConqGodBossBehavior : ConqRangerBehavior
 
         // Each DOScaleZ tweens the scale to its current value, so it changes nothing and only
         // serves as a 1 s OnUpdate hook that keeps the skull pinned above a moving player.
-        if (levelRootView.ConqGameCore.Players.Count() >= 1 && levelRootView.ConqGameCore.Players[0].IsDead == false)
+        if (levelRootView.ConqGameCore.Players.Count() >= 1 && levelRootView.ConqGameCore.Players[0] != null && levelRootView.ConqGameCore.Players[0].IsDead == false)
         {
             skulls[0].DOScaleZ(skulls[0].localScale.z, 1f).OnUpdate(() =>
             {
@@ -142,7 +142,7 @@ public class ConqGodBossBehavior : ConqRangerBehavior
             });
         }
 
-        if (levelRootView.ConqGameCore.Players.Count() >= 2 && levelRootView.ConqGameCore.Players[1].IsDead == false)
+        if (levelRootView.ConqGameCore.Players.Count() >= 2 && levelRootView.ConqGameCore.Players[1] != null && levelRootView.ConqGameCore.Players[1].IsDead == false)
         {
             skulls[1].DOScaleZ(skulls[1].localScale.z, 1f).OnUpdate(() =>
             {
@@ -152,7 +152,7 @@ public class ConqGodBossBehavior : ConqRangerBehavior
             });
         }
 
-        if (levelRootView.ConqGameCore.Players.Count() >= 3 && levelRootView.ConqGameCore.Players[2].IsDead == false)
+        if (levelRootView.ConqGameCore.Players.Count() >= 3 && levelRootView.ConqGameCore.Players[2] != null && levelRootView.ConqGameCore.Players[2].IsDead == false)
         {
             skulls[2].DOScaleZ(skulls[2].localScale.z, 1f).OnUpdate(() =>
             {
@@ -162,7 +162,7 @@ public class ConqGodBossBehavior : ConqRangerBehavior
             });
         }
 
-        if (levelRootView.ConqGameCore.Players.Count() >= 4 && levelRootView.ConqGameCore.Players[3].IsDead == false)
+        if (levelRootView.ConqGameCore.Players.Count() >= 4 && levelRootView.ConqGameCore.Players[3] != null && levelRootView.ConqGameCore.Players[3].IsDead == false)
         {
             skulls[3].DOScaleZ(skulls[3].localScale.z, 1f).OnUpdate(() =>
             {
