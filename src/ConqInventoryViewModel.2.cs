@@ -247,8 +247,9 @@ public partial class ConqInventoryViewModel
 
 	protected override void WeaponItemsCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
 	{
-		// Only NewItems is read; on a Reset or Remove event NewItems can be null, and OfType would
-		// then throw.
+		// Only NewItems is read; on a Reset or Remove event NewItems can be null, and there is
+		// then nothing to link.
+		if (args.NewItems == null) return;
 		foreach (var item in args.NewItems.OfType<global::ConqItemViewModel>())
 		{
 			item.ParentConqInventory = this;
@@ -257,6 +258,7 @@ public partial class ConqInventoryViewModel
 
 	protected override void ArmorItemsCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
 	{
+		if (args.NewItems == null) return;
 		foreach (var item in args.NewItems.OfType<global::ConqItemViewModel>())
 		{
 			item.ParentConqInventory = this;
@@ -265,6 +267,7 @@ public partial class ConqInventoryViewModel
 
 	protected override void AccItemsCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
 	{
+		if (args.NewItems == null) return;
 		foreach (var item in args.NewItems.OfType<global::ConqItemViewModel>())
 		{
 			item.ParentConqInventory = this;
@@ -273,6 +276,7 @@ public partial class ConqInventoryViewModel
 
 	protected override void AllItemsCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
 	{
+		if (args.NewItems == null) return;
 		foreach (var item in args.NewItems.OfType<global::ConqItemViewModel>())
 		{
 			item.ParentConqInventory = this;
