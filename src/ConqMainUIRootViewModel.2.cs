@@ -191,7 +191,8 @@ public partial class ConqMainUIRootViewModel
 
 	protected override void SpotsCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
 	{
-		// Assumes NewItems is present; a Reset event that carries no new items would throw here.
+		// Remove and Reset events carry no new items, so there is nothing to link.
+		if (args.NewItems == null) return;
 		foreach (var item in args.NewItems.OfType<global::ConqMapSpotViewModel>())
 		{
 			item.ParentConqMainUIRoot = this;
