@@ -4,13 +4,13 @@ using System.Xml.Serialization;
 public class ConqPrevVictimOrSelfTagetting : ConqTargetting
 {
     /// <summary>
-    /// Returns null rather than the character itself when the previous victim is gone or dead.
+    /// Returns the character itself when the previous victim is gone or dead.
     /// </summary>
     public override ConqCharacterViewModel FindTarget(Vector3 pos)
     {
         if (ConqCharacter.PrevVictim == null || ConqCharacter.PrevVictim.IsDead)
         {
-            return null;
+            return ConqCharacter;
         }
         return ConqCharacter.PrevVictim;
     }
