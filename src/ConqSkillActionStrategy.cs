@@ -92,6 +92,7 @@ public class ConqSkillActionStrategy : ViewComponent
     public void ReStartCoolDown()
     {
         StopAllCoroutines();
+        skillLock = false;
         StartAutoSkill();
     }
 
