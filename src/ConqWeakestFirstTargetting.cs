@@ -17,9 +17,9 @@ public class ConqWeakestFirstTargetting : ConqTargetting
         }
 		if (ConqCharacter.Tag.Equals("Player"))
 		{
-			// This branch does not check IsDead or IsOnScreen, so a dead enemy with the lowest HP
+			// This branch does not check IsOnScreen, so an off-screen enemy with the lowest HP
 			// can still be picked.
-			return levelRootView.ConqGameCore.Enemys.OrderBy(enemy => enemy.HP).FirstOrDefault();
+			return levelRootView.ConqGameCore.Enemys.Where(enemy => !enemy.IsDead).OrderBy(enemy => enemy.HP).FirstOrDefault();
 		}
 		
 		return null;
