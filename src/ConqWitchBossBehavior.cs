@@ -90,18 +90,19 @@ public partial class ConqWitchBossBehavior : ConqRangerBehavior
         {
 			Vector3 shotPosition = victim.AvatarPosition;
 			shotScript.isArcStyle = true;
-			// Shot settings are changed only for this arc throw and restored after the 0.55 s
-			// flight, which is slightly longer than the 0.5 s duration.
+			// Shot settings are changed only for this arc throw and restored right after the call,
+			// so a skill that stops this one during the flight leaves them as they were; the 0.55 s
+			// wait is slightly longer than the 0.5 s flight.
 			float initShotDelay = shotScript.shotDelay;
 			float initShotDuration = shotScript.shotDuration;
 			shotScript.shotDelay = 0;
 			shotScript.shotDuration = 0.5f;
 			shotScript.NormalShot(this.transform.FindChild("Art").FindChild("FirePoisonBallPoint").position, shotPosition, poisionBallPrefab);
-
-			yield return new WaitForSeconds(0.55f);
 			shotScript.shotDelay = initShotDelay;
 			shotScript.shotDuration = initShotDuration;
 			shotScript.isArcStyle = false;
+
+			yield return new WaitForSeconds(0.55f);
 
 			// Damage lands where the victim stood at launch, not where they are on impact.
 			AttackInDistance(shotPosition, ConqDataDB.Instance.AoeRangeSmall, resultDmg);
