@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace GoogleFu {
 	[SerializableAttribute()]
@@ -51,22 +52,22 @@ namespace GoogleFu {
 				if(int.TryParse(__boss, out result)) { _boss = result; }
 			}
 			{
-				// float.TryParse uses the current culture, so cells like "2.5" parse only where
-				// '.' is the decimal separator; otherwise the field stays 0.
+				// float.TryParse uses the invariant culture, so cells like "2.5" parse with '.'
+				// as the decimal separator on any machine; otherwise the field stays 0.
 				float result;
-				if(float.TryParse(__buffhpby100, out result)) { _buffhpby100 = result; }
+				if(float.TryParse(__buffhpby100, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _buffhpby100 = result; }
 			}
 			{
 				float result;
-				if(float.TryParse(__buffaddby100, out result)) { _buffaddby100 = result; }
+				if(float.TryParse(__buffaddby100, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _buffaddby100 = result; }
 			}
 			{
 				float result;
-				if(float.TryParse(__bossbuffaddby100, out result)) { _bossbuffaddby100 = result; }
+				if(float.TryParse(__bossbuffaddby100, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _bossbuffaddby100 = result; }
 			}
 			{
 				float result;
-				if(float.TryParse(__defmax, out result)) { _defmax = result; }
+				if(float.TryParse(__defmax, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _defmax = result; }
 			}
 			{
 				int result;
