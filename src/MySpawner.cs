@@ -433,7 +433,7 @@ public class MySpawner : MonoBehaviour {
 		{
 			if(GameObject.FindGameObjectsWithTag("Enemy").Count() == 0)
             {
-				whenAllEnemyOnScreenEliminated.Invoke();
+				whenSpawnedEnemyEliminated.Invoke();
 				break;
 			}
 

@@ -167,7 +167,7 @@ public static class BattleScene
         spawner.enemyPrefabForInfinitModeTier4 = spawner.enemyPrefabForInfinitModeTier5 = spawner.enemyPrefabForInfinitModeTier6 = new[] { goblin, archer };
       // The boss waves (the 20th, 40th, then every 25th) bring the ogre and the monarch (places 1 and 2; 0 is unused).
       spawner.enemyPrefabForInfinitModeTierBoss = new[] { bossPrefabs[5], bossPrefabs[0], bossPrefabs[1] };
-      spawner.whenAllEnemyOnScreenEliminated.AddListener(spawner.BeginSpawn);
+      spawner.whenSpawnedEnemyEliminated.AddListener(spawner.BeginSpawn);
     }
     else
     {
@@ -177,7 +177,7 @@ public static class BattleScene
       Transform[] bosses = bossPrefabs.Where((b, i) => Bosses[i].Stage == stage).ToArray();
       if (bosses.Length > 0)
         spawner.conqSpawn = new[] { spawner.conqSpawn[0], new ConqSpawn { enemyPrefab = bosses, spawnPoint = Array.ConvertAll(bosses, b => ConqSpawn.SpawnPoint.CustomPos1), spawnNumber = Array.ConvertAll(bosses, b => 1f), spawnDelay = 1f } };
-      spawner.whenAllEnemyOnScreenEliminated.AddListener(queue.PlayNextSceneQ);
+      spawner.whenSpawnedEnemyEliminated.AddListener(queue.PlayNextSceneQ);
     }
 
     // The tutorial's field holds the three heroes open from the start, whoever the party is.
