@@ -25,8 +25,8 @@ public class ObservingPosition : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// The threshold is a fixed 30 units; contactDistance is not read here.
-		if(Vector3.Distance(targetTransform.position, transform.position)<30f){
+		// The threshold is contactDistance units.
+		if(Vector3.Distance(targetTransform.position, transform.position)<contactDistance){
 			whenContact.Invoke();
 			gameObject.SetActive(false);
 		}
