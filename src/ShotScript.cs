@@ -155,13 +155,20 @@ public class ShotScript : MonoBehaviour
 
         if (isArcStyle)
         {
-            StartCoroutine(FollowShotToGroundNonStop(shotObject, targetChar, duration, delay));
+            StartCoroutine(RunThenCallBack(FollowShotToGroundNonStop(shotObject, targetChar, duration, delay), callBack));
             shotObject.DOBlendableMoveBy(new Vector3(0, 30, 0), duration * 0.5f).SetLoops(2, LoopType.Yoyo).SetEase(Ease.Linear);
         }
         else
         {
             StartCoroutine(FollowShotToBody(shotObject, targetChar, duration, delay, callBack));
         }
+    }
+
+    private IEnumerator RunThenCallBack(IEnumerator routine, Action callBack)
+    {
+        yield return StartCoroutine(routine);
+        if (callBack != null)
+            callBack();
     }
 
     public void ShotFollowConqCharacterNoRotation(Transform shotObj, Vector3 fromPostion, ConqCharacterViewModel targetChar, float duration, float delay = 0)
@@ -277,8 +284,8 @@ public class ShotScript : MonoBehaviour
         Vector3 initPosition = shotObject.position;
 
         yield return null;
-        Vector3 destination = targetChar.AvatarPosition;
-        while (Vector3.Distance(shotObject.position, targetChar.AvatarPosition) > 5)
+        Vector3 destination = targetChar != null ? targetChar.AvatarPosition : shotObject.position;
+        while (Vector3.Distance(shotObject.position, destination) > 5)
         {
             if (targetChar != null && !targetChar.IsDead)
                 destination = targetChar.AvatarPosition;
