@@ -46,6 +46,7 @@ public class TimeLimitScript : MonoBehaviour
                 text.text = "0:" + time.ToString("00");
             }
         }
+        timerExpireDelegate.Invoke();
     }
     public void TimerStop()
     {
