@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace GoogleFu {
@@ -56,28 +57,28 @@ namespace GoogleFu {
 				// Each parse sits in its own braces so _tempCost can be declared again, with a
 				// different type where needed.
 				float _tempCost;
-				// TryParse uses the current thread culture, so the decimal separator in the sheet
-				// must match it. If parsing fails, including on empty text, the field keeps its
+				// TryParse uses the invariant culture, so the sheet's '.' is the decimal separator
+				// on any machine. If parsing fails, including on empty text, the field keeps its
 				// default of 0. For example, "2.5" gives 2.5f, while "" gives 0.
-				if ( Single.TryParse( __cooldowntime, out _tempCost ) ) {
+				if ( Single.TryParse( __cooldowntime, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
 					_cooldowntime = _tempCost;
 				}
 			}
 			{
 				float _tempCost;
-				if ( Single.TryParse( __atkspeedx, out _tempCost ) ) {
+				if ( Single.TryParse( __atkspeedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
 					_atkspeedx = _tempCost;
 				}
 			}
 			{
 				float _tempCost;
-				if ( Single.TryParse( __atkx, out _tempCost ) ) {
+				if ( Single.TryParse( __atkx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
 					_atkx = _tempCost;
 				}
 			}
 			{
 				float _tempCost;
-				if ( Single.TryParse( __defx, out _tempCost ) ) {
+				if ( Single.TryParse( __defx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
 					_defx = _tempCost;
 				}
 			}
@@ -97,19 +98,19 @@ namespace GoogleFu {
 			}
 			{
 				float _tempCost;
-				if ( Single.TryParse( __healx, out _tempCost ) ) {
+				if ( Single.TryParse( __healx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
 					_healx = _tempCost;
 				}
 			}
 			{
 				float _tempCost;
-				if ( Single.TryParse( __lifedrainpercent, out _tempCost ) ) {
+				if ( Single.TryParse( __lifedrainpercent, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
 					_lifedrainpercent = _tempCost;
 				}
 			}
 			{
 				float _tempCost;
-				if ( Single.TryParse( __levelupadv, out _tempCost ) ) {
+				if ( Single.TryParse( __levelupadv, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
 					_levelupadv = _tempCost;
 				}
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace GoogleFu {
 	/// <summary>
@@ -100,10 +101,10 @@ namespace GoogleFu {
 			_descriptionfrench = __descriptionfrench.Trim();
 			_descriptiongerman = __descriptiongerman.Trim();
 			{
-				// Float cells parse by the current culture; where ',' is the decimal separator,
-				// "1.5" fails and the field stays 0.
+				// Float cells parse by the invariant culture, so "1.5" reads as 1.5 on any machine;
+				// a cell that fails leaves the field at 0.
 				float result;
-				if(float.TryParse(__attacktime, out result)) { _attacktime = result; }
+				if(float.TryParse(__attacktime, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _attacktime = result; }
 			}
 			{
 				int result;
@@ -119,7 +120,7 @@ namespace GoogleFu {
 			}
 			{
 				float result;
-				if(float.TryParse(__basespd, out result)) { _basespd = result; }
+				if(float.TryParse(__basespd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _basespd = result; }
 			}
 			{
 				// The three lvadv columns below are held apart from the base stats and are read as
@@ -146,15 +147,15 @@ namespace GoogleFu {
 			}
 			{
 				float result;
-				if(float.TryParse(__basedodge, out result)) { _basedodge = result; }
+				if(float.TryParse(__basedodge, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _basedodge = result; }
 			}
 			{
 				float result;
-				if(float.TryParse(__critchance, out result)) { _critchance = result; }
+				if(float.TryParse(__critchance, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _critchance = result; }
 			}
 			{
 				float result;
-				if(float.TryParse(__skillcritchanct, out result)) { _skillcritchanct = result; }
+				if(float.TryParse(__skillcritchanct, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) { _skillcritchanct = result; }
 			}
 			{
 				int result;

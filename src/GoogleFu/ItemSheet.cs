@@ -1,5 +1,6 @@
 namespace GoogleFu {
 	using System.Collections.Generic;
+	using System.Globalization;
 
 	/// <summary>
 	/// Item table. rowNames[i] is the id of Rows[i]. Every kind has one item for each tier 0 to 10,
@@ -92,7 +93,7 @@ namespace GoogleFu {
 		/// <summary>
 		/// Adds one row; every language column holds the English text. Price rises with the tier:
 		/// 40 * (tier + 1)^2. The numbers go through the row's own parsing, so they are written in
-		/// the current culture.
+		/// the invariant culture.
 		/// </summary>
 		void Add(string id, int index, string name, int tier, string type, string desc, string value, float[] s) {
 			string where = tier <= 3 ? "Shop1" : tier <= 6 ? "Shop2" : tier <= 9 ? "Shop3" : "";
@@ -101,9 +102,9 @@ namespace GoogleFu {
 			Rows.Add(new ItemSheetRow(id, index.ToString(), name, name, name, name, name, name, name, name,
 				tier.ToString(), (40 * (tier + 1) * (tier + 1)).ToString(), where, type,
 				desc, desc, desc, desc, desc, desc, desc, desc, value,
-				s[0].ToString(), ((int)s[1]).ToString(), ((int)s[2]).ToString(), ((int)s[3]).ToString(), ((int)s[4]).ToString(),
-				s[5].ToString(), s[6].ToString(), s[7].ToString(), s[8].ToString(), s[9].ToString(),
-				s[10].ToString(), s[11].ToString(), s[12].ToString()));
+				s[0].ToString(CultureInfo.InvariantCulture), ((int)s[1]).ToString(), ((int)s[2]).ToString(), ((int)s[3]).ToString(), ((int)s[4]).ToString(),
+				s[5].ToString(CultureInfo.InvariantCulture), s[6].ToString(CultureInfo.InvariantCulture), s[7].ToString(CultureInfo.InvariantCulture), s[8].ToString(CultureInfo.InvariantCulture), s[9].ToString(CultureInfo.InvariantCulture),
+				s[10].ToString(CultureInfo.InvariantCulture), s[11].ToString(CultureInfo.InvariantCulture), s[12].ToString(CultureInfo.InvariantCulture)));
 		}
 
 		public static ItemSheet Instance { get { return NestedItemSheet.instance; } }

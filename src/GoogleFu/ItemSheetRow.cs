@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace GoogleFu{
 	/// <summary>
@@ -133,10 +134,9 @@ namespace GoogleFu{
 			_value = __value.Trim();
 			{
 				float value;
-				// This float.TryParse overload uses the current culture's number format. In a
-				// culture that writes decimals with a comma, "0.15" does not parse as 0.15, so the
-				// result depends on the machine running the import.
-				if(float.TryParse(__cooltimereduce, out value)){
+				// Numbers are read in the invariant culture, so "0.15" parses as 0.15 whatever
+				// the machine running the import.
+				if(float.TryParse(__cooltimereduce, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_cooltimereduce = value;
 				}
 			}
@@ -169,50 +169,50 @@ namespace GoogleFu{
 			{
 				float value;
 				// The float stat columns below parse the same way as _cooltimereduce. Each one
-				// uses the current culture and falls back to 0f on failure.
-				if(float.TryParse(__critchanceadd, out value)){
+				// uses the invariant culture and falls back to 0f on failure.
+				if(float.TryParse(__critchanceadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_critchanceadd = value;
 				}
 			}
 			{
 				float value;
-				if(float.TryParse(__skillcritchanceadd, out value)){
+				if(float.TryParse(__skillcritchanceadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_skillcritchanceadd = value;
 				}
 			}
 			{
 				float value;
-				if(float.TryParse(__skilleffectx, out value)){
+				if(float.TryParse(__skilleffectx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_skilleffectx = value;
 				}
 			}
 			{
 				float value;
-				if(float.TryParse(__dodgepercentadd, out value)){
+				if(float.TryParse(__dodgepercentadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_dodgepercentadd = value;
 				}
 			}
 			{
 				float value;
-				if(float.TryParse(__lifedrainpercentadd, out value)){
+				if(float.TryParse(__lifedrainpercentadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_lifedrainpercentadd = value;
 				}
 			}
 			{
 				float value;
-				if(float.TryParse(__attackspeedx, out value)){
+				if(float.TryParse(__attackspeedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_attackspeedx = value;
 				}
 			}
 			{
 				float value;
-				if(float.TryParse(__speedx, out value)){
+				if(float.TryParse(__speedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_speedx = value;
 				}
 			}
 			{
 				float value;
-				if(float.TryParse(__expgainx, out value)){
+				if(float.TryParse(__expgainx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value)){
 					_expgainx = value;
 				}
 			}

@@ -1,5 +1,6 @@
 namespace GoogleFu {
 	using System.Collections.Generic;
+	using System.Globalization;
 
 	/// <summary>
 	/// Passive skill table: nine passives for each of the twelve heroes, keyed
@@ -29,13 +30,13 @@ namespace GoogleFu {
 				for (int k = 0; k < 9; k++) {
 					string[] s = new string[13];
 					for (int c = 0; c < 13; c++) s[c] = "0";
-					s[col[k]] = amount[k].ToString();
+					s[col[k]] = amount[k].ToString(CultureInfo.InvariantCulture);
 					string n = names[k], d = descs[k];
 					rowIndex[hero + "_Passive_" + (k + 1)] = Rows.Count;
 					keys.Add(hero + "_Passive_" + (k + 1));
 					Rows.Add(new PassiveSkillSheetRow(n, n, n, n, n, n, n, n, d, d, d, d, d, d, d, d,
 						float.Parse(values[k], System.Globalization.CultureInfo.InvariantCulture).ToString(),
-						s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7], s[8], s[9], s[10], s[11], s[12], amount[k].ToString()));
+						s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7], s[8], s[9], s[10], s[11], s[12], amount[k].ToString(CultureInfo.InvariantCulture)));
 				}
 			}
 			rowNames = keys.ToArray();

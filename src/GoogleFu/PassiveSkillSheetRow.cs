@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic; //dictionary 
+using System.Globalization;
 
 namespace GoogleFu
 {
@@ -75,24 +76,24 @@ namespace GoogleFu
 		_value = __value.Trim(); 
 		// TryParse never throws here. On empty or unparsable input it writes 0 to the field. That
 		// makes a blank cell and a bad cell look the same: both read back as 0. Parsing uses the
-		// current culture's number format, so how a decimal separator in the sheet is read depends
-		// on the machine's culture.
-		float.TryParse(__cooltimereduce, out _cooltimereduce); 
-		float.TryParse(__hpx, out _hpx); 
-		float.TryParse(__atkx, out _atkx); 
-		float.TryParse(__defx, out _defx); 
+		// invariant culture's number format, so a '.' in the sheet is the decimal separator on
+		// any machine.
+		float.TryParse(__cooltimereduce, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _cooltimereduce); 
+		float.TryParse(__hpx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _hpx); 
+		float.TryParse(__atkx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _atkx); 
+		float.TryParse(__defx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _defx); 
 		// _hpregen is the only integer column. A cell holding a fraction such as "1.5" does not
 		// round; TryParse fails and the field becomes 0.
 		int.TryParse(__hpregen, out _hpregen); 
-		float.TryParse(__critchanceadd, out _critchanceadd); 
-		float.TryParse(__skillcritchanceadd, out _skillcritchanceadd); 
-		float.TryParse(__skilleffectx, out _skilleffectx); 
-		float.TryParse(__dodgepercentadd, out _dodgepercentadd); 
-		float.TryParse(__lifedrainpercentadd, out _lifedrainpercentadd); 
-		float.TryParse(__attackspeedx, out _attackspeedx); 
-		float.TryParse(__speedx, out _speedx); 
-		float.TryParse(__expgainx, out _expgainx); 
-		float.TryParse(__levelupadv, out _levelupadv); 
+		float.TryParse(__critchanceadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _critchanceadd); 
+		float.TryParse(__skillcritchanceadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _skillcritchanceadd); 
+		float.TryParse(__skilleffectx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _skilleffectx); 
+		float.TryParse(__dodgepercentadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _dodgepercentadd); 
+		float.TryParse(__lifedrainpercentadd, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _lifedrainpercentadd); 
+		float.TryParse(__attackspeedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _attackspeedx); 
+		float.TryParse(__speedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _speedx); 
+		float.TryParse(__expgainx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _expgainx); 
+		float.TryParse(__levelupadv, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _levelupadv); 
 		}
 		
 		/// <summary>

@@ -1,5 +1,6 @@
 namespace GoogleFu {
 	using System.Collections.Generic;
+	using System.Globalization;
 
 	/// <summary>
 	/// Stage table: the battle scenes Stage1 to Stage35, Extra1 to Extra20, Tutorial and Arena, then
@@ -49,7 +50,7 @@ namespace GoogleFu {
 			Rows.Add(new StageSheetRow(title, desc, desc, desc, desc, desc, desc, desc, desc,
 				battleType, battleType, battleType, battleType, battleType, battleType, battleType, battleType,
 				"0", exp.ToString(), gold.ToString(), itemTier.ToString(), "1",
-				hpx.ToString(), atkx.ToString(), defx.ToString(), atkspeedx.ToString(), critx.ToString(), challengeType.ToString()));
+				hpx.ToString(CultureInfo.InvariantCulture), atkx.ToString(CultureInfo.InvariantCulture), defx.ToString(CultureInfo.InvariantCulture), atkspeedx.ToString(CultureInfo.InvariantCulture), critx.ToString(CultureInfo.InvariantCulture), challengeType.ToString()));
 		}
 
 		public static StageSheet Instance { get { return NestedStageSheet.instance; } }

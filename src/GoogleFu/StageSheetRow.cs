@@ -1,4 +1,5 @@
 namespace GoogleFu{
+  using System.Globalization;
   // ---------------------------------------
   // StageSheet/StageSheetRow
   // ---------------------------------------
@@ -116,31 +117,30 @@ namespace GoogleFu{
         _rewarditemmaxnum = __resultInt;
       }
       {
-      // float.TryParse uses the current culture here, so on a machine whose decimal separator is a
-      // comma a cell like "1.5" may fail and leave the multiplier at 0, or be read with a
-      // different value.
+      // float.TryParse uses the invariant culture here, so a cell like "1.5" reads as 1.5 on any
+      // machine.
       float __resultFloat;
-      if (float.TryParse(__hpx, out __resultFloat))
+      if (float.TryParse(__hpx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __resultFloat))
         _hpx = __resultFloat;
       }
       {
       float __resultFloat;
-      if (float.TryParse(__atkx, out __resultFloat))
+      if (float.TryParse(__atkx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __resultFloat))
         _atkx = __resultFloat;
       }
       {
       float __resultFloat;
-      if (float.TryParse(__defx, out __resultFloat))
+      if (float.TryParse(__defx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __resultFloat))
         _defx = __resultFloat;
       }
       {
       float __resultFloat;
-      if (float.TryParse(__atkspeedx, out __resultFloat))
+      if (float.TryParse(__atkspeedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __resultFloat))
         _atkspeedx = __resultFloat;
       }
       {
       float __resultFloat;
-      if (float.TryParse(__critx, out __resultFloat))
+      if (float.TryParse(__critx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __resultFloat))
         _critx = __resultFloat;
       }
       {

@@ -1,4 +1,8 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,6 +29,35 @@ public class LanguageAndSaveTests : GeneralTest
       Application.systemLanguage = before;
       ForgetDataDB();
     }
+  }
+
+  // The sheets' numbers read alike on a machine that writes decimals with a comma ("0.5" stays 0.5, not 5).
+  [Fact]
+  public void TheSheetsReadTheirNumbersAlikeInEveryCulture()
+  {
+    CultureInfo before = CultureInfo.CurrentCulture;
+    try
+    {
+      foreach (Type sheet in new[] { typeof(GoogleFu.ActiveSkillSheet), typeof(GoogleFu.CharacterSheet), typeof(GoogleFu.ArenaWaves),
+        typeof(GoogleFu.ItemSheet), typeof(GoogleFu.PassiveSkillSheet), typeof(GoogleFu.StageSheet) })
+      {
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        string expected = Numbers(sheet);
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        Assert.Equal(expected, Numbers(sheet));
+      }
+    }
+    finally
+    {
+      CultureInfo.CurrentCulture = before;
+    }
+  }
+
+  static string Numbers(Type sheet)
+  {
+    var rows = (IEnumerable)sheet.GetField("Rows").GetValue(Activator.CreateInstance(sheet, true));
+    return string.Join(" ", rows.Cast<object>().SelectMany(row => row.GetType().GetFields().Where(f => f.FieldType == typeof(float))
+      .Select(f => ((float)f.GetValue(row)).ToString(CultureInfo.InvariantCulture))));
   }
 
   // J33: PlayerPrefsSerializer and the obscured prefs keep objects in the prefs, across runs.
