@@ -115,7 +115,7 @@ public class ConqAnubisBossBehavior : ConqRangerBehavior
 		}
 		// The four blocks keep each skull pinned 80 units above its moving target for one second;
 		// the Z scale tween to its own value is only a timer for OnUpdate.
-		if(levelRootView.ConqGameCore.Players.Count() >= 1 && !levelRootView.ConqGameCore.Players[0].IsDead)
+		if(levelRootView.ConqGameCore.Players.Count() >= 1 && levelRootView.ConqGameCore.Players[0] != null && !levelRootView.ConqGameCore.Players[0].IsDead)
 		{
 			skulls[0].DOScaleZ(skulls[0].localScale.z, 1).OnUpdate(() => {
 				if(levelRootView.ConqGameCore.Players[0] == null || levelRootView.ConqGameCore.Players[0].IsDead)
@@ -125,7 +125,7 @@ public class ConqAnubisBossBehavior : ConqRangerBehavior
 				skulls[0].transform.position = levelRootView.ConqGameCore.Players[0].AvatarBodyPosition + new Vector3(0, 80, 0);
 			});
 		}
-		if(levelRootView.ConqGameCore.Players.Count() >= 2 && !levelRootView.ConqGameCore.Players[1].IsDead)
+		if(levelRootView.ConqGameCore.Players.Count() >= 2 && levelRootView.ConqGameCore.Players[1] != null && !levelRootView.ConqGameCore.Players[1].IsDead)
 		{
 			skulls[1].DOScaleZ(skulls[1].localScale.z, 1).OnUpdate(() => {
 				if(levelRootView.ConqGameCore.Players[1] == null || levelRootView.ConqGameCore.Players[1].IsDead)
@@ -135,7 +135,7 @@ public class ConqAnubisBossBehavior : ConqRangerBehavior
 				skulls[1].transform.position = levelRootView.ConqGameCore.Players[1].AvatarBodyPosition + new Vector3(0, 80, 0);
 			});
 		}
-		if(levelRootView.ConqGameCore.Players.Count() >= 3 && !levelRootView.ConqGameCore.Players[2].IsDead)
+		if(levelRootView.ConqGameCore.Players.Count() >= 3 && levelRootView.ConqGameCore.Players[2] != null && !levelRootView.ConqGameCore.Players[2].IsDead)
 		{
 			skulls[2].DOScaleZ(skulls[2].localScale.z, 1).OnUpdate(() => {
 				if(levelRootView.ConqGameCore.Players[2] == null || levelRootView.ConqGameCore.Players[2].IsDead)
@@ -145,7 +145,7 @@ public class ConqAnubisBossBehavior : ConqRangerBehavior
 				skulls[2].transform.position = levelRootView.ConqGameCore.Players[2].AvatarBodyPosition + new Vector3(0, 80, 0);
 			});
 		}
-		if(levelRootView.ConqGameCore.Players.Count() >= 4 && !levelRootView.ConqGameCore.Players[3].IsDead)
+		if(levelRootView.ConqGameCore.Players.Count() >= 4 && levelRootView.ConqGameCore.Players[3] != null && !levelRootView.ConqGameCore.Players[3].IsDead)
 		{
 			skulls[3].DOScaleZ(skulls[3].localScale.z, 1).OnUpdate(() => {
 				if(levelRootView.ConqGameCore.Players[3] == null || levelRootView.ConqGameCore.Players[3].IsDead)
