@@ -4,8 +4,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J21 AI combat and damage rules, J22 a boss taking to its skills (the skills and status effects:
-/// SkillTests), J23 orders by touch, J24 EXP, J28 HUD.</summary>
+/// <summary>AI combat and damage rules, a boss taking to its skills (the skills and status effects: SkillTests),
+/// orders by touch, EXP and the HUD.</summary>
 public class CombatTests : BattleTest
 {
   [Fact]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-/// <summary>J21/J22: what a skill's damage, reach and target are, in a Stage1 battle.</summary>
+/// <summary>What a skill's damage, reach and target are, in a Stage1 battle.</summary>
 public class SkillRuleTests : BattleTest
 {
   [Theory]

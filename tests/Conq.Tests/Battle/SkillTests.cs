@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J22: every hero's three active skills and every boss's skills (in its stage) run to their end (AfterSkillAction) with
+/// <summary>Every hero's three active skills and every boss's skills (in its stage) run to their end (AfterSkillAction) with
 /// their effect and no exception or error logged; stun, freeze, poison, burn, hypnotise and the buffs end after their
 /// time.</summary>
 public class SkillTests : BattleTest

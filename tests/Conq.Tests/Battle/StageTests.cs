@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J19 stage set-up, J20 waves, J25 win, J26 lose, J27 dialogue.</summary>
+/// <summary>Stage set-up, waves, win, loss and dialogue.</summary>
 public class StageTests : BattleTest
 {
   [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-// J32: the small engine components do what their names say when the engine calls them.
+// The small engine components do what their names say when the engine calls them.
 public class ComponentTests : GeneralTest
 {
   [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 
 public class LanguageAndSaveTests : GeneralTest
 {
-  // J30: menu text in the system language; languages the game has no column for read English.
+  // Menu text in the system language; languages the game has no column for read English.
   [Theory]
   [InlineData(SystemLanguage.Korean, "상점")]
   [InlineData(SystemLanguage.Spanish, "Shop")]
@@ -60,7 +60,7 @@ public class LanguageAndSaveTests : GeneralTest
       .Select(f => ((float)f.GetValue(row)).ToString(CultureInfo.InvariantCulture))));
   }
 
-  // J33: PlayerPrefsSerializer and the obscured prefs keep objects in the prefs, across runs.
+  // PlayerPrefsSerializer and the obscured prefs keep objects in the prefs, across runs.
   [Fact]
   public void SerializedObjectsAndObscuredPrefsLastBetweenRuns()
   {

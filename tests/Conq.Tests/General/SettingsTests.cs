@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// J29: game speed, sound and music mute kept in prefs; pause and resume.
+// Game speed, sound and music mute kept in prefs; pause and resume.
 public class SettingsTests : GeneralTest
 {
   /// <summary>Slot 1's party in the first stage's battle.</summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J6: the opening story fires its events in order, then the tutorial battle loads.
+// The opening story fires its events in order, then the tutorial battle loads.
 public class StoryTests : GeneralTest
 {
   [Fact]
