@@ -49,8 +49,7 @@ public class ConqAnubisBossBehavior : ConqRangerBehavior
 			{
 				continue;
 			}
-			var dmg = atkDmg;
-			GiveDamageTo(enemy, (int)dmg);
+			GiveDamageTo(enemy, (int)atkDmg);
 		}
 	}
 

@@ -126,8 +126,7 @@ public abstract class ConqCharacterBehavior : ViewComponent {
         GoogleFu.ActiveSkillSheetRow data = ConqDataDB.Instance.GetActiveSkillSheetRowData(ConqCharacter.ActiveSkills[skillIndex].ID);
         int level = ConqCharacter.ActiveSkills[skillIndex].Level;
         // Level 1 gets no bonus; e.g. level 4 with an advance of 0.05 gives 0.15.
-        float retVal = (level - 1) * data._levelupadv;
-        return retVal;
+        return (level - 1) * data._levelupadv;
     }
 
     protected float GetSkillEffectX() {
