@@ -483,19 +483,19 @@ public abstract class ConqCharacterView : ConqCharacterViewViewBase
         base.TakeKnockBackExecuted();
         if (ConqCharacter.ID.Contains("Boss"))
             return;
-        float actAmount, rightBound, leftBound;
-        actAmount = transform.position.x + ConqCharacter.LastKnockBackAmount;
+        float targetX, rightBound, leftBound;
+        targetX = transform.position.x + ConqCharacter.LastKnockBackAmount;
         // Knockback is clamped to 45% of the camera width either side of the camera centre; with a
         // camera width of 40 the target x stays within camera x ± 18. Bosses are never moved.
         rightBound = Camera.main.transform.position.x + cameraWidth * 0.45f;
         leftBound = Camera.main.transform.position.x - cameraWidth * 0.45f;
 
-        if (actAmount > rightBound)
-            actAmount = rightBound;
-        if (actAmount < leftBound)
-            actAmount = leftBound;
+        if (targetX > rightBound)
+            targetX = rightBound;
+        if (targetX < leftBound)
+            targetX = leftBound;
 
-        transform.DOMoveX(actAmount, 0.1f);
+        transform.DOMoveX(targetX, 0.1f);
     }
 
     void SetBodyColorForEffect(Color color) //Main Character의 파츠들을 모두 초기화
