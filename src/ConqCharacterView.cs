@@ -599,7 +599,7 @@ public abstract class ConqCharacterView : ConqCharacterViewViewBase
             yield return new WaitForSeconds(0.2f);
             Camera.main.DOShakePosition(0.5f, 10, 10, 90);
             // The size is set to the zoomed value again before the yoyo, so 5 loops of 0.1 seconds
-            // end back at the zoomed-in size, not at the original.
+            // start from the zoomed-in size and end at the original.
             Camera.main.orthographicSize = keepCameraOrthSize - 10;
             Camera.main.DOOrthoSize(keepCameraOrthSize, 0.1f).SetLoops(5, LoopType.Yoyo);
             yield return new WaitForSeconds(2f);
@@ -853,9 +853,9 @@ public abstract class ConqCharacterView : ConqCharacterViewViewBase
 
             mainCameraHeight = 2f * mainCamera.orthographicSize;
             cameraWidth = mainCameraHeight * mainCamera.aspect;
-            // On-screen uses 48.5% of the width either side of the camera centre, just inside the
-            // 45% knockback clamp edge plus margin; the camera size is re-read each tick so zoom
-            // changes are picked up.
+            // On-screen uses 48.5% of the width either side of the camera centre, a little wider
+            // than the 45% knockback clamp; the camera size is re-read each tick so zoom changes
+            // are picked up.
             OnScreen(mainCamera.transform.position.x + cameraWidth * 0.485f > ConqCharacter.AvatarBodyPosition.x && mainCamera.transform.position.x - cameraWidth * 0.485f < ConqCharacter.AvatarBodyPosition.x);
 
         }), gameObject);
