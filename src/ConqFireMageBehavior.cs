@@ -149,7 +149,7 @@ public class ConqFireMageBehavior : ConqRangerBehavior
 
         yield return new WaitForSeconds(0.5f);
 
-        // Sentinel compared at 406 to tell whether any target position was found.
+        // Sentinel compared below to tell whether any target position was found.
         Vector3 fireWallPos = new Vector3(-1000, -1000, -1000);
 
         if (victim != null)

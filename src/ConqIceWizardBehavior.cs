@@ -45,8 +45,8 @@ public partial class ConqIceWizardBehavior : ConqRangerBehavior {
 	{
 		animator.Play("Skill2",0,0f);
 		yield return new WaitForSeconds(1f);
-		// Picks the ally with the lowest HP fraction, e.g. 30/100 (0.3) beats 50/200 (0.25)? No:
-		// 0.25 sorts first, so the 50/200 ally is chosen.
+		// Picks the living ally with the lowest HP fraction, e.g. 50/200 (0.25) is chosen over
+		// 30/100 (0.3).
 		ConqCharacterViewModel weakestFriend = levelRootView.ConqGameCore.Friends.Where(friend => !friend.IsDead)
 												.OrderBy(friend=> (float)friend.HP/(float)friend.MaxHP)
 												.FirstOrDefault();

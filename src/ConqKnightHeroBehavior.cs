@@ -429,7 +429,7 @@ public class ConqKnightHeroBehavior : ConqMeleeBehavior
 
         yield return new WaitForSeconds(0.1f);
 
-        // The loop's last 0.1 s wait plus this 1 s let the animation finish before
+        // The last 0.1 s wait above plus this 1 s let the animation finish before
         // AfterSkillAction.
         yield return new WaitForSeconds(1f);
 
