@@ -52,8 +52,7 @@ public class ConqGodBossBehavior : ConqRangerBehavior
             if (player.IsDead)
                 continue;
 
-            float dmg = atkDmg;
-            GiveDamageTo(player, (int)dmg);
+            GiveDamageTo(player, (int)atkDmg);
         }
     }
 
@@ -64,8 +63,7 @@ public class ConqGodBossBehavior : ConqRangerBehavior
             if (player.IsDead)
                 continue;
 
-            float dmg = atkDmg;
-            GiveDamageTo(player, (int)dmg);
+            GiveDamageTo(player, (int)atkDmg);
         }
     }
 
@@ -418,8 +416,7 @@ public class ConqGodBossBehavior : ConqRangerBehavior
             if (player.IsDead)
                 continue;
 
-            float dmg = resultDmg;
-            GiveDamageTo(player, (int)dmg);
+            GiveDamageTo(player, (int)resultDmg);
             
             // The thunder effect is visual only; damage was already applied above.
             shotScript.ShotPosFromSky(DarkThunderPrefab, player.BodyCenterPos+new Vector3(0,0,20), new Vector3(0 , -390, 0), 1f, 0.5f, null);

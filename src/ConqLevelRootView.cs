@@ -295,18 +295,16 @@ public class ConqLevelRootView : ConqLevelRootViewViewBase
 		// The distance is measured from a point raised along z by 2.15 times the body centre
 		// height, and the allowed radius is 6 times that height; e.g. body centre y of 10 gives an
 		// offset of 21.5 and a radius of 60.
-		var frinedVM = ConqGameCore.Friends
+		return ConqGameCore.Friends
 		.Where(friend => Vector3.Distance(new Vector3(friend.AvatarPosition.x, friend.AvatarPosition.y, friend.AvatarPosition.z + friend.BodyCenterLocalPos.y * 2.15f), pos) < friend.BodyCenterLocalPos.y * 6f && !friend.IsDead)
 		.OrderBy(friend => Vector3.Distance(new Vector3(friend.AvatarPosition.x, friend.AvatarPosition.y, friend.AvatarPosition.z+friend.BodyCenterLocalPos.y*2.15f), pos)).FirstOrDefault();
-		return frinedVM;
 	}
 
 	public ConqEnemyViewModel GetEnemeyInTargetPosition(Vector3 pos)
 	{
-		var frinedVM = ConqGameCore.Enemys
+		return ConqGameCore.Enemys
 		.Where(enemy => Vector3.Distance(new Vector3(enemy.AvatarPosition.x, enemy.AvatarPosition.y, enemy.AvatarPosition.z), pos) < 30f && !enemy.IsDead)
 		.OrderBy(enemy => Vector3.Distance(new Vector3(enemy.AvatarPosition.x, enemy.AvatarPosition.y, enemy.AvatarPosition.z), pos)).FirstOrDefault();
-		return frinedVM;
 	}
 
 
