@@ -405,13 +405,13 @@ public class ConqGameCoreController : ConqGameCoreControllerBase {
 
         for (int i = 1; i < 4; i++)
         {
-            GoogleFu.ActiveSkillSheetRow sheetRow2 = ConqDataDB.Instance.GetActiveSkillSheetRowData(name + "_Active_" + i);
+            GoogleFu.ActiveSkillSheetRow activeSkillRow = ConqDataDB.Instance.GetActiveSkillSheetRowData(name + "_Active_" + i);
             ConqSkillViewModel skillInfo = new ConqSkillViewModel();
 
             skillInfo.ID = name + "_Active_" + i;
-            skillInfo.Name = sheetRow2._nameenglish;
+            skillInfo.Name = activeSkillRow._nameenglish;
             skillInfo.MaxLevel = 3;
-            skillInfo.CoolTime = sheetRow2._cooldowntime;
+            skillInfo.CoolTime = activeSkillRow._cooldowntime;
             skillInfo.IsOpend = false;
             // Unlock levels per skill slot: slot 1 at 1/10/20, slot 2 at 5/15/25, slot 3 at
             // 15/25/35.
@@ -440,11 +440,11 @@ public class ConqGameCoreController : ConqGameCoreControllerBase {
 
         for (int i = 1; i < 10; i++)
         {
-            GoogleFu.PassiveSkillSheetRow sheetRow2 = ConqDataDB.Instance.GetPassiveSkillSheetRowData(name + "_Passive_" + i);
+            GoogleFu.PassiveSkillSheetRow passiveSkillRow = ConqDataDB.Instance.GetPassiveSkillSheetRowData(name + "_Passive_" + i);
             ConqSkillViewModel skillInfo = new ConqSkillViewModel();
 
             skillInfo.ID = name + "_Passive_" + i;
-            skillInfo.Name = sheetRow2._nameenglish + " (Passive)";
+            skillInfo.Name = passiveSkillRow._nameenglish + " (Passive)";
             skillInfo.MaxLevel = 9;
             skillInfo.IsOpend = true;
 

@@ -68,8 +68,8 @@ public class ConqItemView : ConqItemViewViewBase, IPointerClickHandler
 
 		// The ID must contain at least one underscore; its first two parts pick the icon folder,
 		// e.g. "a_b_c" loads "Image/Item/a/b/a_b_c".
-		string[] s = value.Split('_');
-		spritePath = "Image/Item/" + s[0] + "/" + s[1] + "/" + value;
+		string[] idParts = value.Split('_');
+		spritePath = "Image/Item/" + idParts[0] + "/" + idParts[1] + "/" + value;
 		iconImage.sprite = Resources.Load<Sprite>(spritePath);
 		ItemName.text = ConqDataDB.Instance.GetItemNameLocal(ConqDataDB.Instance.GetItemSheetRowData(value));
     }
