@@ -50,11 +50,11 @@ public class ConqMainUIRootController : ConqMainUIRootControllerBase {
 
         GameManager.TransitionLevel<T>((container) => {
 
-            var sb = container.GetType().GetField("_" + type.Name + "Settings");
+            var settingsField = container.GetType().GetField("_" + type.Name + "Settings");
 
-            var cont = Activator.CreateInstance(Type.GetType(type.Name + "Settings"));
+            var settings = Activator.CreateInstance(Type.GetType(type.Name + "Settings"));
 
-            sb.SetValue(container, cont);
+            settingsField.SetValue(container, settings);
             onFinished();
             
         }, new[] { sceneName });

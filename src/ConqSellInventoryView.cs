@@ -12,16 +12,16 @@ public class ConqSellInventoryView : ConqSellInventoryViewViewBase
 		ExecuteLoadItems();
 		int index = 0;
 		foreach (var item in items) {
-			Transform t = PoolBoss.Spawn (this.itemSlotPrefab, transform.position, itemSlotPrefab.localRotation, transform);
-			RectTransform q = t.transform as RectTransform;
-			q.localScale = new Vector3 (1, 1, 1);
+			Transform slot = PoolBoss.Spawn (this.itemSlotPrefab, transform.position, itemSlotPrefab.localRotation, transform);
+			RectTransform slotRect = slot.transform as RectTransform;
+			slotRect.localScale = new Vector3 (1, 1, 1);
 			// Rows are 110 units tall, with the first centered 55 down; the panel height is set to
 			// match the item count.
-			q.anchoredPosition = new Vector3 (0, -55+(-110 * index), 0);
+			slotRect.anchoredPosition = new Vector3 (0, -55+(-110 * index), 0);
 			
-			t.GetComponent<ConqItemView>().itemActionType = ConqItemView.ItemActionType.Sell;
-			t.GetComponent<ConqItemView>().ConqItem = item;
-			t.GetComponent<ConqItemView>().conqShopView = conqShopView;
+			slot.GetComponent<ConqItemView>().itemActionType = ConqItemView.ItemActionType.Sell;
+			slot.GetComponent<ConqItemView>().ConqItem = item;
+			slot.GetComponent<ConqItemView>().conqShopView = conqShopView;
 			index++;
 		}
 		

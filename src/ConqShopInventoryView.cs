@@ -19,16 +19,16 @@ public class ConqShopInventoryView : ConqShopInventoryViewViewBase
 	{
 		int index = 0;
 		foreach (var item in items) {
-			Transform t = PoolBoss.Spawn (this.itemSlotPrefab, transform.position, itemSlotPrefab.localRotation, transform);
-			RectTransform q = t.transform as RectTransform;
-			q.localScale = new Vector3 (1, 1, 1);
+			Transform slot = PoolBoss.Spawn (this.itemSlotPrefab, transform.position, itemSlotPrefab.localRotation, transform);
+			RectTransform slotRect = slot.transform as RectTransform;
+			slotRect.localScale = new Vector3 (1, 1, 1);
 			// Each row sits 110 units below the last, starting 55 down so the first row is
 			// centered in its slot.
-			q.anchoredPosition = new Vector3 (0, -55+(-110 * index), 0);
+			slotRect.anchoredPosition = new Vector3 (0, -55+(-110 * index), 0);
 			
-			t.GetComponent<ConqItemView> ().conqShopView = conqShopView;
-			t.GetComponent<ConqItemView> ().itemActionType = ConqItemView.ItemActionType.Buy;
-			t.GetComponent<ConqItemView>().ConqItem = item;
+			slot.GetComponent<ConqItemView> ().conqShopView = conqShopView;
+			slot.GetComponent<ConqItemView> ().itemActionType = ConqItemView.ItemActionType.Buy;
+			slot.GetComponent<ConqItemView>().ConqItem = item;
 			
 			index++;
 		}

@@ -71,14 +71,14 @@ public class ConqStartUIRootViewModel : ConqStartUIRootViewModelBase
 	{
 		// The cast gives null for any other controller type, and the next line then throws, so
 		// this view model requires a ConqStartUIRootControllerBase.
-		var c = controller as ConqStartUIRootControllerBase;
+		var castedController = controller as ConqStartUIRootControllerBase;
 		// Each command pairs this view model as sender with the matching controller handler, so
 		// the controller knows which screen fired it.
-		ToMain = new CommandWithSender<ConqStartUIRootViewModel>(this, c.ToMain);
-		LoadSavedData = new CommandWithSenderAndArgument<ConqStartUIRootViewModel, string>(this, c.LoadSavedData);
-		LoadDefaultData = new CommandWithSender<ConqStartUIRootViewModel>(this, c.LoadDefaultData);
-		ToOpening = new CommandWithSender<ConqStartUIRootViewModel>(this, c.ToOpening);
-		ToTutorial = new CommandWithSender<ConqStartUIRootViewModel>(this, c.ToTutorial);
+		ToMain = new CommandWithSender<ConqStartUIRootViewModel>(this, castedController.ToMain);
+		LoadSavedData = new CommandWithSenderAndArgument<ConqStartUIRootViewModel, string>(this, castedController.LoadSavedData);
+		LoadDefaultData = new CommandWithSender<ConqStartUIRootViewModel>(this, castedController.LoadDefaultData);
+		ToOpening = new CommandWithSender<ConqStartUIRootViewModel>(this, castedController.ToOpening);
+		ToTutorial = new CommandWithSender<ConqStartUIRootViewModel>(this, castedController.ToTutorial);
 	}
 
 	//Serializable Binders
