@@ -40,26 +40,26 @@ public class ConqMysteriousMageBehavior : ConqRangerBehavior
     /// </summary>
     void AttackInDistance(Vector3 centerPos, float distance, float atkDmg, int effectNum)
     {
-        IEnumerable<ConqEnemyViewModel> players = this.levelRootView.FindEnemysInRange(centerPos, distance);
-        foreach (ConqEnemyViewModel player in players.ToList())
+        IEnumerable<ConqEnemyViewModel> enemies = this.levelRootView.FindEnemysInRange(centerPos, distance);
+        foreach (ConqEnemyViewModel enemy in enemies.ToList())
         {
-            if (player.IsDead)
+            if (enemy.IsDead)
             {
                 continue;
             }
 
             float damage = atkDmg;
 
-            player.GotCritical = RollSkillCrit();
-            GiveDamageTo(player, (int)(damage));
+            enemy.GotCritical = RollSkillCrit();
+            GiveDamageTo(enemy, (int)(damage));
 
             if(effectNum == 0)
             {
-                player.Controller.ExecuteCommand<int>(player.TakeFrozen, 4);
+                enemy.Controller.ExecuteCommand<int>(enemy.TakeFrozen, 4);
             }
             else
             {
-                player.Controller.ExecuteCommand<int>(player.TakeBurn, (int)(ConqCharacter.AttackDmg * 0.3f));
+                enemy.Controller.ExecuteCommand<int>(enemy.TakeBurn, (int)(ConqCharacter.AttackDmg * 0.3f));
             }
         }
     }
