@@ -48,10 +48,8 @@ public class ConqMysteriousMageBehavior : ConqRangerBehavior
                 continue;
             }
 
-            float damage = atkDmg;
-
             enemy.GotCritical = RollSkillCrit();
-            GiveDamageTo(enemy, (int)(damage));
+            GiveDamageTo(enemy, (int)(atkDmg));
 
             if(effectNum == 0)
             {

@@ -38,10 +38,8 @@ public class ConqRangerBehavior : ConqCharacterBehavior {
 			foreach (var enemy in enemies.ToList()) {
 				if(enemy.IsDead) continue;
 				
-				float dmgResult = atkDmg;
-
 				enemy.GotCritical = RollAttackCrit();
-				GiveDamageTo(enemy, (int)dmgResult);
+				GiveDamageTo(enemy, (int)atkDmg);
 				enemy.LastKnockBackAmount = GetKnockBackAmount(enemy.AvatarPosition.x);
 			}
 		} else {
@@ -49,10 +47,8 @@ public class ConqRangerBehavior : ConqCharacterBehavior {
 			foreach (var enemy in enemies.ToList()) {
 				if(enemy.IsDead) continue;
 
-				float dmgResult = atkDmg;
-
 				enemy.GotCritical = RollAttackCrit();
-				GiveDamageTo(enemy, (int)dmgResult);
+				GiveDamageTo(enemy, (int)atkDmg);
 				enemy.LastKnockBackAmount = GetKnockBackAmount(enemy.AvatarPosition.x);
 			}
 		}

@@ -23,8 +23,7 @@ public class ConqTreeMonsterBoss : ConqRangerBehavior
 		foreach (var player in victims.ToList())
         {
 			if(player.IsDead) continue;
-			float dmgValue = atkDmg;
-			GiveDamageTo(player, (int)dmgValue);
+			GiveDamageTo(player, (int)atkDmg);
 		}
 	}
 

@@ -20,7 +20,6 @@ public partial class ConqWitchBossBehavior : ConqRangerBehavior
         foreach (ConqFriendViewModel player in victims.ToList())
         {
             if (player.IsDead) continue;
-            float dmgValue = atkDmg;
             // Witch damage is sent as poison through the friend's controller command, not through
             // GiveDamageTo.
             player.Controller.ExecuteCommand(player.TakePosion, (int)atkDmg);
