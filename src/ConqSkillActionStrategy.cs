@@ -127,8 +127,8 @@ public class ConqSkillActionStrategy : ViewComponent
 
     private bool IsEnemyOnSite()
     {
-        // Players need the nearest enemy within AttackRange; other characters accept any player
-        // within a radius of 1000.
+        // Players need the nearest enemy within AttackRange. For other characters the range search
+        // never returns null, so the check passes whether or not a player is within 1000.
         if(ConqCharacter.Tag == "Player")
         {
             ConqEnemyViewModel enemy = levelRootView.FindCloestEnemy(ConqCharacter.AvatarPosition);

@@ -67,8 +67,8 @@ public abstract class ConqTargetting : ViewComponent
                 {
                     newVictim = FindTarget(ConqCharacter.AvatarPosition);
 
-                    // Reassigns whenever the victim is missing, dead or no longer the closest
-                    // choice. FindTarget may return null, which clears the victim.
+                    // Reassigns whenever the victim is missing, dead or not the one FindTarget
+                    // picked. FindTarget may return null, which clears the victim.
                     if(ConqCharacter.Victim == null || ConqCharacter.Victim.IsDead || ConqCharacter.Victim != newVictim)
                     {
                         ConqCharacter.Controller.ExecuteCommand(ConqCharacter.SetVictim, newVictim);
