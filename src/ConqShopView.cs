@@ -226,8 +226,8 @@ public class ConqShopView : ConqShopViewViewBase
 		
 		this.ExecuteCommand<ConqItemViewModel>(ConqGameCore.CharInventory.RemoveItem, item);
 
-		// Selling refunds half the price with integer division when Price is an integer, e.g. a
-		// price of 15 returns 7 gold.
+		// Selling refunds half the price, rounded down by integer division, e.g. a price of 15
+		// returns 7 gold.
 		ConqGameCore.Gold += item.Price / 2;
 		
 		ExecuteSaveGold();

@@ -97,8 +97,8 @@ public class ConqSkillViewModel : ConqSkillViewModelBase
 	}
 
 	/// <summary>
-	/// Reading the name, the three OpenLevel values hold the unlock thresholds; nothing here checks
-	/// their order or range against MaxLevel.
+	/// The three OpenLevel values hold the unlock thresholds; nothing here checks their order or
+	/// range against MaxLevel.
 	/// </summary>
 	public virtual P<int> OpenLevel1Property
 	{

@@ -10,8 +10,7 @@ public class ConqWeakestAllyTargetting : ConqTargetting
 	{
 		if (ConqCharacter.Tag.Equals("Player"))
 		{
-			// Sorting by HP percent: 30 of 100 (30%) comes before 50 of 200 (25%)? No, 25% is
-			// lower, so the 50/200 hero is picked.
+			// Sorts by HP percent, lowest first: 50 of 200 (25%) is picked before 30 of 100 (30%).
 			return levelRootView.ConqGameCore.Players.Where(player => !player.IsDead).OrderBy(player => ((float)player.HP / player.MaxHP) * 100).FirstOrDefault();
 		}
 
