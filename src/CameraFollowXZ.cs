@@ -34,7 +34,7 @@ public class CameraFollowXZ : MonoBehaviour {
 		// An orthographic camera's visible height is twice orthographicSize, and its width is that
 		// height times the aspect ratio.
 		float height = 2f * mainCamera.orthographicSize;
-		float radius = mainCamera.orthographicSize;
+		float halfHeight = mainCamera.orthographicSize;
 		float cameraWidth = height * mainCamera.aspect;
 		float maxX, minX, minZ, maxZ;
 		// Assumes the map starts at x = 0. Half a screen width is kept from each edge. For
@@ -43,8 +43,8 @@ public class CameraFollowXZ : MonoBehaviour {
 		maxX = map.bounds.size.x - cameraWidth * 0.5f;
 		// Assumes the map extends toward negative Z from 0, with half the view height
 		// (orthographicSize) kept from each edge.
-		minZ = - map.bounds.size.z + radius;
-		maxZ = -radius;
+		minZ = - map.bounds.size.z + halfHeight;
+		maxZ = -halfHeight;
 		minXAndZ.Set(minX, minZ);
 		maxXAndZ.Set(maxX, maxZ);
 	}
@@ -93,7 +93,7 @@ public class CameraFollowXZ : MonoBehaviour {
 	}
 	
 	
-	bool CheckYMargin()
+	bool CheckZMargin()
 	{
 		return Mathf.Abs(transform.position.z - playerZ) > zMargin;
 	}
@@ -110,21 +110,20 @@ public class CameraFollowXZ : MonoBehaviour {
 	void TrackPlayer()
 	{
 		float targetX = transform.position.x;
-		// Despite its name, this holds the Z coordinate.
-		float targetY= transform.position.z;
+		float targetZ= transform.position.z;
 
 		if(CheckXMargin())
 			targetX = Mathf.Lerp(transform.position.x, player.position.x, xSmooth * Time.deltaTime);
 
-		if(CheckYMargin())
-			targetY = Mathf.Lerp(transform.position.z, player.position.z, zSmooth * Time.deltaTime);
+		if(CheckZMargin())
+			targetZ = Mathf.Lerp(transform.position.z, player.position.z, zSmooth * Time.deltaTime);
 		
 
 		
 		// Clamping after smoothing keeps the view inside the map bounds.
 		targetX = Mathf.Clamp(targetX, minXAndZ.x, maxXAndZ.x);
-		targetY = Mathf.Clamp(targetY, minXAndZ.y, maxXAndZ.y);
+		targetZ = Mathf.Clamp(targetZ, minXAndZ.y, maxXAndZ.y);
 		
-		transform.position = new Vector3(targetX, defaultPosition.y, targetY);
+		transform.position = new Vector3(targetX, defaultPosition.y, targetZ);
 	}
 }
