@@ -36,7 +36,7 @@ public class LoadSaveDataScript : MonoBehaviour
     {
         // Keeps the active slot so it can be restored at the end. Only the text changes, not the
         // active slot.
-        var tmp = GameSaveData.Instance.CurSaveIndex;
+        var activeSaveIndex = GameSaveData.Instance.CurSaveIndex;
         GameSaveData.Instance.CurSaveIndex = saveIndex;
         if (playTimeText != null)
         {
@@ -49,7 +49,7 @@ public class LoadSaveDataScript : MonoBehaviour
                 playTimeText.text = TimeSpan.FromSeconds(GameSaveData.Instance.PlayTime).ToString();
             }  
         }
-        GameSaveData.Instance.CurSaveIndex = tmp;
+        GameSaveData.Instance.CurSaveIndex = activeSaveIndex;
     }
     public void LoadSaveData()
     {
