@@ -188,9 +188,8 @@ public class MySpawner : MonoBehaviour {
 
 		// 뒷 2자리수 60이면 2행부터 (일단 10단위부터 설정해서 1더해주고 계산) . 1이면 3행.
 		float decideRow = Mathf.Floor((waveBaseNum-1) / 5) * 5 + 1;
-		string str = decideRow.ToString();
 
-		waveRow = ConqDataDB.Instance.GetArenaWaveSheet(str);
+		waveRow = ConqDataDB.Instance.GetArenaWaveSheet(decideRow.ToString());
 
 		waveText.text = "Wave " + GetRealWaveNum().ToString();
 
