@@ -196,8 +196,8 @@ public class ConqShowCharDetailView : ConqShowCharDetailViewViewBase
     {
         // Item IDs must hold at least two '_' fields, and the first two name the folders. For
         // example "A_B_C" loads "Image/Item/A/B/A_B_C". An ID with no '_' throws.
-        string[] temp = itemID.Split('_');
-        string path = "Image/Item/" + temp[0] + "/" + temp[1] + "/" + itemID;
+        string[] idParts = itemID.Split('_');
+        string path = "Image/Item/" + idParts[0] + "/" + idParts[1] + "/" + itemID;
 
         if (equipType == 0)
         {
@@ -220,9 +220,9 @@ public class ConqShowCharDetailView : ConqShowCharDetailViewViewBase
     // 載入技能圖片
     Sprite LoadSkillImage(string skillID)
     {
-        string[] temp = skillID.Split('_');
-        string fold = temp[0];
-        string subfold = temp[1];
+        string[] idParts = skillID.Split('_');
+        string fold = idParts[0];
+        string subfold = idParts[1];
         string path = "Image/Skill/Icons/" + fold + "/" + subfold + "/" + skillID;
         return Resources.Load<Sprite>(path);
     }
@@ -482,9 +482,9 @@ public class ConqSkillView : ConqSkillViewViewBase, UnityEngine.EventSystems.IPo
         if (toggle != null)
             toggle.isOn = false;
 
-        string[] temp = value.Split('_');
-        string fold = temp[0];
-        string subfold = temp[1];
+        string[] idParts = value.Split('_');
+        string fold = idParts[0];
+        string subfold = idParts[1];
         spritePath = "Image/Skill/Icons/" + fold + "/" + subfold + "/" + value;
         iconImage.sprite = Resources.Load<Sprite>(spritePath);
 
