@@ -181,8 +181,8 @@ public class ShotScript : MonoBehaviour
 
         Vector3 toPosition = targetChar.AvatarBodyPosition;
         // Only the horizontal side matters here: a target to the left mirrors x.
-        float depth = toPosition.x - fromPostion.x;
-        if (depth < 0)
+        float deltaX = toPosition.x - fromPostion.x;
+        if (deltaX < 0)
             shotObject.transform.localScale = mirrorScale;
         else
             shotObject.transform.localScale = initialScale;
@@ -206,8 +206,8 @@ public class ShotScript : MonoBehaviour
         Vector3 initialScale = shotObj.localScale;
         Vector3 mirrorScale = new Vector3(-shotObj.localScale.x, shotObj.localScale.y, shotObj.localScale.z);
 
-        float depth = toPosition.x - fromPostion.x;
-        if (depth < 0)
+        float deltaX = toPosition.x - fromPostion.x;
+        if (deltaX < 0)
             shotObject.transform.localScale = mirrorScale;
         else
             shotObject.transform.localScale = initialScale;
