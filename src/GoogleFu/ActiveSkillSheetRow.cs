@@ -54,64 +54,64 @@ namespace GoogleFu {
 			_descriptionfrench = __descriptionfrench.Trim();
 			_descriptiongerman = __descriptiongerman.Trim();
 			{
-				// Each parse sits in its own braces so _tempCost can be declared again, with a
+				// Each parse sits in its own braces so result can be declared again, with a
 				// different type where needed.
-				float _tempCost;
+				float result;
 				// TryParse uses the invariant culture, so the sheet's '.' is the decimal separator
 				// on any machine. If parsing fails, including on empty text, the field keeps its
 				// default of 0. For example, "2.5" gives 2.5f, while "" gives 0.
-				if ( Single.TryParse( __cooldowntime, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
-					_cooldowntime = _tempCost;
+				if ( Single.TryParse( __cooldowntime, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
+					_cooldowntime = result;
 				}
 			}
 			{
-				float _tempCost;
-				if ( Single.TryParse( __atkspeedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
-					_atkspeedx = _tempCost;
+				float result;
+				if ( Single.TryParse( __atkspeedx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
+					_atkspeedx = result;
 				}
 			}
 			{
-				float _tempCost;
-				if ( Single.TryParse( __atkx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
-					_atkx = _tempCost;
+				float result;
+				if ( Single.TryParse( __atkx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
+					_atkx = result;
 				}
 			}
 			{
-				float _tempCost;
-				if ( Single.TryParse( __defx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
-					_defx = _tempCost;
+				float result;
+				if ( Single.TryParse( __defx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
+					_defx = result;
 				}
 			}
 			{
 				// Int32.TryParse rejects fractions and values outside the int range, so "3.0" or
 				// "99999999999" leaves _aoedistance at 0.
-				int _tempCost;
-				if ( Int32.TryParse( __aoedistance, out _tempCost ) ) {
-					_aoedistance = _tempCost;
+				int result;
+				if ( Int32.TryParse( __aoedistance, out result ) ) {
+					_aoedistance = result;
 				}
 			}
 			{
-				int _tempCost;
-				if ( Int32.TryParse( __periodofeffect, out _tempCost ) ) {
-					_periodofeffect = _tempCost;
+				int result;
+				if ( Int32.TryParse( __periodofeffect, out result ) ) {
+					_periodofeffect = result;
 				}
 			}
 			{
-				float _tempCost;
-				if ( Single.TryParse( __healx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
-					_healx = _tempCost;
+				float result;
+				if ( Single.TryParse( __healx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
+					_healx = result;
 				}
 			}
 			{
-				float _tempCost;
-				if ( Single.TryParse( __lifedrainpercent, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
-					_lifedrainpercent = _tempCost;
+				float result;
+				if ( Single.TryParse( __lifedrainpercent, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
+					_lifedrainpercent = result;
 				}
 			}
 			{
-				float _tempCost;
-				if ( Single.TryParse( __levelupadv, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _tempCost ) ) {
-					_levelupadv = _tempCost;
+				float result;
+				if ( Single.TryParse( __levelupadv, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
+					_levelupadv = result;
 				}
 			}
 		}
