@@ -21,27 +21,27 @@ namespace GoogleFu
     /// </summary>
     public DialogSheetRow(System.String __index, System.String __camerashake, System.String __imagename, System.String __isleft, System.String __descriptionkorean, System.String __descriptionenglish, System.String __descriptionjapanese, System.String __descriptionchinesesimplified, System.String __descriptionchinesetraditional, System.String __descriptionrussian, System.String __descriptionfrench, System.String __descriptiongerman)
     {
-      int res1;
+      int parsedIndex;
       // If the cell is not a valid int, _index silently stays 0 and no exception is thrown, so bad
       // cells look like entry 0.
-      if(int.TryParse(__index, out  res1))
+      if(int.TryParse(__index, out  parsedIndex))
       {
-        _index = res1;
+        _index = parsedIndex;
       }
-      bool res2;
+      bool parsedCameraShake;
       // bool.TryParse accepts only "true" or "false" in any letter case, with surrounding
       // whitespace allowed. Any other text, such as "1" or "yes", leaves the flag false.
-      if(bool.TryParse(__camerashake, out  res2))
+      if(bool.TryParse(__camerashake, out  parsedCameraShake))
       {
-        _camerashake = res2;
+        _camerashake = parsedCameraShake;
       }
       // Trim is called on every text argument, so none of them may be null, though empty cells are
       // fine.
       _imagename = __imagename.Trim();
-      bool res4;
-      if(bool.TryParse(__isleft, out  res4))
+      bool parsedIsLeft;
+      if(bool.TryParse(__isleft, out  parsedIsLeft))
       {
-        _isleft = res4;
+        _isleft = parsedIsLeft;
       }
       _descriptionkorean = __descriptionkorean.Trim();
       _descriptionenglish = __descriptionenglish.Trim();
