@@ -7,7 +7,7 @@ namespace GoogleFu
 
     /// <summary>
     /// One row of the passive-skill table. The column order is fixed: text columns 0–16 come first,
-    /// then numeric columns 17–30. The constructor parameters, GetStringDataByIndex, the abi map
+    /// then numeric columns 17–30. The constructor parameters, GetStringDataByIndex, the column map
     /// and Length must all follow that order. Add or move a column in all four places together.
     /// </summary>
     [System.Serializable]
@@ -369,7 +369,7 @@ namespace GoogleFu
 		/// GetStringData call and never rebuilt. Its values must match the case numbers in both
 		/// switches.
 		/// </summary>
-		static Dictionary<string,int> abi; 
+		static Dictionary<string,int> columnIndexByName; 
 		
 		/// <summary>
 		/// Returns one column as text by its name. The name is lower-cased before lookup, so "HPX"
@@ -382,8 +382,8 @@ namespace GoogleFu
 					
 				// The null check and assignment are not synchronized. Two threads calling this at
 				// first use could each build a map. Either result holds the same entries.
-				if(abi == null)
-					abi = new Dictionary<string,int>(31){
+				if(columnIndexByName == null)
+					columnIndexByName = new Dictionary<string,int>(31){
 						{"nameenglish",0},
 						{"namekorean",1},
 						{"namejapanese",2},
@@ -423,7 +423,7 @@ namespace GoogleFu
 				// ToLower uses the current culture. The keys are plain lowercase ASCII, so a name
 				// holding letters with culture-specific casing rules may not lower-case to the
 				// key.
-				if(!abi.TryGetValue (colID.ToLower(), out lookID))
+				if(!columnIndexByName.TryGetValue (colID.ToLower(), out lookID))
 				{ return deVal; }
 				
 				switch(lookID)
