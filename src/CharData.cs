@@ -68,7 +68,7 @@ public class ConqCharData
 		
 	/// <summary>
 	/// Fields joined with ';' in a fixed order: FriendIndex; Exp; 3 active levels; 9 passive
-	/// levels; weapon; armor; acc1; acc2, 16 values in all. This is stored inside GameSaveData's
+	/// levels; weapon; armor; acc1; acc2, 18 values in all. This is stored inside GameSaveData's
 	/// '|' format, so neither separator may appear in a value.
 	/// </summary>
 	public string GetSerialzedString() {
@@ -92,7 +92,7 @@ public class ConqCharData
 	}
 	
 	/// <summary>
-	/// Reads the same 16 fields in the same order as GetSerialzedString; fewer parts throw
+	/// Reads the same 18 fields in the same order as GetSerialzedString; fewer parts throw
 	/// IndexOutOfRange and non-numbers throw FormatException.
 	/// </summary>
 	public void SetSerialzedString(string value) {
