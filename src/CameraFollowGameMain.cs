@@ -121,7 +121,7 @@ public class CameraFollowGameMain : MonoBehaviour {
 
 		
 		// Clamping comes after smoothing, so the bounds always win over the tracked target. If min
-		// is greater than max, Mathf.Clamp returns min.
+		// is greater than max, Mathf.Clamp returns min for a target below min and max otherwise.
 		targetX = Mathf.Clamp(targetX, minXAndY.x, maxXAndY.x);
 		targetY = Mathf.Clamp(targetY, minXAndY.y, maxXAndY.y);
 		
