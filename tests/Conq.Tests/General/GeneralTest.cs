@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-/// <summary>Scene objects for the general jobs.</summary>
+/// <summary>Scene objects for the general tests.</summary>
 public abstract class GeneralTest : GameTest
 {
   /// <summary>An object holding T, set up (its references, as the scene gives them) before it wakes.</summary>
