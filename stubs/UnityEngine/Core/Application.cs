@@ -37,8 +37,7 @@ namespace UnityEngine
             SystemLanguage lang;
             if (!string.IsNullOrEmpty(env) && Enum.TryParse(env, true, out lang)) return lang;
             CultureInfo c = CultureInfo.CurrentUICulture;
-            string two = c.TwoLetterISOLanguageName;
-            switch (two)
+            switch (c.TwoLetterISOLanguageName)
             {
                 case "ko": return SystemLanguage.Korean;
                 case "ja": return SystemLanguage.Japanese;

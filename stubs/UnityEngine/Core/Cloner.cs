@@ -138,8 +138,7 @@ namespace UnityEngine
                 {
                     if (f.IsLiteral) continue;
                     if (!engine && !IsSerializedField(f)) continue;
-                    object v = f.GetValue(src);
-                    f.SetValue(dst, CopyValue(v, engine, map, depth));
+                    f.SetValue(dst, CopyValue(f.GetValue(src), engine, map, depth));
                 }
             }
         }

@@ -103,8 +103,7 @@ namespace UnityEngine
                 if (m == null) m = FindMethod(mb.GetType(), name, 0);
                 if (m == null) continue;
                 received = true;
-                object result = Call(mb, m, m.GetParameters().Length == 0 ? null : args);
-                IEnumerator routine = result as IEnumerator;
+                IEnumerator routine = Call(mb, m, m.GetParameters().Length == 0 ? null : args) as IEnumerator;
                 if (routine != null && !mb.m_Destroyed && go.activeInHierarchy) Coroutines.Start(mb, routine, name);
             }
             return received;

@@ -86,8 +86,7 @@ namespace UnityEngine.EventSystems
         private static PointerEventData NewPointer(GameObject target, Vector3 point)
         {
             PointerEventData data = new PointerEventData(current);
-            RaycastResult hit = new RaycastResult { gameObject = target, worldPosition = point };
-            data.pointerPressRaycast = hit;
+            data.pointerPressRaycast = new RaycastResult { gameObject = target, worldPosition = point };
             SetCurrent(data, target, point);
             return data;
         }
