@@ -76,24 +76,24 @@ namespace UnityEngine
             foreach (Component c in src.m_Components)
             {
                 if (c.m_Destroyed) continue;
-                Component n = (Component)CreateInstance(c.GetType());
-                n.m_GameObject = go;
-                go.m_Components.Add(n);
-                map[c] = n;
+                Component copy = (Component)CreateInstance(c.GetType());
+                copy.m_GameObject = go;
+                go.m_Components.Add(copy);
+                map[c] = copy;
                 Transform t = c as Transform;
                 if ((object)t != null)
                 {
-                    go.m_Transform = (Transform)n;
+                    go.m_Transform = (Transform)copy;
                     go.m_Transform.CopyLocalFrom(t);
                 }
-                pairs.Add(new KeyValuePair<Component, Component>(c, n));
+                pairs.Add(new KeyValuePair<Component, Component>(c, copy));
             }
             foreach (Transform child in src.transform.m_Children)
             {
                 if (child.m_Destroyed || child.gameObject.m_Destroyed) continue;
-                GameObject cc = CloneTree(child.gameObject, map, all, pairs);
-                cc.transform.m_Parent = go.transform;
-                go.transform.m_Children.Add(cc.transform);
+                GameObject childCopy = CloneTree(child.gameObject, map, all, pairs);
+                childCopy.transform.m_Parent = go.transform;
+                go.transform.m_Children.Add(childCopy.transform);
             }
             return go;
         }
