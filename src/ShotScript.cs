@@ -155,20 +155,13 @@ public class ShotScript : MonoBehaviour
 
         if (isArcStyle)
         {
-            StartCoroutine(RunThenCallBack(FollowShotToGroundNonStop(shotObject, targetChar, duration, delay), callBack));
+            StartCoroutine(FollowShotToGroundNonStop(shotObject, targetChar, duration, delay, callBack));
             shotObject.DOBlendableMoveBy(new Vector3(0, 30, 0), duration * 0.5f).SetLoops(2, LoopType.Yoyo).SetEase(Ease.Linear);
         }
         else
         {
             StartCoroutine(FollowShotToBody(shotObject, targetChar, duration, delay, callBack));
         }
-    }
-
-    private IEnumerator RunThenCallBack(IEnumerator routine, Action callBack)
-    {
-        yield return StartCoroutine(routine);
-        if (callBack != null)
-            callBack();
     }
 
     public void ShotFollowConqCharacterNoRotation(Transform shotObj, Vector3 fromPostion, ConqCharacterViewModel targetChar, float duration, float delay = 0)
@@ -276,7 +269,7 @@ public class ShotScript : MonoBehaviour
     /// A dead target does not stop this flight. The destination freezes at the last live position,
     /// so the shot still lands where the target was.
     /// </summary>
-    IEnumerator FollowShotToGroundNonStop(Transform shotObject, ConqCharacterViewModel targetChar, float duration, float delay)
+    IEnumerator FollowShotToGroundNonStop(Transform shotObject, ConqCharacterViewModel targetChar, float duration, float delay, Action callBack)
     {
         yield return new WaitForSeconds(delay);
 
@@ -294,6 +287,8 @@ public class ShotScript : MonoBehaviour
             yield return null;
         }
 
+        if (callBack != null)
+            callBack();
         PoolBoss.Despawn(shotObject);
     }
 
@@ -330,7 +325,7 @@ public class ShotScript : MonoBehaviour
         float screenAngle = Vector2.Angle(screenEnemyPos - screenFirePos, new Vector2(1, 0));
         shotObject.Rotate(new Vector3(0, 0, 1), -screenAngle);
 
-        StartCoroutine(FollowShotToGroundNonStop(shotObject, targetChar, duration, delay));
+        StartCoroutine(FollowShotToGroundNonStop(shotObject, targetChar, duration, delay, null));
     }
 
     /// <summary>
